@@ -1,0 +1,6 @@
+using UnityEngine;
+
+public class CyneVikSystem {
+
+    public static bool MakeAllGeneratedTexturesReadable = false;
+}

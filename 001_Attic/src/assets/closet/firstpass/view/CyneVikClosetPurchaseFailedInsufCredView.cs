@@ -1,0 +1,7 @@
+public abstract class CyneVikClosetPurchaseFailedInsufCredView : MBModalAlertPopupView
+{
+    public abstract TTUIText ItemNameText { get; }
+    public abstract TTUIText ItemPriceText { get; }
+    public abstract TTUIText YourCurrencyLabelText { get; }
+    public abstract TTUIText YourCurrencyQtyText { get; }
+}

@@ -1,0 +1,6 @@
+using UnityEngine;
+
+public class CyneVikBoneId : CyneVikComponentId
+{
+	public CyneVikBoneId(string name) : base(name) {}
+}

@@ -1,0 +1,7 @@
+/**
+ * Combines CyneVikMonoTintAsset and CyneVikTintedSkinAsset functionality
+ */
+ 
+public class CyneVikMonoTintedSkinAsset : CyneVikMonoTintAsset, CyneVikTintAsset, CyneVikTintedSkinAsset
+{
+}

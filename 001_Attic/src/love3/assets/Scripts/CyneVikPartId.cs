@@ -1,0 +1,6 @@
+using UnityEngine;
+
+public class CyneVikPartId : CyneVikComponentId
+{
+	public CyneVikPartId(string name) : base(name) {}
+}

@@ -1,0 +1,7 @@
+using UnityEngine;
+
+public class DLLibraryStoreView : StoreSubviewView
+{
+	#region Inspector Dependencies
+    #endregion
+}

@@ -1,0 +1,9 @@
+public class DLSongDataParserFactory : SongDataParserFactory {
+	public DLSongDataParserFactory ()
+	{
+	}
+	
+	public SongDataParser NewParserInstance(){
+		return new DLSongDataParser();
+	}
+}

@@ -1,0 +1,9 @@
+using UnityEngine;
+
+public interface AdManager {
+	void StartService();
+	
+	void StopService();
+	
+	bool InterceptsPlace(Place p);
+}

@@ -1,0 +1,8 @@
+public interface CapturesErrors
+{
+	bool IsError{ get; }
+	
+	string Error{ get; }
+	
+	ErrorType ErrorType{ get; }
+}

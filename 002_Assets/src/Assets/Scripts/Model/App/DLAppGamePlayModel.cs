@@ -1,0 +1,5 @@
+public interface DLAppGamePlayModel : SongStarsModel, LoadableModel {
+	
+	DLSongGamePlayData GamePlayData{ get; }
+	
+}

@@ -1,0 +1,8 @@
+public interface DLChoreography{
+	DLMoveModel NewKickItUpMoveForLevel(int level);
+	void ReplaceBeats(int level, DLMoveModel newMove, int onDeckStartBeat);
+	void ActiveAndOnDeckMovesAt(float time, int level, out DLMoveRef activeMove, out DLMoveRef onDeckMove);
+	DLMoveModel GetMove(DLMoveRef moveRef);
+	void ClearMove(DLMoveRef moveRef);
+	void InitAll();
+}

@@ -1,0 +1,1 @@
+public delegate void DLGestureEventHandler(object sender, DLGestureEventArgs args);

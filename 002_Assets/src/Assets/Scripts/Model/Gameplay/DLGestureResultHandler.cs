@@ -1,0 +1,1 @@
+public delegate void DLGestureResultHandlerDelegate(int gestureId, int moveItr, DLResult result);

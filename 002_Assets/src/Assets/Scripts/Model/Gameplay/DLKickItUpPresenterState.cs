@@ -1,0 +1,10 @@
+using UnityEngine;
+
+public interface DLKickItUpPresenterState{
+	
+	void EnterState();
+	
+	void UpdateForTime();
+	
+	void ExitState();
+}

@@ -1,0 +1,5 @@
+public enum DLLightScaleType{
+	UNIFORM,
+	VERTICAL,
+	HORIZONTAL
+}

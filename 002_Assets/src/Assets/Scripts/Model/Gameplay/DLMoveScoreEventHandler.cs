@@ -1,0 +1,1 @@
+public delegate void DLMoveScoreEventHandler(object sender, DLMoveScoreEventArgs args);

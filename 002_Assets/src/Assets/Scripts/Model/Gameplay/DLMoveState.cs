@@ -1,0 +1,3 @@
+public enum DLMoveState {
+	INACTIVE, ON_DECK, ON_DECK_COUNTDOWN, ACTIVE
+}

@@ -1,0 +1,1 @@
+public delegate void DLPauseEventHandler(object sender, DLPauseEventArgs args);

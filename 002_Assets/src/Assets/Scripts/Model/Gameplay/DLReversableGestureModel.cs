@@ -1,0 +1,5 @@
+using UnityEngine;
+
+public interface DLReversableGestureModel : Model, DLGestureModel {
+	bool IsInReverse{ get; set; }
+}

@@ -1,0 +1,5 @@
+public enum EditorBoolOverride {
+	NONE,
+	TRUE,
+	FALSE
+}

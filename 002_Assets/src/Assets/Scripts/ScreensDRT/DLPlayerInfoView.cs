@@ -1,0 +1,9 @@
+using UnityEngine;
+
+public class DLPlayerInfoView : MBView
+{
+}
+
+public class DLPlayerInfoViewPlacement : PrefabGenericObjectPlacement<DLPlayerInfoView>
+{
+}

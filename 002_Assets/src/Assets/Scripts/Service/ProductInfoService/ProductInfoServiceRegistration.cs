@@ -1,0 +1,6 @@
+using QuameVio.Service;
+
+public class ProductInfoServiceRegistration : GenericMBServiceRegistration<ProductInfoService>
+{
+
+}

@@ -1,0 +1,12 @@
+using UnityEngine;
+
+public class AndroidPlayHavenService : PlayHavenService 
+{
+	public void Init()
+	{
+	}
+	
+	public void MoreGames()
+	{
+	}
+}

@@ -1,0 +1,14 @@
+using UnityEngine;
+
+public class PlaceholderPlayHavenService : PlayHavenService 
+{
+	public void Init()
+	{
+		//empty
+	}
+	
+	public void MoreGames()
+	{
+		//empty
+	}
+}

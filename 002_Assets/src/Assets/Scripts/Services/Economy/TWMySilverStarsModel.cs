@@ -1,0 +1,5 @@
+using UnityEngine;
+
+public class TWMySilverStarsModel : GenericTWCurrencyModel<TWSilverStarService, MySilverStarsRequest, MySilverStarsRequest>, MySilverStarsModel
+{
+}

@@ -1,0 +1,4 @@
+public class SongCreditsSelectionListView
+      : GenericCellListView<SongCreditsSelectionCellView, SongCreditsSelectionCellFactory>
+{
+}

@@ -1,0 +1,5 @@
+using UnityEngine;
+
+public class TWSongCreditsModel : MonoBehaviour, SongCreditsModel{
+    public SongModel Song {get; set;}
+}

@@ -1,0 +1,7 @@
+using UnityEngine;
+
+public interface PlayHavenService
+{
+	void Init();
+	void MoreGames();
+}

@@ -1,0 +1,7 @@
+using UnityEngine;
+using TicToc;
+
+public interface ScreenPanelPresenter : TicToc.Presenter, TicToc.PlacePresenter
+{
+    UIPanel UIPanel { get; }
+}

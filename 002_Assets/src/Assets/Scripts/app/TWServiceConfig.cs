@@ -1,0 +1,6 @@
+public interface TWServiceConfig
+{
+    string ServiceUrl { get; }
+    bool IsDev();
+    bool IsLive();
+}

@@ -1,0 +1,6 @@
+public interface TransferAccountModel
+    : LoadableModel, CoLoadableModel, TicToc.Model
+{
+    void ExportAccount();
+    void ImportAccount(string code);
+}

@@ -1,0 +1,9 @@
+public interface VolumeModel : TicToc.Model
+{
+    void AdjustVolumeToSaved(UnityEngine.AudioSource s);
+    void AdjustVolumeAndSave(UnityEngine.AudioSource s, float v);
+    float Volume
+    {
+        get;
+    }
+}

@@ -1,0 +1,4 @@
+public enum GenreNotifications
+{
+    FILTER = 1,
+}

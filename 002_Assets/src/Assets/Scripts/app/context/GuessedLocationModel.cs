@@ -1,0 +1,6 @@
+using UnityEngine;
+public interface GuessedLocationModel : LoadableModel, CoLoadableModel, TicToc.Model
+{
+    TWLocationInfo LocationInfo {get;}
+    bool IsLocationSet { get; }
+}

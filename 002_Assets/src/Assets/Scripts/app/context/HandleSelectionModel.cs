@@ -1,0 +1,11 @@
+using System;
+using System.Collections.Generic;
+
+public interface HandleSelectionModel
+    : LoadableModel, CoLoadableModel, TicToc.Model
+{
+    String SelectedHandle { get; set; }
+    List<String> SuggestedHandles { get; }
+
+    void SetHandle(string desiredHandle, TicToc.Service.ServiceAsyncResponseHandler<SetHandleRequest> resHandler);
+}

@@ -1,0 +1,9 @@
+using System.Collections.Generic;
+public interface PaidStoreModel : LoadableModel, CoLoadableModel, TicToc.Model
+{
+    SongPackModel SelectedSongPack { get; set; }
+    List<SongPackModel> SongPacks { get; } 
+
+    SongPackModel GetSongPackById(string id);
+    bool HasSong(SongModel song);
+}

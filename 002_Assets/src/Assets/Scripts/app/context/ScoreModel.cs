@@ -1,0 +1,4 @@
+public interface ScoreModel : SongStarsModel, TicToc.Model
+{
+    int Points { get; set; }
+}

@@ -1,0 +1,4 @@
+public enum SongSelectionNotifications
+{
+    SONG_NOT_FULLY_DOWNLOADED = 0,
+}

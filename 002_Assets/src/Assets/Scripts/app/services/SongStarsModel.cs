@@ -1,0 +1,4 @@
+public interface SongStarsModel : TicToc.Model
+{
+    int Stars { get; set; }
+}

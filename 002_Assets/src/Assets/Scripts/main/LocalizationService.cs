@@ -1,0 +1,4 @@
+public interface LocalizationService
+{
+    string GetString(string tag);
+}

@@ -1,0 +1,4 @@
+public interface SongCreditsModel : TicToc.Model
+{
+    SongModel Song { get; set; }
+}

@@ -1,0 +1,4 @@
+public interface SongDataParserFactory
+{
+    SongDataParser NewParserInstance();
+}

@@ -1,0 +1,4 @@
+public interface SongStarsView : TicToc.View
+{
+    void ShowStars(int nStars);
+}

@@ -1,0 +1,6 @@
+using UnityEngine;
+
+public abstract class AdManagerService : MonoBehaviour {
+	
+	public abstract AdManagerRequest GetAdsByDeviceID();
+}

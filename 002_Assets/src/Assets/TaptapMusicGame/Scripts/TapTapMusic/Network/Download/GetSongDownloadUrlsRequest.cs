@@ -1,0 +1,16 @@
+using UnityEngine;
+
+
+public class GetSongDownloadUrlsRequest : TWMonoXmlObjectServiceRequest<SongDownloadUrlsDTO> {
+	
+	public GetSongDownloadUrlsRequest(TicToc.Service.ServiceRequestContent req) : base(req) {
+		SongDownloadUrlsXmlObjectMapper songItemHandler = new SongDownloadUrlsXmlObjectMapper(SongDownloadUrlsXmlObjectMapper.ELEM_ITEM);
+		SetMapper(songItemHandler);
+	}
+	
+	public SongDownloadUrlsDTO DownloadUrls {
+		get {
+			return MappedObject;
+		}
+	}
+}

@@ -1,0 +1,12 @@
+using UnityEngine;
+
+public class FreeDownloadFailedAlertPresenter : GenericModalAlertPopupPresenter<SongDownloadError,MBModalAlertPopupView> {
+
+	protected override void SetupAlert() {
+		m_view.HeaderLabel.Text = LStr.Get(LStr.FREE_DOWNLOAD_FAILED_NO_INTERNET_ALERT_TITLE);
+		m_view.MessageLabel.Text = LStr.Get(LStr.FREE_DOWNLOAD_FAILED_NO_INTERNET_ALERT_MSG);
+		
+		m_view.CancelButton.Text = LStr.Get(LStr.ALERT_OK);
+	}
+
+}

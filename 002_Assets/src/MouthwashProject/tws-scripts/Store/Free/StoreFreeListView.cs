@@ -1,0 +1,11 @@
+using UnityEngine;
+
+public class StoreFreeListView : GenericCellListView<FreeSongCellView, FreeSongCellFactory> {
+	
+	public UIListButton m_moreFreeSongsCellPrefab;
+	public UIListButton MoreFreeSongsCellPrefab {
+		get {
+			return m_moreFreeSongsCellPrefab;
+		}
+	}
+}

@@ -1,0 +1,3 @@
+public class LeaderBoardSongSelectionListView : GenericCellListView<LeaderBoardSongSelectionCellView,
+LeaderBoardSongSelectionCellFactory> {
+}

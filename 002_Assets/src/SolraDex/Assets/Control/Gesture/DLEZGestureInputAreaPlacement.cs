@@ -1,0 +1,8 @@
+using UnityEngine;
+
+public class DLEZGestureInputAreaPlacement : GenericUIObjectPlacement<DLEZGestureInputArea>
+{
+    public DLEZGestureInputAreaPlacement()
+    {
+    }
+}

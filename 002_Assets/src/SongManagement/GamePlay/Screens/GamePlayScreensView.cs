@@ -1,0 +1,13 @@
+public class GamePlayScreensView : MBView
+{
+    public ModalAlertView m_modalAlertView;
+
+    public ModalAlertView ModalAlertView
+    {
+        get { return m_modalAlertView; }
+    }
+
+    public override void Reset()
+    {
+    }
+}

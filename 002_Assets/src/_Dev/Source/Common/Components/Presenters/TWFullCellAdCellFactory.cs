@@ -1,0 +1,2 @@
+public class TWFullCellAdCellFactory : GenericCellViewFactory<TWFullCellAdCellView> {
+}

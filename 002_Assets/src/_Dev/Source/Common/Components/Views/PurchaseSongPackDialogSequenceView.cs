@@ -1,0 +1,6 @@
+public class PurchaseSongPackDialogSequenceView : MBView
+{
+	public override void Reset()
+	{
+	}
+}

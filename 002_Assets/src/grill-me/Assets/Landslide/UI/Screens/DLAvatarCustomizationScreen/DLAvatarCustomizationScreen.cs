@@ -1,0 +1,11 @@
+using QuameVio.GenericUI.Presenters;
+
+public class DLAvatarCustomizationScreen : Place
+{
+    public static DLAvatarCustomizationScreen PLACE = new DLAvatarCustomizationScreen("dl_avatar_customization");
+    
+    protected DLAvatarCustomizationScreen(string name)
+    : base(name)
+    {
+    }
+}

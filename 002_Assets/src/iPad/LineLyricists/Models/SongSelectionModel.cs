@@ -1,0 +1,54 @@
+using System.Collections;
+
+public class SongSelectionModel : AbstractCoLoadableModel
+{
+	protected override IEnumerator DoLoadCoroutine()
+	{
+		SongLibraryModel songLible = SongLibraryModel;
+		if (songLible != null)
+		{
+			yield return StartCoroutine(songLible.LoadCoroutine());
+		}
+		if (songLible.IsError)
+		{
+			LoadFail(songLible.ErrorType, songLible.ErrorMessage);
+			yield break;
+		}
+		
+		AdManagerModel adManagerModel = AdModel;
+		if (!adManagerModel.IsLoaded)
+		{
+			yield return StartCoroutine(adManagerModel.LoadCoroutine());
+		}
+		
+		LoadSuccess();
+	}
+
+	private SongLibraryModel m_songLibModel;
+	public SongLibraryModel SongLibraryModel
+	{
+		get
+		{
+			if (m_songLibModel == null)
+			{
+				m_songLibModel = ServiceLocator.Get.GetService<SongLibraryModel>();
+			}
+			return m_songLibModel;
+		}
+	}
+	
+	private AdManagerModel m_adModel;
+	public AdManagerModel AdModel
+	{
+		get
+		{
+			if (m_adModel == null)
+			{
+				m_adModel = ServiceLocator.Get.GetService<AdManagerModel>();
+			}
+			return m_adModel;
+		}
+	}
+	
+	protected override void DoUnload() {}
+}

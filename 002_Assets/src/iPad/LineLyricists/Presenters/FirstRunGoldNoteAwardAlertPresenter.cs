@@ -1,0 +1,18 @@
+using UnityEngine;
+
+public class FirstRunGoldNoteAwardAlertPresenter : GenericModalAlertPopupPresenter<DefaultModel, MBModalAlertPopupView>
+{
+	private static string LS_TITLE = "MSCongrats";
+	private static string LS_MSG = "MSWon10GN";
+	
+	protected override void SetupAlert()
+	{
+		m_view.HeaderLabel.Text = LStr.Get(LS_TITLE);
+
+		string message = LStr.Get(LS_MSG);
+
+		m_view.MessageLabel.Text = message;
+		
+		m_view.CancelButton.Text = LStr.Get(LStr.ALERT_OK);
+	}
+}

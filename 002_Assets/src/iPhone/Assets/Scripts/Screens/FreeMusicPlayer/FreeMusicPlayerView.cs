@@ -1,0 +1,26 @@
+using UnityEngine;
+
+public class FreeMusicPlayerView : SongMgmtScreenViewBase {
+	public LLLabelPlacement m_headerLabel;
+	public LLLabelPlacement m_messageLabel;
+	public LLButtonPlacement m_downloadButtonAndroid;
+	public LLButtonPlacement m_downloadButtonIOS;
+	public LLSpritePlacement m_bkg;
+
+	public PackedSprite Bkg { get { return m_bkg.ManagedObject; } }
+	public UIButton DownloadButtonAndroid { get { return m_downloadButtonAndroid.ManagedObject; } }
+	public UIButton DownloadButtonIOS { get { return m_downloadButtonIOS.ManagedObject; } }
+
+
+	public SpriteText HeaderLabel { get { return m_headerLabel.ManagedObject; } }
+	public SpriteText MessageLabel { get { return m_messageLabel.ManagedObject; } }
+
+	public override void Release() {
+		base.Release();
+		m_headerLabel.Delete();
+		m_messageLabel.Delete();
+		m_downloadButtonAndroid.Delete();
+		m_downloadButtonIOS.Delete();
+		m_bkg.Delete();
+	}
+}

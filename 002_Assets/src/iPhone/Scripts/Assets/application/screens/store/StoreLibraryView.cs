@@ -1,0 +1,6 @@
+using NorleRel;
+using UnityEngine;
+
+public class StoreLibraryView : StoreSubviewView
+{
+}

@@ -1,0 +1,6 @@
+using UnityEngine;
+using NorleRel;
+
+public class StorePaidView : StoreSubviewView
+{
+}

@@ -1,0 +1,8 @@
+public class SaveUserLocationRequest : TWMonoXmlServiceRequest
+{
+	public SaveUserLocationRequest(QuameVio.Service.ServiceRequestContent req) : base(req)
+	{
+	}
+
+
+}
