@@ -1,4 +1,3 @@
-using Mono.Xml.SmallXmlParser;
 using QuameVio.Service;
 
 public class PurchaseRequest : TWMonoXmlServiceRequest {

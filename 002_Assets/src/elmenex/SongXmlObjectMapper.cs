@@ -1,4 +1,3 @@
-using Mono.Xml.SmallXmlParser;
 
 public class SongXmlObjectMapper : GenericMonoXmlObjectMapper<SongModel> {
     private const string ELEM_STREAMING_SAMPLE_URL = "streaming_sample_url";

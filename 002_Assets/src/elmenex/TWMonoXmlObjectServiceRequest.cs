@@ -1,5 +1,4 @@
 using QuameVio.Service;
-using Mono.Xml.SmallXmlParser;
 using System.IO;
 using System;
 using UnityEngine;

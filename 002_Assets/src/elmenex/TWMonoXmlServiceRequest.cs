@@ -2,7 +2,6 @@ using QuameVio.Service;
 using UnityEngine;
 using System;
 using System.Text;
-using Mono.Xml.SmallXmlParser;
 using System.IO;
 
 /// <summary>

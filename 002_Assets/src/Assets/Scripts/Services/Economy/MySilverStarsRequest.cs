@@ -1,5 +1,4 @@
 using UnityEngine;
-using Mono.Xml.SmallXmlParser;
 
 public class MySilverStarsRequest : TWMonoXmlServiceRequest, GetCurrencyRequest, AddCurrencyRequest
 {

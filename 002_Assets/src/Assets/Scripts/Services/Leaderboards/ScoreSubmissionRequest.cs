@@ -1,6 +1,5 @@
 using UnityEngine;
 using System.Collections.Generic;
-using Mono.Xml.SmallXmlParser;
 using System;
 
 public class ScoreSubmissionRequest : TWMonoXmlObjectServiceRequest<TWServiceResponse<List<RegionRankModel>>>

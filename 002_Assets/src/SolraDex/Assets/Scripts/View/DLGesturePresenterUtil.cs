@@ -38,7 +38,7 @@ public class DLGesturePresenterUtil
         {
             return DLFeedbackColors.OK;
         }
-        if (r == DLResultType.NONE)
+        if (r == DLResultType.INACTIVE)
         {
             return DLFeedbackColors.DEFAULT;
         }

@@ -1,5 +1,4 @@
 using UnityEngine;
-using Mono.Xml.SmallXmlParser;
 using System;
 using System.Collections.Generic;
 using QuameVio.Service;

@@ -1,5 +1,4 @@
 using UnityEngine;
-using Mono.Xml.SmallXmlParser;
 
 public class SongDownloadUrlsXmlObjectMapper : GenericMonoXmlObjectMapper<SongDownloadUrlsDTO> {
 	

@@ -1,0 +1,50 @@
+// Stand-in for the Unity engine's Application. A desktop run of a Unity game is the editor's play
+// mode, so isEditor is true. Data paths are folders under RunFolder; LoadLevel hands the scene
+// index to the loader the host sets.
+using System;
+using System.IO;
+
+namespace UnityEngine
+{
+	public static class Application
+	{
+		private static string s_runFolder = Path.Combine(Directory.GetCurrentDirectory(), "run");
+
+		public static Action<int> SceneLoader;
+
+		public static string RunFolder
+		{
+			get { return s_runFolder; }
+			set { s_runFolder = value; }
+		}
+
+		public static bool isEditor { get { return true; } }
+		public static RuntimePlatform platform { get { return RuntimePlatform.LinuxEditor; } }
+		public static bool runInBackground { get; set; }
+		public static bool isPlaying { get { return true; } }
+		public static NetworkReachability internetReachability = NetworkReachability.ReachableViaLocalAreaNetwork;
+		public static int loadedLevel { get; private set; }
+
+		public static string persistentDataPath { get { return Folder("persistent"); } }
+		public static string temporaryCachePath { get { return Folder("cache"); } }
+		public static string dataPath { get { return Folder("data"); } }
+		public static string streamingAssetsPath { get { return Folder("streaming"); } }
+
+		private static string Folder(string name)
+		{
+			string p = Path.Combine(s_runFolder, name);
+			Directory.CreateDirectory(p);
+			return p;
+		}
+
+		public static void LoadLevel(int index)
+		{
+			loadedLevel = index;
+			if (SceneLoader != null) SceneLoader(index);
+		}
+
+		public static void OpenURL(string url) { Debug.Log("Application.OpenURL " + url); }
+
+		public static void Quit() { Debug.Log("Application.Quit"); }
+	}
+}

@@ -1,0 +1,8 @@
+// Stand-in for the Unity engine's iPhoneMovieScalingMode.
+namespace UnityEngine
+{
+	public enum iPhoneMovieScalingMode
+	{
+		None, AspectFit, AspectFill, Fill
+	}
+}
