@@ -1,5 +1,5 @@
 public interface MyGoldNotesModel
-    : LoadableModel, MyCurrencyModel, CoLoadableModel, TicToc.Model
+    : LoadableModel, MyCurrencyModel, CoLoadableModel, Model
 {
     bool NavEnabledEarnFree
     {

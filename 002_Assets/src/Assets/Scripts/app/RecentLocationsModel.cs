@@ -1,5 +1,5 @@
 using System.Collections.Generic;
-public interface RecentLocationsModel : LoadableModel, CoLoadableModel, TicToc.Model
+public interface RecentLocationsModel : LoadableModel, CoLoadableModel, Model
 {
     List<TWLocationInfo> RecentLocations { get; }
 

@@ -1,7 +1,7 @@
 using UnityEngine;
 using TicToc;
 
-public interface ScreenPanelPresenter : TicToc.Presenter, TicToc.PlacePresenter
+public interface ScreenPanelPresenter : Presenter, PlacePresenter
 {
     UIPanel UIPanel { get; }
 }

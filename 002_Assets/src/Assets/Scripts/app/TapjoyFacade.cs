@@ -1,7 +1,7 @@
 using System;
 using UnityEngine;
 
-public interface TapjoyFacade : TicToc.Model
+public interface TapjoyFacade : Model
 {
     event EventHandler TapJoyViewClosed;
     void Init();

@@ -1,5 +1,5 @@
 public interface TransferAccountModel
-    : LoadableModel, CoLoadableModel, TicToc.Model
+    : LoadableModel, CoLoadableModel, Model
 {
     void ExportAccount();
     void ImportAccount(string code);

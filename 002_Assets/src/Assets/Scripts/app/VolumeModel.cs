@@ -1,4 +1,4 @@
-public interface VolumeModel : TicToc.Model
+public interface VolumeModel : Model
 {
     void AdjustVolumeToSaved(UnityEngine.AudioSource s);
     void AdjustVolumeAndSave(UnityEngine.AudioSource s, float v);

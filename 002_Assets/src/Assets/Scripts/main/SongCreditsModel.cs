@@ -1,4 +1,4 @@
-public interface SongCreditsModel : TicToc.Model
+public interface SongCreditsModel : Model
 {
     SongModel Song { get; set; }
 }

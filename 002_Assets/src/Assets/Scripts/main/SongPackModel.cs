@@ -2,7 +2,7 @@ using System;
 using TicToc;
 using System.Collections.Generic;
 
-public interface SongPackModel : TicToc.Model
+public interface SongPackModel : Model
 {
     string Id { get; }
     string PackName { get; } 

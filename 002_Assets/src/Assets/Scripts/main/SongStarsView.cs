@@ -1,4 +1,4 @@
-public interface SongStarsView : TicToc.View
+public interface SongStarsView : View
 {
     void ShowStars(int nStars);
 }

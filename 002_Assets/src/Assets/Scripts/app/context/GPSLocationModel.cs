@@ -1,5 +1,5 @@
 using UnityEngine;
-public interface GPSLocationModel : LoadableModel, CoLoadableModel, TicToc.Model
+public interface GPSLocationModel : LoadableModel, CoLoadableModel, Model
 {
     TWLocationInfo LocationInfo
     {

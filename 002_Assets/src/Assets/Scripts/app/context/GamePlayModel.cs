@@ -1,6 +1,6 @@
 using System;
 using UnityEngine;
-public interface GamePlayModel : LoadableModel, CoLoadableModel, TicToc.Model
+public interface GamePlayModel : LoadableModel, CoLoadableModel, Model
 {
     event EventHandler PrepareToPlayBegin;
     bool IsPausedForInactivity{ get; }

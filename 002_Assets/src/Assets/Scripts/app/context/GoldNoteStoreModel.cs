@@ -1,5 +1,5 @@
 using System.Collections.Generic;
-public interface GoldNotePackModel : TicToc.Model
+public interface GoldNotePackModel : Model
 {
     int GoldNoteQty { get; }
     string Message { get; }
@@ -8,7 +8,7 @@ public interface GoldNotePackModel : TicToc.Model
     string PackItemIdIOS { get; } 
 }
 
-public interface GoldNoteStoreModel : LoadableModel, CoLoadableModel, TicToc.Model
+public interface GoldNoteStoreModel : LoadableModel, CoLoadableModel, Model
 {
     bool IsBillingSupported
     {

@@ -1,5 +1,5 @@
 using UnityEngine;
-public interface GuessedLocationModel : LoadableModel, CoLoadableModel, TicToc.Model
+public interface GuessedLocationModel : LoadableModel, CoLoadableModel, Model
 {
     TWLocationInfo LocationInfo {get;}
     bool IsLocationSet { get; }

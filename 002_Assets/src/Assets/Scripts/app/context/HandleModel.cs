@@ -1,5 +1,5 @@
 public interface HandleModel 
-    : LoadableModel, CoLoadableModel, TicToc.Model
+    : LoadableModel, CoLoadableModel, Model
 {
     bool HasHandle { get; }
     bool IsHandleTemp { get; }

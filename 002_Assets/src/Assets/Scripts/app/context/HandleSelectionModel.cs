@@ -2,10 +2,10 @@ using System;
 using System.Collections.Generic;
 
 public interface HandleSelectionModel
-    : LoadableModel, CoLoadableModel, TicToc.Model
+    : LoadableModel, CoLoadableModel, Model
 {
     String SelectedHandle { get; set; }
     List<String> SuggestedHandles { get; }
 
-    void SetHandle(string desiredHandle, TicToc.Service.ServiceAsyncResponseHandler<SetHandleRequest> resHandler);
+    void SetHandle(string desiredHandle, QuameVio.Service.ServiceAsyncResponseHandler<SetHandleRequest> resHandler);
 }

@@ -1,6 +1,6 @@
 using UnityEngine;
 
-public interface SongModel : TicToc.Model
+public interface SongModel : Model
 {
     NotificationManager NotificationManager{ get; }
     string Id { get; set; }

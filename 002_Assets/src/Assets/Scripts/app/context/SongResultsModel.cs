@@ -1,5 +1,5 @@
 public interface SongResultsModel
-    : LoadableModel, CoLoadableModel, TicToc.Model
+    : LoadableModel, CoLoadableModel, Model
 {
     bool PlayerNeedsHandle { get; }
     RegionRankModel RankForRegion(string regionType);

@@ -1,4 +1,4 @@
-public interface SongStarsModel : TicToc.Model
+public interface SongStarsModel : Model
 {
     int Stars { get; set; }
 }

@@ -4,7 +4,7 @@ using UnityEngine;
 
 public class GetLeaderBoardRequest : TWMonoXmlObjectServiceRequest<List<LeaderBoardScore>> {
 
-	public GetLeaderBoardRequest(TicToc.Service.ServiceRequestContent req) : base(req)
+	public GetLeaderBoardRequest(QuameVio.Service.ServiceRequestContent req) : base(req)
 	{
 		LeaderBoardScoreXmlObjectMapper extMapper = new LeaderBoardScoreXmlObjectMapper(ELEM_RESULT);
 		GenericMonoXmlListMapper<LeaderBoardScore> myMapper = new GenericMonoXmlListMapper<LeaderBoardScore>(extMapper);

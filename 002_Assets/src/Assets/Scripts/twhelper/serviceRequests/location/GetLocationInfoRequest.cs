@@ -1,6 +1,6 @@
 public class GetLocationInfoRequest : TWMonoXmlObjectServiceRequest<TWServiceResponse<TWLocationInfo>> {
 	
-	public GetLocationInfoRequest(TicToc.Service.ServiceRequestContent req) : base(req)
+	public GetLocationInfoRequest(QuameVio.Service.ServiceRequestContent req) : base(req)
 	{
 		SetMapper(new GetLocationInfoResponseParser());
 	}

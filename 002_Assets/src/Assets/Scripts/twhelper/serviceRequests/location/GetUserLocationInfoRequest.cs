@@ -1,6 +1,6 @@
 public class GetUserLocationInfoRequest : TWMonoXmlObjectServiceRequest<TWServiceResponse<TWLocationInfo>> {
 	
-	public GetUserLocationInfoRequest(TicToc.Service.ServiceRequestContent req) : base(req)
+	public GetUserLocationInfoRequest(QuameVio.Service.ServiceRequestContent req) : base(req)
 	{
 		SetMapper(new GetUserLocationInfoResponseParser());
 	}

@@ -3,7 +3,7 @@ public class GetNewAccountRequest : TWMonoXmlServiceRequest, NetworkHealthCheckR
 
 	private bool m_networkAvailable;
 	
-	public GetNewAccountRequest(TicToc.Service.ServiceRequestContent req)
+	public GetNewAccountRequest(QuameVio.Service.ServiceRequestContent req)
 		: base(req) {
 	}
 	

@@ -14,7 +14,7 @@ public class AdManagerRequest : TWMonoXmlObjectServiceRequest<System.Collections
     #endregion
 
     #region CONSTRUCTOR
-    public AdManagerRequest(TicToc.Service.ServiceRequestContent req)
+    public AdManagerRequest(QuameVio.Service.ServiceRequestContent req)
         : base(req)
     {
         SetMapper(new GenericMonoXmlListMapper<TWAdDataModel>(new AdDataModelContentHandler(ELEM_AD)));

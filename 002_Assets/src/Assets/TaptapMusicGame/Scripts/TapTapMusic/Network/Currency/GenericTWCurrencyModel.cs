@@ -7,8 +7,8 @@ public class GenericTWCurrencyModel<
         AddRequestType>
 		: AbstractTWSModel<GetRequestType>, MyCurrencyModel
 		where ServiceType : MonoBehaviour, CurrencyService<GetRequestType, AddRequestType>
-	where GetRequestType : TicToc.Service.ServiceRequest, GetCurrencyRequest
-	where AddRequestType : TicToc.Service.ServiceRequest, AddCurrencyRequest
+	where GetRequestType : QuameVio.Service.ServiceRequest, GetCurrencyRequest
+	where AddRequestType : QuameVio.Service.ServiceRequest, AddCurrencyRequest
 {
 
 	

@@ -87,7 +87,7 @@ public class DailyBonusRequest : TWMonoXmlServiceRequest {
     #endregion
 	
 	#region CONSTRUCTOR
-	public DailyBonusRequest(TicToc.Service.ServiceRequestContent req) : base(req) {
+	public DailyBonusRequest(QuameVio.Service.ServiceRequestContent req) : base(req) {
 		GoldNotesEarned = -1;
 		CredEarned = -1;
 		GoldNotesTotal = -1;

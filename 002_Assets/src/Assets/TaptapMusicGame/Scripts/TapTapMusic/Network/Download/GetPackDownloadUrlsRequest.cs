@@ -5,7 +5,7 @@ using UnityEngine;
 
 public class GetPackDownloadUrlsRequest : TWMonoXmlObjectServiceRequest<List<SongDownloadUrlsDTO>> {
 	
-	public GetPackDownloadUrlsRequest(TicToc.Service.ServiceRequestContent req) : base(req) {
+	public GetPackDownloadUrlsRequest(QuameVio.Service.ServiceRequestContent req) : base(req) {
 		SongDownloadUrlsXmlObjectMapper songItemHandler = new SongDownloadUrlsXmlObjectMapper(SongDownloadUrlsXmlObjectMapper.ELEM_ITEM);
 		GenericMonoXmlListMapper<SongDownloadUrlsDTO> itemListHandler = new GenericMonoXmlListMapper<SongDownloadUrlsDTO>(songItemHandler);
 		SetMapper(itemListHandler);

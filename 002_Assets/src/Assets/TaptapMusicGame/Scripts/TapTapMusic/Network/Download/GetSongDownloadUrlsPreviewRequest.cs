@@ -6,7 +6,7 @@ public class GetSongDownloadUrlsPreviewRequest : TWMonoXmlObjectServiceRequest<S
 	// For some reason this requests does not have a wrapper element
 	private const string ELEM_HEAD = "response";
 	
-	public GetSongDownloadUrlsPreviewRequest(TicToc.Service.ServiceRequestContent req) : base(req) {
+	public GetSongDownloadUrlsPreviewRequest(QuameVio.Service.ServiceRequestContent req) : base(req) {
 		SongDownloadUrlsXmlObjectMapper songItemHandler = new SongDownloadUrlsXmlObjectMapper(ELEM_HEAD);
 		SetMapper(songItemHandler);
 	}

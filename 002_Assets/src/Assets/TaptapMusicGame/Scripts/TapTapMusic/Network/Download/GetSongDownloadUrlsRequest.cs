@@ -3,7 +3,7 @@ using UnityEngine;
 
 public class GetSongDownloadUrlsRequest : TWMonoXmlObjectServiceRequest<SongDownloadUrlsDTO> {
 	
-	public GetSongDownloadUrlsRequest(TicToc.Service.ServiceRequestContent req) : base(req) {
+	public GetSongDownloadUrlsRequest(QuameVio.Service.ServiceRequestContent req) : base(req) {
 		SongDownloadUrlsXmlObjectMapper songItemHandler = new SongDownloadUrlsXmlObjectMapper(SongDownloadUrlsXmlObjectMapper.ELEM_ITEM);
 		SetMapper(songItemHandler);
 	}

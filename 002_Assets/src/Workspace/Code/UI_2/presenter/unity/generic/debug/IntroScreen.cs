@@ -1,6 +1,6 @@
 using QuameVio.Lib;
 
-public class IntroScreen : QuameVio.Service.Place
+public class IntroScreen : Place
 {
   protected IntroScreen() : base("intro") {}
   public static readonly IntroScreen PLACE = new IntroScreen();

@@ -1,0 +1,7 @@
+/// <summary>
+/// Something that can be taken off screen for good.
+/// </summary>
+public interface Activatable
+{
+	void Delete();
+}

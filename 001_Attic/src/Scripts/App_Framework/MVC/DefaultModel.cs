@@ -1,0 +1,6 @@
+/// <summary>
+/// A model with no data of its own.
+/// </summary>
+public class DefaultModel : Model
+{
+}

@@ -1,0 +1,13 @@
+/// <summary>
+/// A presenter of a typed model on a typed view.
+/// </summary>
+public interface GenericPresenter<ModelType, ViewType> : Presenter
+	where ModelType : class
+	where ViewType : class
+{
+	ModelType Model { get; set; }
+
+	ViewType View { get; }
+
+	void GoWith(ModelType model);
+}

@@ -1,0 +1,44 @@
+using UnityEngine;
+
+/// <summary>
+/// A presenter component whose view is the View component of
+/// the same GameObject.
+/// </summary>
+public abstract class MBGenericViewComponentPresenter<ModelType, ViewType> : MBPresenter, GenericPresenter<ModelType, ViewType>
+	where ModelType : class
+	where ViewType : class
+{
+	protected ViewType m_view;
+	ModelType m_model;
+
+	public ViewType View
+	{
+		get{
+			if(m_view == null){
+				m_view = GetComponent(typeof(ViewType)) as ViewType;
+			}
+			return m_view;
+		}
+	}
+
+	public virtual ModelType Model
+	{
+		get{
+			return m_model;
+		}
+		set{
+			m_model = value;
+		}
+	}
+
+	public virtual void GoWith(ModelType model)
+	{
+		Model = model;
+		Go();
+	}
+
+	public override void Reset()
+	{
+		m_view = View;
+	}
+}

@@ -1,0 +1,6 @@
+/// <summary>
+/// Marks the model of a presenter.
+/// </summary>
+public interface Model
+{
+}

@@ -1,0 +1,7 @@
+/// <summary>
+/// What a presenter drives on screen.
+/// </summary>
+public interface View
+{
+	void Release();
+}

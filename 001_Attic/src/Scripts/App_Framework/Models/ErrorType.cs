@@ -1,0 +1,24 @@
+/// <summary>
+/// Why a load or a request failed.
+/// </summary>
+public enum ErrorType
+{
+	NONE,
+	NO_ERROR,
+	NETWORK,
+	NO_NETWORK,
+	NETWORK_ACCESS,
+	NO_CONNECTION,
+	CONNECTION,
+	HTTP_REQUEST,
+	PARSE_ERROR,
+	PARSING_ERROR,
+	DATA,
+	DOWNLOAD_ERROR,
+	GAME,
+	EXPIRED_RESULTS,
+	InvalidResponse,
+	LogicalResponse,
+	LS_ERROR_GAME_LOAD_FAILED,
+	TRANSFER_ACCOUNT_IMPORT_ERROR
+}

@@ -1,0 +1,14 @@
+/// <summary>
+/// The application's one notification manager.
+/// </summary>
+public class NotificationBus : NotificationManager
+{
+	static NotificationBus s_instance = new NotificationBus();
+
+	public static NotificationBus Get
+	{
+		get{
+			return s_instance;
+		}
+	}
+}

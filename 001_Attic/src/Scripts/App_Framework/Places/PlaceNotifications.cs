@@ -1,0 +1,4 @@
+public enum PlaceNotifications
+{
+	PLACE_LOADED
+}

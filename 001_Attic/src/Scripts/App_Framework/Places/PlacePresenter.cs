@@ -1,0 +1,7 @@
+/// <summary>
+/// The presenter of a place's screen.
+/// </summary>
+public interface PlacePresenter
+{
+	Place Place { get; }
+}

@@ -1,0 +1,1 @@
+public delegate void ValueUpdatedEventHandler<T>(object sender, ValueUpdatedEventArgs<T> args);

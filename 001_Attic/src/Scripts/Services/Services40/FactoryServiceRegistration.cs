@@ -1,0 +1,71 @@
+using UnityEngine;
+using System;
+
+/// <summary>
+/// Creates the implementation the first time the service is
+/// asked for: with new, or, for a component, on a GameObject
+/// of its own that outlives scene loads.
+/// </summary>
+public class FactoryServiceRegistration<RegistrationInterface, ServiceClass> : ServiceRegistration
+	where RegistrationInterface : class
+	where ServiceClass : class
+{
+	int m_registrationGroup = 0;
+	object m_service;
+
+	public FactoryServiceRegistration()
+	{
+	}
+
+	public int RegistrationGroup
+	{
+		get{
+			return m_registrationGroup;
+		}
+	}
+
+	public ServiceRegistration SetRegistrationGroup(int registrationGroup)
+	{
+		m_registrationGroup = registrationGroup;
+		return this;
+	}
+
+	public void SetServiceRegistration(ServiceLoader loader)
+	{
+		loader.SetServiceRegistration<RegistrationInterface>(this);
+	}
+
+	public void RegisterService(ServiceLocator toLocator)
+	{
+		toLocator.RegisterService<RegistrationInterface>(this);
+	}
+
+	public bool UnregisterService(ServiceLocator toLocator)
+	{
+		return toLocator.UnregisterService<RegistrationInterface>();
+	}
+
+	public ServiceType GetService<ServiceType>(ServiceLocator serviceLocator)
+		where ServiceType : class
+	{
+		if(m_service == null){
+			m_service = ConfigureService(CreateService());
+		}
+		return (m_service as ServiceType);
+	}
+
+	protected virtual object ConfigureService(object service)
+	{
+		return service;
+	}
+
+	object CreateService()
+	{
+		if(typeof(Component).IsAssignableFrom(typeof(ServiceClass))){
+			GameObject go = new GameObject(typeof(ServiceClass).Name);
+			UnityEngine.Object.DontDestroyOnLoad(go);
+			return go.AddComponent(typeof(ServiceClass));
+		}
+		return Activator.CreateInstance(typeof(ServiceClass));
+	}
+}
