@@ -75,6 +75,7 @@ namespace UnityEngine
 			Component c = (Component)Activator.CreateInstance(type, true);
 			c.Attach(this);
 			m_components.Add(c);
+			EditorWiring.Added(c);
 			MonoBehaviour mb = c as MonoBehaviour;
 			if (mb != null) mb.Added();
 			return c;

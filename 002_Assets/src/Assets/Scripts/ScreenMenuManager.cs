@@ -90,7 +90,7 @@ public class ScreenMenuManager : UIPanelManager
     public void ShowMoPubBanner(MopubBannerSize size, MopubBannerPos pos)
     {
         Debug.Log("[" + Time.time + "] " + GetType() + "::ShowMoPubBanner size=" + size + ", pos=" + pos);
-        MoPubBannerSlideInTransition inTransition = pos == MopubBannerPos.TopCenter ? MoPubBannerSlideInTransition.Top : MoPubBannerSlideInTransition.Bottom;
+        MoPubBannerSlideInTransition inTransition = pos == MopubBannerPos.CENTER_TOP ? MoPubBannerSlideInTransition.FromTop : MoPubBannerSlideInTransition.FromBottom;
         if (m_curBannerSize == null || m_curBannerSize != size ||
             m_curBannerPos == null || m_curBannerPos != pos)
         {

@@ -4,7 +4,7 @@ using System;
 /// A model whose data is loaded (and reloaded, unloaded)
 /// and that tells when a load succeeded or failed.
 /// </summary>
-public interface LoadableModel : Model
+public interface LoadableModel : Model, CoLoadableModel
 {
 	bool IsLoaded { get; }
 

@@ -74,7 +74,7 @@ public class StorePresenter : SongMgmtScreenPresenter<StoreModel,StoreView> {
 		}
 		
 		// set default subview if not set
-		if (Model.ActiveSubview == StoreSubViewType.UNKNOWN) {
+		if (Model.ActiveSubview == StoreSubViewType.UNSET) {
 			Model.ActiveSubview = StoreSubViewType.PAID;
 		}
 		

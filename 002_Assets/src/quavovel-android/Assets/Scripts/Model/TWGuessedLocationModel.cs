@@ -2,12 +2,6 @@ using RenleNo.Engine.Model;
 using QuameVio.Service;
 using QuameVio.MVC.Model;
 
-public interface GuessedLocationModel : CoLoadableModel {
-	TWLocationInfo LocationInfo { get; }
-	
-	bool IsLocationSet { get; }
-}
-
 public class TWGuessedLocationModel : AbstractTWSModel<GetLocationInfoRequest>, GuessedLocationModel
 {
 	

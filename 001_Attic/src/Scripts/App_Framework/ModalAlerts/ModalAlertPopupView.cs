@@ -1,0 +1,6 @@
+/// <summary>
+/// The view of a popup.
+/// </summary>
+public abstract class ModalAlertPopupView : MBView
+{
+}

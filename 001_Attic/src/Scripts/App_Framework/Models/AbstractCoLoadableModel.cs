@@ -1,0 +1,163 @@
+using UnityEngine;
+using System;
+using System.Collections;
+
+/// <summary>
+/// A loadable model that loads in a coroutine: Load (or a caller's
+/// StartCoroutine(LoadCoroutine())) runs the subclass's DoLoadCoroutine,
+/// which ends the load with LoadSuccess or LoadFail. A load asked for
+/// while one is under way waits for that one. The model is expired when
+/// it is not loaded or was loaded more than TTL seconds ago.
+/// </summary>
+public abstract class AbstractCoLoadableModel : MonoBehaviour, LoadableModel, CoLoadableModel
+{
+	bool m_isLoaded = false;
+	bool m_isLoadInProgress = false;
+	bool m_isError = false;
+	ErrorType m_errorType = ErrorType.NONE;
+	string m_errorMessage;
+	float m_loadedTime;
+
+	public event EventHandler LoadSucceeded;
+
+	public event EventHandler LoadFailed;
+
+	public bool IsLoaded
+	{
+		get{
+			return m_isLoaded;
+		}
+	}
+
+	public bool IsLoadInProgress
+	{
+		get{
+			return m_isLoadInProgress;
+		}
+	}
+
+	public bool IsError
+	{
+		get{
+			return m_isError;
+		}
+	}
+
+	public ErrorType ErrorType
+	{
+		get{
+			return m_errorType;
+		}
+	}
+
+	public string ErrorMessage
+	{
+		get{
+			return m_errorMessage;
+		}
+	}
+
+	/// <summary>
+	/// Seconds a load stays fresh.
+	/// </summary>
+	public virtual float TTL
+	{
+		get{
+			return float.MaxValue;
+		}
+	}
+
+	public bool IsExpired
+	{
+		get{
+			return !m_isLoaded || Time.time - m_loadedTime >= TTL;
+		}
+	}
+
+	public void Load()
+	{
+		StartCoroutine(LoadCoroutine());
+	}
+
+	public IEnumerator LoadCoroutine()
+	{
+		if(m_isLoadInProgress){
+			while(m_isLoadInProgress){
+				yield return null;
+			}
+			yield break;
+		}
+		m_isLoadInProgress = true;
+		ClearError();
+		yield return StartCoroutine(DoLoadCoroutine());
+		m_isLoadInProgress = false;
+	}
+
+	public virtual void Reload()
+	{
+		Unload();
+		Load();
+	}
+
+	public void Unload()
+	{
+		DoUnload();
+		Unloaded();
+	}
+
+	protected abstract IEnumerator DoLoadCoroutine();
+
+	protected abstract void DoUnload();
+
+	protected void LoadSuccess()
+	{
+		SetIsLoaded(true);
+		NotifyUpdate(true);
+	}
+
+	protected void LoadFail(ErrorType errorType, string errorMessage)
+	{
+		m_isLoaded = false;
+		m_isError = true;
+		m_errorType = errorType;
+		m_errorMessage = errorMessage;
+		NotifyUpdate(false);
+	}
+
+	protected void ClearError()
+	{
+		m_isError = false;
+		m_errorType = ErrorType.NONE;
+		m_errorMessage = null;
+	}
+
+	protected void SetIsLoaded(bool isLoaded)
+	{
+		m_isLoaded = isLoaded;
+		if(isLoaded){
+			m_loadedTime = Time.time;
+		}
+	}
+
+	/// <summary>
+	/// Marks the model not loaded, and no load under way (its
+	/// coroutine may have been stopped).
+	/// </summary>
+	protected void Unloaded()
+	{
+		m_isLoaded = false;
+		m_isLoadInProgress = false;
+	}
+
+	/// <summary>
+	/// Tells the listeners that the data changed: LoadSucceeded,
+	/// or LoadFailed when not successful.
+	/// </summary>
+	protected void NotifyUpdate(bool success)
+	{
+		EventHandler handler = success ? LoadSucceeded : LoadFailed;
+		if(handler != null){
+			handler(this, EventArgs.Empty);
+		}
+	}
+}

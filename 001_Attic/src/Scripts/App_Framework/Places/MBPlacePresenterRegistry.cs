@@ -1,0 +1,26 @@
+using UnityEngine;
+using System.Collections.Generic;
+
+/// <summary>
+/// The scene's place presenter registry: each screen presenter
+/// registers itself when it wakes, and is found by its place.
+/// </summary>
+public class MBPlacePresenterRegistry : MonoBehaviour, PlacePresenterRegistry
+{
+	List<PlacePresenter> m_presenters = new List<PlacePresenter>();
+
+	public void RegisterPresenter(PlacePresenter presenter)
+	{
+		m_presenters.Add(presenter);
+	}
+
+	public T GetPresenterForPlace<T>(Place place) where T : class
+	{
+		foreach(PlacePresenter presenter in m_presenters){
+			if(presenter.Place == place){
+				return presenter as T;
+			}
+		}
+		return null;
+	}
+}

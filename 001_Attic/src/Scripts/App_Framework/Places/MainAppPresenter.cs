@@ -1,0 +1,120 @@
+using UnityEngine;
+using System;
+
+/// <summary>
+/// The application's root presenter, on the start-up scene and kept
+/// through scene loads. It starts the services, then goes to the main
+/// menu. Going to a place loads the place's scene (SceneForPlace) when
+/// it is not the current one, and hands the place to the scene's
+/// ScenePresenter once that has signed in.
+/// </summary>
+public abstract class MainAppPresenter : MonoBehaviour, AppController
+{
+	/// <summary>
+	/// The place stays in the current scene.
+	/// </summary>
+	public const int NO_SCENE = -1;
+
+	Place m_currentPlace;
+	PlaceController m_scenePresenter;
+	bool m_activeBackButton = true;
+	bool m_activeBackButtonForTransition = true;
+
+	public event EventHandler ApplicationUnpause;
+
+	public Place CurrentPlace
+	{
+		get{
+			return m_currentPlace;
+		}
+	}
+
+	public bool ActiveBackButton
+	{
+		get{
+			return m_activeBackButton;
+		}
+		set{
+			m_activeBackButton = value;
+		}
+	}
+
+	public bool ActiveBackButtonForTransition
+	{
+		get{
+			return m_activeBackButtonForTransition;
+		}
+		set{
+			m_activeBackButtonForTransition = value;
+		}
+	}
+
+	void Awake()
+	{
+		DontDestroyOnLoad(gameObject);
+		gameObject.AddComponent<GenericMBServiceRegistration<MainAppPresenter>>().RegisterService(ServiceLocator.Get);
+	}
+
+	void Start()
+	{
+		Go();
+	}
+
+	void OnApplicationPause(bool paused)
+	{
+		if(!paused && ApplicationUnpause != null){
+			ApplicationUnpause(this, EventArgs.Empty);
+		}
+	}
+
+	public virtual void Go()
+	{
+		GoStartServices();
+		GoToPlace(MainMenuScreen.PLACE);
+	}
+
+	/// <summary>
+	/// Makes sure the services of the start-up scene are loaded.
+	/// </summary>
+	protected virtual void GoStartServices()
+	{
+		foreach(ServiceLoader loader in FindObjectsOfType(typeof(ServiceLoader))){
+			loader.LoadServices();
+		}
+	}
+
+	protected abstract int SceneForPlace(Place place);
+
+	public bool GoToPlace(Place place)
+	{
+		m_currentPlace = place;
+		int scene = SceneForPlace(place);
+		if(scene != NO_SCENE && scene != Application.loadedLevel){
+			if(m_scenePresenter != null){
+				((Presenter)m_scenePresenter).Unbind();
+				m_scenePresenter = null;
+			}
+			Application.LoadLevel(scene);
+			return false;
+		}
+		if(m_scenePresenter == null){
+			// the scene is still loading: its presenter goes to CurrentPlace when it signs in
+			return false;
+		}
+		return m_scenePresenter.GoToPlace(place);
+	}
+
+	/// <summary>
+	/// Called by a scene's presenter once its scene is up.
+	/// </summary>
+	public void SetScenePresenter(PlaceController scenePresenter)
+	{
+		m_scenePresenter = scenePresenter;
+		scenePresenter.GoToPlace(m_currentPlace);
+	}
+
+	public void LaunchSongSelection()
+	{
+		GoToPlace(SongSelectionScreen.PLACE);
+	}
+}

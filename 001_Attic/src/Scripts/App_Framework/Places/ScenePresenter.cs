@@ -1,0 +1,99 @@
+using UnityEngine;
+using System.Collections;
+
+/// <summary>
+/// The root presenter of a scene. Once the scene is up it signs in
+/// with the MainAppPresenter, which hands it the place to go to.
+/// The first time, it sets itself up (Reset, Bind, DoSceneInit) and
+/// goes with its presenters to the place; after that each place is
+/// a change of the active screen presenter, found in the scene's
+/// MBPlacePresenterRegistry.
+/// </summary>
+public abstract class ScenePresenter<ModelType, ViewType> : MBGenericViewComponentPresenter<ModelType, ViewType>, PlaceController
+	where ModelType : class, ScreenSetModel
+	where ViewType : class, View
+{
+	protected bool m_presentersReady = false;
+	protected PlacePresenter m_activePresenter;
+	MBPlacePresenterRegistry m_presenterRegistry;
+
+	public abstract string Id { get; }
+
+	protected abstract Place DefaultPlace { get; }
+
+	void Start()
+	{
+		ServiceLocator.Get.GetService<MainAppPresenter>().SetScenePresenter(this);
+	}
+
+	public override void Go()
+	{
+		GoToPlace(DefaultPlace);
+	}
+
+	public override void Unbind()
+	{
+		if(m_activePresenter != null){
+			((Presenter)m_activePresenter).Unbind();
+			m_activePresenter = null;
+		}
+		m_presentersReady = false;
+	}
+
+	public virtual bool GoToPlace(Place place)
+	{
+		if(m_presentersReady){
+			ChangePlace(place, true);
+		}
+		else{
+			Reset();
+			Bind();
+			StartCoroutine(GoWhenSceneReady(place));
+		}
+		return m_presentersReady;
+	}
+
+	IEnumerator GoWhenSceneReady(Place place)
+	{
+		yield return StartCoroutine(DoSceneInit());
+		m_presentersReady = true;
+		GoWithPresentersTo(place);
+	}
+
+	protected virtual IEnumerator DoSceneInit()
+	{
+		yield break;
+	}
+
+	protected virtual void GoWithPresentersTo(Place place)
+	{
+		ChangePlace(place, true);
+	}
+
+	/// <summary>
+	/// Makes the place's presenter the active one: unbinds the one
+	/// before, then resets, binds and starts the new one.
+	/// </summary>
+	protected void ChangePlace(Place place, bool addToHistory)
+	{
+		if(m_activePresenter != null){
+			((Presenter)m_activePresenter).Unbind();
+		}
+		if(addToHistory){
+			ServiceLocator.Get.GetService<PlaceHistoryModel>().PushPlace(place);
+		}
+		m_activePresenter = GetPresenterForPlace(place);
+		Presenter presenter = (Presenter)m_activePresenter;
+		presenter.Reset();
+		presenter.Bind();
+		presenter.Go();
+	}
+
+	protected PlacePresenter GetPresenterForPlace(Place place)
+	{
+		if(m_presenterRegistry == null){
+			m_presenterRegistry = (MBPlacePresenterRegistry)FindObjectOfType(typeof(MBPlacePresenterRegistry));
+		}
+		return m_presenterRegistry.GetPresenterForPlace<PlacePresenter>(place);
+	}
+}

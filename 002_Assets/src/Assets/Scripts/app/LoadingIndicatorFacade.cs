@@ -1,0 +1,9 @@
+/// <summary>
+/// Shows and hides the device's loading indicator.
+/// </summary>
+public interface LoadingIndicatorFacade
+{
+	void ShowLoadingIndicator();
+
+	void HideLoadingIndicator();
+}

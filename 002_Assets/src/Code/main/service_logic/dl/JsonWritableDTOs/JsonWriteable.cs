@@ -1,0 +1,9 @@
+using LitJson;
+
+/// <summary>
+/// An object that writes itself as json.
+/// </summary>
+public interface JsonWriteable
+{
+	void WriteJson(JsonWriter w);
+}

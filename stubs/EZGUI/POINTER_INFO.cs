@@ -1,0 +1,19 @@
+// Stand-in for EZ GUI's POINTER_INFO: what a pointer (touch) did, passed to a control's OnInput.
+using UnityEngine;
+
+public struct POINTER_INFO
+{
+	public enum INPUT_EVENT
+	{
+		NO_CHANGE,
+		PRESS,
+		RELEASE,
+		TAP,
+		MOVE,
+		MOVE_OFF,
+		RELEASE_OFF,
+		DRAG
+	}
+
+	public INPUT_EVENT evt;
+}

@@ -1,0 +1,39 @@
+using UnityEngine;
+using Xunit;
+
+public class ModalAlertTests
+{
+	[Fact]
+	public void AnOpenPopupShowsItsTextsUntilItsCancelButtonClosesIt()
+	{
+		bool wiring = EditorWiring.Enabled;
+		EditorWiring.Enabled = true;
+		VerifyingPurchasePopupPresenter alert;
+		try
+		{
+			alert = new GameObject("m_verifyingPurchasePopupPresenter").AddComponent<VerifyingPurchasePopupPresenter>();
+		}
+		finally
+		{
+			EditorWiring.Enabled = wiring;
+		}
+		ModalAlertModel model = new ModalAlertSimpleModel();
+		alert.ModalAlertModel = model;
+		GameObject popup = alert.m_viewPrefab.gameObject;
+		Assert.False(popup.activeInHierarchy);
+
+		alert.Open();
+
+		Assert.True(popup.activeInHierarchy);
+		Assert.Equal("Verifying Purchase", alert.View.HeaderLabel.Text);
+		Assert.Equal("Verifying purchase...", alert.View.MessageLabel.Text);
+		Assert.Same(alert, model.TopAlert);
+
+		POINTER_INFO tap = new POINTER_INFO();
+		tap.evt = POINTER_INFO.INPUT_EVENT.TAP;
+		alert.View.CancelButton.OnInput(ref tap);
+
+		Assert.False(popup.activeInHierarchy);
+		Assert.Null(model.TopAlert);
+	}
+}

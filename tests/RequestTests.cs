@@ -1,0 +1,100 @@
+using System;
+using System.Collections;
+using System.Net;
+using System.Net.Sockets;
+using System.Text;
+using System.Threading;
+using UnityEngine;
+using Xunit;
+
+public class RequestTests
+{
+	private static void Run(AbstractServiceRequest req)
+	{
+		IEnumerator e = req.Execute(null);
+		DateTime end = DateTime.Now.AddSeconds(10);
+		while (e.MoveNext()) {
+			Assert.True(DateTime.Now < end, "request timed out");
+			Thread.Sleep(5);
+		}
+	}
+
+	private static int FreePort()
+	{
+		TcpListener l = new TcpListener(IPAddress.Loopback, 0);
+		l.Start();
+		int port = ((IPEndPoint)l.LocalEndpoint).Port;
+		l.Stop();
+		return port;
+	}
+
+	[Fact]
+	public void XmlResponseIsMappedToTheGameObjects()
+	{
+		GetLeaderBoardRequest req = new GetLeaderBoardRequest(new FakeServiceRequestContent("fake",
+			"<response><result><rank>1</rank><score>9000</score><uuid>u1</uuid><user>Bob</user>" +
+			"<score_date>2012-01-02 03:04:05</score_date></result>" +
+			"<result><rank>2</rank><score>0</score><user>NoScore</user></result></response>"));
+		Run(req);
+
+		Assert.False(req.IsError);
+		LeaderBoardScore score = Assert.Single(req.Scores);
+		Assert.Equal("Bob", score.PlayerName);
+		Assert.Equal(9000, score.Score);
+		Assert.Equal(1, score.Rank);
+		Assert.Equal(new DateTime(2012, 1, 2, 3, 4, 5), score.ScoreDate);
+	}
+
+	[Fact]
+	public void ErrorInTheResponseSetsTheRequestError()
+	{
+		GetUserLocationInfoRequest req = new GetUserLocationInfoRequest(
+			new FakeServiceRequestContent("fake", "<results error=\"Unknown user\"/>"));
+		Run(req);
+
+		Assert.True(req.IsError);
+		Assert.Equal("Unknown user", req.Error);
+		Assert.Equal(ErrorType.GAME, req.ErrorType);
+	}
+
+	[Fact]
+	public void RequestGoesToTheServerWithItsActionAndParams()
+	{
+		int port = FreePort();
+		HttpListener server = new HttpListener();
+		server.Prefixes.Add("http://127.0.0.1:" + port + "/tws/");
+		server.Start();
+		string asked = null;
+		Thread t = new Thread(() => {
+			HttpListenerContext ctx = server.GetContext();
+			asked = ctx.Request.Url.Query;
+			byte[] body = Encoding.UTF8.GetBytes("<response><uuid>0123456789abcdef0123456789abcdef</uuid></response>");
+			ctx.Response.OutputStream.Write(body, 0, body.Length);
+			ctx.Response.Close();
+		});
+		t.Start();
+		TWRequestBuilder.ServiceUrl = "http://127.0.0.1:" + port + "/tws/";
+		AccountService service = new GameObject("account").AddComponent<AccountService>();
+
+		GetNewAccountRequest req = service.GetNewAccount("device 1");
+		Run(req);
+		t.Join();
+		server.Stop();
+
+		Assert.False(req.IsError);
+		Assert.Equal("0123456789abcdef0123456789abcdef", req.UUID);
+		Assert.Equal("?action=getNewAccount&udid=device+1", asked);
+	}
+
+	[Fact]
+	public void UnreachableServerIsANetworkError()
+	{
+		TWRequestBuilder.ServiceUrl = "http://127.0.0.1:" + FreePort() + "/tws/";
+		GetNewAccountRequest req = new GameObject("account").AddComponent<AccountService>().GetNewAccount("device1");
+		Run(req);
+
+		Assert.True(req.IsError);
+		Assert.Equal(ErrorType.NETWORK, req.ErrorType);
+		Assert.False(req.IsNetworkAvailable);
+	}
+}
