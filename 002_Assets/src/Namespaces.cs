@@ -15,5 +15,3 @@ namespace RenleNo.Engine.Controller { }
 namespace RenleNo.Engine.Model { }
 namespace RenleNo.Engine.Service { }
 namespace Tutorial { }
-namespace EZGUI { }
-namespace EZGUI.Event { }

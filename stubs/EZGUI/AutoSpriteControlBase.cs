@@ -59,16 +59,6 @@ public class AutoSpriteControlBase : SpriteRoot, IUIObject
 		changeDelegate = del;
 	}
 
-	public void AddValueChangedDelegate(EZValueChangedDelegate del)
-	{
-		changeDelegate += del;
-	}
-
-	public void RemoveValueChangedDelegate(EZValueChangedDelegate del)
-	{
-		changeDelegate -= del;
-	}
-
 	public void SetInputDelegate(EZInputDelegate del)
 	{
 		inputDelegate = del;

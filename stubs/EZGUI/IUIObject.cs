@@ -1,25 +1,12 @@
-// Stand-in for EZ GUI's IUIObject: a control that takes input and reports value changes.
+// Stand-in for EZ GUI's IUIObject: a control that takes input.
 using UnityEngine;
 
 public interface IUIObject
 {
-	bool controlIsEnabled { get; set; }
-
 	GameObject gameObject { get; }
 
 	Transform transform { get; }
 
+	// Where a touch comes in: with ptr.evt == TAP, the control acts as tapped.
 	void OnInput(ref POINTER_INFO ptr);
-
-	void SetValueChangedDelegate(EZValueChangedDelegate del);
-
-	void AddValueChangedDelegate(EZValueChangedDelegate del);
-
-	void RemoveValueChangedDelegate(EZValueChangedDelegate del);
-
-	void SetInputDelegate(EZInputDelegate del);
-
-	void AddInputDelegate(EZInputDelegate del);
-
-	void RemoveInputDelegate(EZInputDelegate del);
 }

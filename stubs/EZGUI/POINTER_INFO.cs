@@ -16,4 +16,8 @@ public struct POINTER_INFO
 	}
 
 	public INPUT_EVENT evt;
+	public int actionID;
+	public Vector3 devicePos;
+	public Camera camera;
+	public float rayDepth;
 }

@@ -21,6 +21,7 @@ public class UIScrollList : MonoBehaviour
 	public IUIListObject CreateItem(GameObject prefab)
 	{
 		GameObject go = (GameObject)Instantiate(prefab);
+		go.SetActive(true);
 		IUIListObject item = (IUIListObject)go.GetComponent(typeof(IUIListObject));
 		AddItem(item);
 		return item;
@@ -61,11 +62,6 @@ public class UIScrollList : MonoBehaviour
 	public void ScrollListTo(float pos)
 	{
 		m_scrollPos = Mathf.Clamp01(pos);
-	}
-
-	public float ScrollPosition
-	{
-		get{ return m_scrollPos; }
 	}
 
 	void UpdateIndices(int from)

@@ -17,6 +17,10 @@ namespace UnityEngine
 
 		public Camera camera { get { return GetComponent<Camera>(); } }
 
+		public Renderer renderer { get { return GetComponent<Renderer>(); } }
+
+		public Collider collider { get { return GetComponent<Collider>(); } }
+
 		public string tag { get { return m_gameObject.tag; } set { m_gameObject.tag = value; } }
 
 		public T GetComponent<T>() { return m_gameObject.GetComponent<T>(); }

@@ -153,13 +153,30 @@ namespace UnityEngine
 			return null;
 		}
 
+		// Copies the tree, as Instantiate does: references to objects inside the tree point at their copies.
 		internal GameObject Clone()
 		{
+			Dictionary<Object, Object> copies = new Dictionary<Object, Object>(ReferenceEqualityComparer.Instance);
+			List<Component> added = new List<Component>();
+			GameObject copy = CloneTree(copies, added);
+			foreach (Component cc in added)
+				foreach (System.Reflection.FieldInfo f in cc.GetType().GetFields(System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.Public))
+					f.SetValue(cc, CopyOf(f.GetValue(cc), copies));
+			foreach (Component c in added)
+				if (c is MonoBehaviour) ((MonoBehaviour)c).Added();
+			return copy;
+		}
+
+		private GameObject CloneTree(Dictionary<Object, Object> copies, List<Component> added)
+		{
 			GameObject copy = new GameObject(name);
+			copies[this] = copy;
+			copies[transform] = copy.transform;
 			copy.m_activeSelf = m_activeSelf;
 			copy.layer = layer;
 			copy.tag = tag;
 			copy.transform.CopyFrom(transform);
+			List<Component> own = new List<Component>();
 			foreach (Component c in m_components)
 			{
 				if (c is Transform) continue;
@@ -168,19 +185,32 @@ namespace UnityEngine
 					f.SetValue(cc, f.GetValue(c));
 				cc.Attach(copy);
 				copy.m_components.Add(cc);
+				copies[c] = cc;
+				own.Add(cc);
 			}
 			foreach (Transform child in transform.Children)
-				child.gameObject.Clone().transform.parent = copy.transform;
-			foreach (Component c in copy.m_components.ToArray())
-				if (c is MonoBehaviour) ((MonoBehaviour)c).Added();
+				child.gameObject.CloneTree(copies, added).transform.parent = copy.transform;
+			added.AddRange(own);
 			return copy;
+		}
+
+		private static object CopyOf(object value, Dictionary<Object, Object> copies)
+		{
+			Object o = value as Object;
+			Object c;
+			if (!ReferenceEquals(o, null)) return copies.TryGetValue(o, out c) ? c : value;
+			Array a = value as Array;
+			if (a == null || !typeof(Object).IsAssignableFrom(a.GetType().GetElementType())) return value;
+			Array ac = (Array)a.Clone();
+			for (int i = 0; i < ac.Length; i++) ac.SetValue(CopyOf(ac.GetValue(i), copies), i);
+			return ac;
 		}
 
 		internal void RemoveComponent(Component c) { m_components.Remove(c); }
 
 		internal override void OnDestroyed()
 		{
-			foreach (Transform child in transform.Children) Destroy(child.gameObject);
+			foreach (Transform child in transform.Children.ToArray()) Destroy(child.gameObject);
 			foreach (Component c in m_components.ToArray()) if (!(c is Transform)) c.OnDestroyed();
 			base.OnDestroyed();
 			if (transform.parent != null) transform.parent = null;

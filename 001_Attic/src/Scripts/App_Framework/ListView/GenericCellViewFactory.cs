@@ -9,6 +9,8 @@ public class GenericCellViewFactory<CellViewType> : MonoBehaviour where CellView
 
 	public CellViewType GetInstance()
 	{
-		return (CellViewType)Instantiate(m_prefab);
+		CellViewType cell = (CellViewType)Instantiate(m_prefab);
+		cell.gameObject.SetActive(true);
+		return cell;
 	}
 }

@@ -1,8 +1,8 @@
 using System.Collections.Generic;
 
 /// <summary>
-/// The places the user went through, oldest first,
-/// for the back buttons.
+/// The places the user left, oldest first, for the back
+/// buttons to return to.
 /// </summary>
 public interface PlaceHistoryModel
 {

@@ -71,16 +71,17 @@ public abstract class ScenePresenter<ModelType, ViewType> : MBGenericViewCompone
 	}
 
 	/// <summary>
-	/// Makes the place's presenter the active one: unbinds the one
-	/// before, then resets, binds and starts the new one.
+	/// Makes the place's presenter the active one: the place being left
+	/// goes into the history when addToHistory (so back returns to it),
+	/// its presenter is unbound, then the new one is reset, bound and started.
 	/// </summary>
 	protected void ChangePlace(Place place, bool addToHistory)
 	{
 		if(m_activePresenter != null){
+			if(addToHistory){
+				ServiceLocator.Get.GetService<PlaceHistoryModel>().PushPlace(m_activePresenter.Place);
+			}
 			((Presenter)m_activePresenter).Unbind();
-		}
-		if(addToHistory){
-			ServiceLocator.Get.GetService<PlaceHistoryModel>().PushPlace(place);
 		}
 		m_activePresenter = GetPresenterForPlace(place);
 		Presenter presenter = (Presenter)m_activePresenter;

@@ -1,0 +1,46 @@
+// Stand-in for the TWS game server: what it keeps in memory for one uuid.
+using System;
+
+public class TwsPlayer
+{
+	private int m_goldNotes;
+	private int m_silverStars;
+	private DateTime m_lastVisited = DateTime.MinValue;
+	private int m_dayIndex;
+
+	public TwsPlayer(int goldNotes, int silverStars)
+	{
+		m_goldNotes = goldNotes;
+		m_silverStars = silverStars;
+	}
+
+	public int GoldNotes
+	{
+		get{ return m_goldNotes; }
+		set{ m_goldNotes = value; }
+	}
+
+	public int SilverStars
+	{
+		get{ return m_silverStars; }
+		set{ m_silverStars = value; }
+	}
+
+	/// <summary>
+	/// The date of the last daily bonus visit, DateTime.MinValue before the first.
+	/// </summary>
+	public DateTime LastVisited
+	{
+		get{ return m_lastVisited; }
+		set{ m_lastVisited = value; }
+	}
+
+	/// <summary>
+	/// The daily bonus day last earned, 1..days; 0 before the first.
+	/// </summary>
+	public int DayIndex
+	{
+		get{ return m_dayIndex; }
+		set{ m_dayIndex = value; }
+	}
+}

@@ -1,0 +1,7 @@
+// Stand-in for the Unity engine's Mesh: no geometry.
+namespace UnityEngine
+{
+	public class Mesh : Object
+	{
+	}
+}
