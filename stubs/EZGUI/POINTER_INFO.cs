@@ -19,5 +19,6 @@ public struct POINTER_INFO
 	public int actionID;
 	public Vector3 devicePos;
 	public Camera camera;
+	public Ray ray;
 	public float rayDepth;
 }

@@ -33,6 +33,8 @@ namespace UnityEngine
 
 		public GameObject gameObject { get { return this; } }
 
+		public Collider collider { get { return GetComponent<Collider>(); } }
+
 		public bool activeSelf { get { return m_activeSelf; } }
 
 		public bool activeInHierarchy

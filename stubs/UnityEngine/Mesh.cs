@@ -3,5 +3,6 @@ namespace UnityEngine
 {
 	public class Mesh : Object
 	{
+		public void CombineMeshes(CombineInstance[] combine, bool mergeSubMeshes, bool useMatrices) { }
 	}
 }
