@@ -37,9 +37,22 @@ namespace UnityEngine
 			return p;
 		}
 
+		internal static int s_pendingLevel = -1;
+
+		/** As in Unity, the level loads at the end of the frame: the scene left is unloaded, then the
+		 * host's SceneLoader builds the new one. */
 		public static void LoadLevel(int index)
 		{
+			s_pendingLevel = index;
+		}
+
+		internal static void LoadPendingLevel()
+		{
+			int index = s_pendingLevel;
+			if (index < 0) return;
+			s_pendingLevel = -1;
 			loadedLevel = index;
+			EditorWiring.UnloadScene();
 			if (SceneLoader != null) SceneLoader(index);
 		}
 

@@ -1,7 +1,7 @@
 // Stand-in for the Unity editor's wiring of serialized fields (there are no scene or prefab files here).
 // Each null public field whose type is a concrete Component is filled as the editor's links would be:
-// with the component of that type on an enclosing object or among the scene's declared objects where
-// there is one, else with a new child GameObject named after the field, carrying that component.
+// with the component of that type on an enclosing object or on one of the scene's declared root objects
+// where there is one, else with a new child GameObject named after the field, carrying that component.
 // Fields of abstract or interface types stay null. The host declares a scene's objects between
 // BeginScene and EndScene; objects created later (AddComponent) are wired as they are made.
 using System;
@@ -42,6 +42,13 @@ namespace UnityEngine
 			foreach (GameObject go in roots) go.SetActive(true);
 		}
 
+		/** Unity's scene change: destroys the objects of the scene left, but those kept with DontDestroyOnLoad. */
+		public static void UnloadScene()
+		{
+			foreach (GameObject go in GameObject.All.ToArray())
+				if (go.transform.parent == null && !go.m_keepOnLoad) Object.Destroy(go);
+		}
+
 		internal static void Added(Component c)
 		{
 			if (Enabled && !s_deferring) Wire(c);
@@ -69,6 +76,7 @@ namespace UnityEngine
 			}
 			foreach (GameObject go in s_sceneObjects)
 			{
+				if (go.transform.parent != null) continue;
 				Component found = go.GetComponent(t);
 				if (found != null && found != owner) return found;
 			}

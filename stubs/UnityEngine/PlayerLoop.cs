@@ -27,11 +27,46 @@ namespace UnityEngine
 			}
 			Coroutines.RemoveAll(c => c.Done || c.Owner.m_destroyed);
 			foreach (MonoBehaviour mb in Behaviours.ToArray()) if (mb.IsRunning) mb.Call("LateUpdate");
+			Application.LoadPendingLevel();
 		}
 
+		/** Whether a WWW load is still out (loads run in real time, frames don't wait for them). */
+		public static bool WaitingOnLoads
+		{
+			get
+			{
+				lock (WWW.Live)
+				{
+					WWW.Live.RemoveAll(w => w.isDone);
+					return WWW.Live.Count > 0;
+				}
+			}
+		}
+
+		/** Runs frames for this much game time, then on until no load has been out for ten frames (at most
+		 * 10 s real time), so that what waits on a load gets its answer. */
 		public static void Run(float seconds, float deltaTime = 1f / 30f)
 		{
-			for (float t = 0; t < seconds; t += deltaTime) RunFrame(deltaTime);
+			System.Diagnostics.Stopwatch real = System.Diagnostics.Stopwatch.StartNew();
+			int idle = 0;
+			for (float t = 0; t < seconds || (idle < 10 && real.ElapsedMilliseconds < 10000); t += deltaTime)
+			{
+				RunFrame(deltaTime);
+				if (WaitingOnLoads)
+				{
+					idle = 0;
+					System.Threading.Thread.Sleep(2);
+				}
+				else idle++;
+			}
+		}
+
+		/** Ends the play mode: every object is destroyed, kept ones too, and no level is pending. */
+		public static void Stop()
+		{
+			foreach (GameObject go in GameObject.All.ToArray()) if (go.transform.parent == null) Object.Destroy(go);
+			Coroutines.Clear();
+			Application.s_pendingLevel = -1;
 		}
 
 		public static void ApplicationPause(bool paused)

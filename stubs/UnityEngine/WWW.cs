@@ -12,6 +12,7 @@ namespace UnityEngine
 	public class WWW : IDisposable
 	{
 		private static readonly HttpClient s_client = new HttpClient();
+		internal static readonly List<WWW> Live = new List<WWW>();
 
 		private readonly string m_url;
 		private readonly Task<byte[]> m_task;
@@ -35,6 +36,7 @@ namespace UnityEngine
 			{
 				m_task = Fetch(url, postData, headers);
 			}
+			lock (Live) Live.Add(this);
 		}
 
 		private static async Task<byte[]> Fetch(string url, byte[] postData, Dictionary<string, string> headers)
@@ -90,6 +92,16 @@ namespace UnityEngine
 				Texture2D t = new Texture2D(0, 0);
 				t.LoadImage(bytes);
 				return t;
+			}
+		}
+
+		public AssetBundle assetBundle
+		{
+			get
+			{
+				AssetBundle bundle = new AssetBundle();
+				bundle.mainAsset = new TextAsset(bytes);
+				return bundle;
 			}
 		}
 

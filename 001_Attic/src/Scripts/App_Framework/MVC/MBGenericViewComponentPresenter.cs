@@ -31,9 +31,13 @@ public abstract class MBGenericViewComponentPresenter<ModelType, ViewType> : MBP
 		}
 	}
 
+	/// <summary>
+	/// Binds to the model and goes: owners Reset before and Unbind after.
+	/// </summary>
 	public virtual void GoWith(ModelType model)
 	{
 		Model = model;
+		Bind();
 		Go();
 	}
 

@@ -32,9 +32,13 @@ public abstract class MBGenericViewPlacementPresenter<ModelType, ViewType, Place
 		}
 	}
 
+	/// <summary>
+	/// Binds to the model and goes: owners Reset before and Unbind after.
+	/// </summary>
 	public virtual void GoWith(ModelType model)
 	{
 		Model = model;
+		Bind();
 		Go();
 	}
 

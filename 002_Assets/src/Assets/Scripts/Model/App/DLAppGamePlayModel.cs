@@ -1,4 +1,4 @@
-public interface DLAppGamePlayModel : SongStarsModel, LoadableModel {
+public interface DLAppGamePlayModel : GamePlayModel, SongStarsModel {
 	
 	DLSongGamePlayData GamePlayData{ get; }
 	

@@ -30,7 +30,7 @@ public class CyneVikConfigDTO : JsonWriteable {
 		w.WriteArrayStart();
 		if (ItemIds != null && ItemIds.Length > 0) {
 			foreach (int item in ItemIds) {
-				w.WriteJson(item);
+				w.Write(item);
 			}
 		}
 		w.WriteArrayEnd();

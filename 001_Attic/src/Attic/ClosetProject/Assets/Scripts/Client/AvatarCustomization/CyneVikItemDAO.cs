@@ -1,0 +1,17 @@
+using UnityEngine;
+
+/// <summary>
+/// Where avatar items and their thumbnails come from and are kept.
+/// </summary>
+public interface CyneVikItemDAO
+{
+	CyneVikItemLoader CreateLoader(int itemId);
+
+	TTLoader<Texture2D> CreateThumbnailLoader(int itemId);
+
+	bool DeleteItem(int itemId);
+
+	void SaveItem(int itemId, byte[] bytes);
+
+	void SaveThumbnail(int itemId, byte[] bytes);
+}

@@ -1,0 +1,4 @@
+/// <summary>
+/// Handles a change of the avatar's config.
+/// </summary>
+public delegate void CyneVikConfigUpdatedEventHandler(CyneVikModel sender, CyneVikConfigUpdatedEventArgs args);

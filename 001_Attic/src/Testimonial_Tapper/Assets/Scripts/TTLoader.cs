@@ -1,0 +1,18 @@
+/// <summary>
+/// Loads one object (a texture...) when asked, and tells when it
+/// succeeded or failed.
+/// </summary>
+public interface TTLoader<T>
+{
+	event TTLoaderEventHandler<T> LoadSucceeded;
+
+	event TTLoaderEventHandler<T> LoadFailed;
+
+	bool IsError { get; }
+
+	T LoadedObject { get; }
+
+	void LoadObject();
+
+	void DestroyLoadedObject();
+}

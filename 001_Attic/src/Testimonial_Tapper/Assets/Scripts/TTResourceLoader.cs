@@ -1,0 +1,61 @@
+using UnityEngine;
+
+/// <summary>
+/// Loads an object from Resources by path. The object is destroyed on
+/// DestroyLoadedObject only when destroyOnRelease is set.
+/// </summary>
+public class TTResourceLoader<T> : TTLoader<T> where T : class
+{
+	string m_path;
+	bool m_destroyOnRelease;
+	bool m_error;
+	T m_loadedObject;
+
+	public event TTLoaderEventHandler<T> LoadSucceeded;
+
+	public event TTLoaderEventHandler<T> LoadFailed;
+
+	public TTResourceLoader(string path, bool destroyOnRelease)
+	{
+		m_path = path;
+		m_destroyOnRelease = destroyOnRelease;
+	}
+
+	public bool IsError
+	{
+		get{
+			return m_error;
+		}
+	}
+
+	public T LoadedObject
+	{
+		get{
+			return m_loadedObject;
+		}
+	}
+
+	public void LoadObject()
+	{
+		m_loadedObject = Resources.Load(m_path, typeof(T)) as T;
+		if(m_loadedObject == null){
+			Debug.LogWarning("[" + Time.time + "] " + GetType() + "::LoadObject no resource at '" + m_path + "'");
+			m_error = true;
+			if(LoadFailed != null){
+				LoadFailed(this, new TTLoaderEventArgs<T>(this));
+			}
+			return;
+		}
+		if(LoadSucceeded != null){
+			LoadSucceeded(this, new TTLoaderEventArgs<T>(this));
+		}
+	}
+
+	public void DestroyLoadedObject()
+	{
+		if(m_destroyOnRelease && m_loadedObject != null){
+			Object.Destroy(m_loadedObject as Object);
+		}
+		m_loadedObject = null;
+	}
+}

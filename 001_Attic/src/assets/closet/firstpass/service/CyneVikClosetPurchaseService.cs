@@ -1,0 +1,7 @@
+/// <summary>
+/// Buys closet items.
+/// </summary>
+public interface CyneVikClosetPurchaseService
+{
+	CyneVikClosetPurchaseItemRequest PurchaseItem(CyneVikClosetItemModel item);
+}

@@ -1,0 +1,13 @@
+/// <summary>
+/// An avatar body.
+/// </summary>
+public class CyneVikBodyType : CyneVikComponentId
+{
+	public CyneVikBodyType(string componentId) : base(componentId)
+	{
+	}
+
+	public CyneVikBodyType(string componentId, string displayName) : base(componentId, displayName)
+	{
+	}
+}

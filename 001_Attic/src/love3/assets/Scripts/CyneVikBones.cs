@@ -1,0 +1,6 @@
+/// <summary>
+/// The avatar's skeleton, that item components are attached to.
+/// </summary>
+public interface CyneVikBones
+{
+}

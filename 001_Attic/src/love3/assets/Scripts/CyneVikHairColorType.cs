@@ -1,0 +1,13 @@
+/// <summary>
+/// An avatar hair color.
+/// </summary>
+public class CyneVikHairColorType : CyneVikComponentId
+{
+	public CyneVikHairColorType(string componentId) : base(componentId)
+	{
+	}
+
+	public CyneVikHairColorType(string componentId, string displayName) : base(componentId, displayName)
+	{
+	}
+}

@@ -1,0 +1,13 @@
+/// <summary>
+/// An avatar hair style.
+/// </summary>
+public class CyneVikHairType : CyneVikComponentId
+{
+	public CyneVikHairType(string componentId) : base(componentId)
+	{
+	}
+
+	public CyneVikHairType(string componentId, string displayName) : base(componentId, displayName)
+	{
+	}
+}

@@ -1,0 +1,13 @@
+/// <summary>
+/// An avatar head.
+/// </summary>
+public class CyneVikHeadType : CyneVikComponentId
+{
+	public CyneVikHeadType(string componentId) : base(componentId)
+	{
+	}
+
+	public CyneVikHeadType(string componentId, string displayName) : base(componentId, displayName)
+	{
+	}
+}

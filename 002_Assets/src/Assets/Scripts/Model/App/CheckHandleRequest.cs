@@ -1,0 +1,24 @@
+/// <summary>
+/// Reads whether a handle is free: &lt;available&gt;true|false&lt;/available&gt;; anything else is an error.
+/// </summary>
+public class CheckHandleRequest : TWMonoXmlServiceRequest
+{
+	private static string ELEM_AVAILABLE = "available";
+
+	private bool m_isAvailable;
+
+	public CheckHandleRequest(QuameVio.Service.ServiceRequestContent req) : base(req) { }
+
+	public bool IsAvailable { get { return m_isAvailable; } }
+
+	protected override void ReqOnEndElement(string name)
+	{
+		base.ReqOnEndElement(name);
+		if (name == ELEM_AVAILABLE) {
+			string content = GetElementContent();
+			if (!bool.TryParse(content, out m_isAvailable)) {
+				SetError(content, ErrorType.LogicalResponse);
+			}
+		}
+	}
+}

@@ -1,0 +1,41 @@
+/// <summary>
+/// Reads the gold-note balance the server answers: &lt;goldnotes error="optional"&gt;TOTAL&lt;/goldnotes&gt;.
+/// </summary>
+public class MyGoldNotesRequest : TWMonoXmlServiceRequest, GetCurrencyRequest, AddCurrencyRequest
+{
+	private static string ELEM_GOLDNOTES	= "goldnotes";
+	private static string ATTR_ERROR		= "error";
+	
+	private int m_qty;
+	public int Qty { get { return m_qty; } }
+	
+	public MyGoldNotesRequest(QuameVio.Service.ServiceRequestContent req) : base(req) {  }
+	
+	protected override void ReqOnStartElement(string name, IAttrList attrs)
+	{
+		base.ReqOnStartElement(name, attrs);
+		if(name == ELEM_GOLDNOTES)
+		{
+			string error = attrs.GetValue(ATTR_ERROR);
+			if(error != null)
+			{
+				SetError(error, ErrorType.PARSING_ERROR);
+			}
+		}
+	}
+	
+	protected override void ReqOnEndElement(string name)
+	{
+		base.ReqOnEndElement(name);
+		if (name == ELEM_GOLDNOTES)
+		{
+			if (!int.TryParse(GetElementContent(), out m_qty))
+			{
+				if (Error == null)
+				{
+					SetError("Unable to parse gold notes qty from response: " + Request.text, ErrorType.EXPIRED_RESULTS);
+				}
+			}
+		}
+	}
+}

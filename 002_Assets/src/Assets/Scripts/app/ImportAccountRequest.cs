@@ -1,0 +1,30 @@
+/// <summary>
+/// Reads the answer to importing an account: &lt;success&gt;true&lt;/success&gt;, else an error code in
+/// success (101 = exported from this same device, 102 = no such code).
+/// </summary>
+public class ImportAccountRequest : TWMonoXmlServiceRequest
+{
+	private static string ELEM_SUCCESS = "success";
+
+	private int m_errorCode;
+
+	public ImportAccountRequest(QuameVio.Service.ServiceRequestContent req) : base(req) { }
+
+	/// <summary>
+	/// The server's error code, 0 when it gave none.
+	/// </summary>
+	public int ErrorCode { get { return m_errorCode; } }
+
+	protected override void ReqOnEndElement(string name)
+	{
+		base.ReqOnEndElement(name);
+		if (name == ELEM_SUCCESS) {
+			string content = GetElementContent();
+			bool success;
+			if (!bool.TryParse(content, out success) || !success) {
+				m_errorCode = TWUtils.ParseInt(content, 0);
+				SetError(content, ErrorType.TRANSFER_ACCOUNT_IMPORT_ERROR);
+			}
+		}
+	}
+}

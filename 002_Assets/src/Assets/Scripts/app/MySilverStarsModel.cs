@@ -1,0 +1,4 @@
+public interface MySilverStarsModel
+    : LoadableModel, MyCurrencyModel, CoLoadableModel, Model
+{
+}

@@ -1,0 +1,55 @@
+using System;
+using UnityEngine;
+
+/// <summary>
+/// Android in-app billing (Market Billing) through the native plugin, which can't run here:
+/// each call is logged and answers unpaid. Billing is unsupported, no product is known and
+/// no purchase ever succeeds; nothing here can make one succeed (only a test calling the
+/// PurchaseObserver itself could).
+/// </summary>
+public class NativeAndroidPurchaseServiceFacade : PurchaseService
+{
+	public event EventHandler ProductsUpdated;
+
+	public bool PurchaseItem(string uuid, string itemId)
+	{
+		Debug.Log("[" + Time.time + "] " + GetType() + "::PurchaseItem(" + uuid + ", " + itemId + ") billing unavailable");
+		return false;
+	}
+
+	public void CommitPurchaseTransaction(string tid)
+	{
+		Debug.Log("[" + Time.time + "] " + GetType() + "::CommitPurchaseTransaction(" + tid + ")");
+	}
+
+	public bool CheckPurchaseSupported()
+	{
+		return false;
+	}
+
+	public void LoadProducts(string[] productIds)
+	{
+		Debug.Log("[" + Time.time + "] " + GetType() + "::LoadProducts(" + string.Join(", ", productIds) + ")");
+	}
+
+	public bool ProductSupported(string productName)
+	{
+		return false;
+	}
+
+	public bool ProductListReturned()
+	{
+		return false;
+	}
+
+	public bool GetProductPrice(string productId, out float price)
+	{
+		price = 0f;
+		return false;
+	}
+
+	public void RestoreCompletedTransactions()
+	{
+		Debug.Log("[" + Time.time + "] " + GetType() + "::RestoreCompletedTransactions()");
+	}
+}

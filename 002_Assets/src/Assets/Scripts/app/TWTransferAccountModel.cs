@@ -1,0 +1,70 @@
+using System.Collections;
+using UnityEngine;
+
+/// <summary>
+/// Moves the player's account between devices through the server. ExportAccount asks for a
+/// transfer code (exportAccount: uuid); ImportAccount gives a code to take that account onto
+/// this device (importAccount: uuid, code). The outcome is dispatched as the
+/// LLNotifications.TRANSFER_ACCOUNT_* notifications: the export's body is the code, the import
+/// error's body the server's error code (an int). There is nothing to load.
+/// </summary>
+public class TWTransferAccountModel : AbstractCoLoadableModel, TransferAccountModel
+{
+	public static string EXPORT_ACCOUNT	= "exportAccount";
+	public static string IMPORT_ACCOUNT	= "importAccount";
+	public static string PARAM_CODE		= "code";
+
+	public void ExportAccount()
+	{
+		StartCoroutine(DoExportAccount());
+	}
+
+	public void ImportAccount(string code)
+	{
+		StartCoroutine(DoImportAccount(code));
+	}
+
+	protected override IEnumerator DoLoadCoroutine()
+	{
+		LoadSuccess();
+		yield break;
+	}
+
+	protected override void DoUnload()
+	{
+	}
+
+	private IEnumerator DoExportAccount()
+	{
+		TWRequestBuilder builder = new TWRequestBuilder(EXPORT_ACCOUNT)
+			.AddParam(TWParam.UUID, UUID);
+		ExportAccountRequest req = new ExportAccountRequest(builder.Execute());
+		yield return StartCoroutine(req.Execute(this));
+		if (req.IsError) {
+			Debug.LogError("[" + Time.time + "] " + GetType() + "::ExportAccount error: " + req.Error);
+			NotificationBus.Get.Dispatch(LLNotifications.TRANSFER_ACCOUNT_EXPORT_ERROR);
+		} else {
+			NotificationBus.Get.Dispatch(LLNotifications.TRANSFER_ACCOUNT_EXPORT_SUCCESS, req.Code);
+		}
+	}
+
+	private IEnumerator DoImportAccount(string code)
+	{
+		TWRequestBuilder builder = new TWRequestBuilder(IMPORT_ACCOUNT)
+			.AddParam(TWParam.UUID, UUID)
+			.AddParam(PARAM_CODE, code);
+		ImportAccountRequest req = new ImportAccountRequest(builder.Execute());
+		yield return StartCoroutine(req.Execute(this));
+		if (req.IsError) {
+			Debug.LogError("[" + Time.time + "] " + GetType() + "::ImportAccount error: " + req.Error);
+			NotificationBus.Get.Dispatch(LLNotifications.TRANSFER_ACCOUNT_IMPORT_ERROR, req.ErrorCode);
+		} else {
+			NotificationBus.Get.Dispatch(LLNotifications.TRANSFER_ACCOUNT_IMPORT_SUCCESS);
+		}
+	}
+
+	private string UUID
+	{
+		get { return ServiceLocator.Get.GetService<AccountModel>().UUID; }
+	}
+}

@@ -1,0 +1,23 @@
+using System.Collections.Generic;
+
+/// <summary>
+/// Reads the handles the server suggests: one &lt;handle&gt;NAME&lt;/handle&gt; each.
+/// </summary>
+public class SuggestedHandlesRequest : TWMonoXmlServiceRequest
+{
+	private static string ELEM_HANDLE = "handle";
+
+	private List<string> m_suggestedHandles = new List<string>();
+
+	public SuggestedHandlesRequest(QuameVio.Service.ServiceRequestContent req) : base(req) { }
+
+	public List<string> SuggestedHandles { get { return m_suggestedHandles; } }
+
+	protected override void ReqOnEndElement(string name)
+	{
+		base.ReqOnEndElement(name);
+		if (name == ELEM_HANDLE) {
+			m_suggestedHandles.Add(GetElementContent().Trim());
+		}
+	}
+}

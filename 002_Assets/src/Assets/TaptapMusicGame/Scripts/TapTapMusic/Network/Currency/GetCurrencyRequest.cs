@@ -1,0 +1,7 @@
+/// <summary>
+/// A request that answers a currency balance.
+/// </summary>
+public interface GetCurrencyRequest
+{
+	int Qty { get; }
+}

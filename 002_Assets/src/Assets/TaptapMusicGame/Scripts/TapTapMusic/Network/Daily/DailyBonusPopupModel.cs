@@ -1,0 +1,81 @@
+using System;
+using System.Collections;
+using UnityEngine;
+
+/// <summary>
+/// The daily bonus. A load tells the server of today's visit (homeScreen): the first visit of a
+/// day earns that day's reward (DayEarned 1..5, 0 when nothing new) and the new balances go to
+/// the gold-note and silver-star models. SetLastVisitedDate (debug) moves the last visit to
+/// yesterday, so the next load is a new day, or with reset forgets the visits.
+/// </summary>
+public class DailyBonusPopupModel : AbstractTWSModel<DailyBonusRequest>
+{
+	private const string DATE_FORMAT = "yyyy-MM-dd";
+
+	private DailyBonusService m_service;
+
+	private int m_dayEarned;
+	private int[] m_goldNotesPerDay;
+
+	public event EventHandler LastVisitedDone;
+
+	public int DayEarned
+	{
+		get { return m_dayEarned; }
+	}
+
+	/// <summary>
+	/// The gold notes of a day's reward, day 0..4 (clamped, as the request stores them).
+	/// </summary>
+	public int GetRewardForDay(int day)
+	{
+		return m_goldNotesPerDay[Mathf.Clamp(day, 0, m_goldNotesPerDay.Length - 1)];
+	}
+
+	public void SetLastVisitedDate(bool reset)
+	{
+		string date = reset ? string.Empty : DateTime.Today.AddDays(-1).ToString(DATE_FORMAT);
+		StartCoroutine(DoSetLastVisitedDate(GetService().SetLastVisitedDate(AccountModel.UUID, date)));
+	}
+
+	protected override DailyBonusRequest CreateLoadRequest()
+	{
+		return GetService().GetDailyBonusReward(AccountModel.UUID);
+	}
+
+	protected override void ProcessSuccessResponse(DailyBonusRequest req)
+	{
+		m_dayEarned = req.DayEarned;
+		m_goldNotesPerDay = req.GetGoldNotesForDays();
+		if (req.GoldNotesTotal != -1) {
+			ServiceLocator.Get.GetService<MyGoldNotesModel>().UpdateQty(req.GoldNotesTotal, true);
+		}
+		if (req.CredTotal != -1) {
+			ServiceLocator.Get.GetService<MySilverStarsModel>().UpdateQty(req.CredTotal, true);
+		}
+	}
+
+	protected override void DoUnload()
+	{
+		m_dayEarned = 0;
+		m_goldNotesPerDay = null;
+	}
+
+	private IEnumerator DoSetLastVisitedDate(DailyBonusRequest req)
+	{
+		yield return StartCoroutine(req.Execute(this));
+		if (req.IsError) {
+			Debug.LogError("[" + Time.time + "] " + GetType() + "::SetLastVisitedDate error: " + req.Error);
+		} else if (LastVisitedDone != null) {
+			LastVisitedDone(this, EventArgs.Empty);
+		}
+	}
+
+	private DailyBonusService GetService()
+	{
+		if (m_service == null) {
+			m_service = gameObject.AddComponent<TWDailyBonusService>();
+		}
+		return m_service;
+	}
+}

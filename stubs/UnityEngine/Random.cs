@@ -1,0 +1,14 @@
+// Stand-in for the Unity engine's Random.
+namespace UnityEngine
+{
+	public static class Random
+	{
+		private static readonly System.Random s_random = new System.Random();
+
+		public static float value { get { return (float)s_random.NextDouble(); } }
+
+		public static float Range(float min, float max) { return min + (float)s_random.NextDouble() * (max - min); }
+
+		public static int Range(int min, int max) { return max <= min ? min : s_random.Next(min, max); }
+	}
+}
