@@ -20,6 +20,23 @@ public class GameHost
 		Resources.Folder = System.IO.Path.Combine(AppContext.BaseDirectory, "Resources");
 		EditorWiring.Enabled = true;
 		Application.SceneLoader = LoadScene;
+		RegisterPrefabs();
+	}
+
+	/// <summary>
+	/// The prefabs the game loads from Resources, as blank placeholders: the avatar's built-in outfit
+	/// items (a bottom, top and footwear for each body).
+	/// </summary>
+	public static void RegisterPrefabs()
+	{
+		string[] itemTypes = { "bottom", "top", "footwear", "bottom", "top", "footwear" };
+		for (int i = 0; i < itemTypes.Length; i++)
+		{
+			GameObject prefab = new GameObject("item" + (i + 1));
+			prefab.SetActive(false);
+			prefab.AddComponent<TTMonoAvatarItemAsset>().m_itemType = itemTypes[i];
+			Resources.Register("Avatars/Items/" + (i + 1), prefab);
+		}
 	}
 
 	/// <summary>Loads scene 0, as Unity does at launch, and runs until the first screen is up.</summary>

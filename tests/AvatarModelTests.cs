@@ -4,18 +4,6 @@ using Xunit;
 
 public class AvatarModelTests
 {
-	// The default outfit items built into the app: prefabs under Resources/Avatars/Items.
-	static void RegisterBuiltInItems()
-	{
-		string[] itemTypes = { "bottom", "top", "footwear", "bottom", "top", "footwear" };
-		for(int i = 0; i < itemTypes.Length; i++){
-			GameObject prefab = new GameObject("item" + (i + 1));
-			prefab.SetActive(false);
-			prefab.AddComponent<TTMonoAvatarItemAsset>().m_itemType = itemTypes[i];
-			Resources.Register("Avatars/Items/" + (i + 1), prefab);
-		}
-	}
-
 	// As the menu scene shows it: the avatar presenter loads the model.
 	static CyneVikModel ShowAvatar()
 	{
@@ -31,7 +19,7 @@ public class AvatarModelTests
 	public void ANewAvatarWearsTheDefaultOutfitOfTheFirstBodyAndSavesIt()
 	{
 		TestSetup.NewRunFolder();
-		RegisterBuiltInItems();
+		GameHost.RegisterPrefabs();
 		GameObject loader = new GameObject("loader", typeof(DLServiceLoader));
 		try
 		{
@@ -52,7 +40,7 @@ public class AvatarModelTests
 	public void AWornItemReplacesTheItemOfItsTypeAndIsWornAtTheNextStart()
 	{
 		TestSetup.NewRunFolder();
-		RegisterBuiltInItems();
+		GameHost.RegisterPrefabs();
 		GameObject loader = new GameObject("loader", typeof(DLServiceLoader));
 		GameObject nextLoader = null;
 		try

@@ -1,7 +1,5 @@
 using System;
 using System.IO;
-using System.Net;
-using System.Net.Sockets;
 using System.Threading;
 using UnityEngine;
 using Xunit;
@@ -26,13 +24,7 @@ public class EconomyTests : IDisposable
 	public EconomyTests()
 	{
 		TestSetup.NewRunFolder();
-		TcpListener l = new TcpListener(IPAddress.Loopback, 0);
-		l.Start();
-		int port = ((IPEndPoint)l.LocalEndpoint).Port;
-		l.Stop();
-		m_server = new TwsServer(port, Path.Combine(AppContext.BaseDirectory, "data"));
-		m_server.Start();
-		TWRequestBuilder.ServiceUrl = m_server.Url;
+		m_server = TestSetup.StartServer();
 		m_loader = new GameObject("loader", typeof(TestAppServiceLoader));
 	}
 

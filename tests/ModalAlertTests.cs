@@ -6,17 +6,9 @@ public class ModalAlertTests
 	[Fact]
 	public void AnOpenPopupShowsItsTextsUntilItsCancelButtonClosesIt()
 	{
-		bool wiring = EditorWiring.Enabled;
-		EditorWiring.Enabled = true;
-		VerifyingPurchasePopupPresenter alert;
-		try
-		{
-			alert = new GameObject("m_verifyingPurchasePopupPresenter").AddComponent<VerifyingPurchasePopupPresenter>();
-		}
-		finally
-		{
-			EditorWiring.Enabled = wiring;
-		}
+		EditorWiring.BeginScene();
+		VerifyingPurchasePopupPresenter alert = EditorWiring.Declare("alert", typeof(VerifyingPurchasePopupPresenter)).GetComponent<VerifyingPurchasePopupPresenter>();
+		EditorWiring.EndScene();
 		ModalAlertModel model = new ModalAlertSimpleModel();
 		alert.ModalAlertModel = model;
 		GameObject popup = alert.m_viewPrefab.gameObject;

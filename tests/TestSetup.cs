@@ -1,5 +1,7 @@
 using System;
 using System.IO;
+using System.Net;
+using System.Net.Sockets;
 using Xunit;
 
 // The Unity stand-in keeps its scene, time and settings in static state: tests run one at a time.
@@ -15,5 +17,18 @@ public static class TestSetup
 		UnityEngine.Application.RunFolder = dir;
 		UnityEngine.Resources.Folder = Path.Combine(dir, "Resources");
 		return dir;
+	}
+
+	/** Starts the server stand-in on a free port of 127.0.0.1 and points the game's requests at it. */
+	public static TwsServer StartServer()
+	{
+		TcpListener l = new TcpListener(IPAddress.Loopback, 0);
+		l.Start();
+		int port = ((IPEndPoint)l.LocalEndpoint).Port;
+		l.Stop();
+		TwsServer server = new TwsServer(port, Path.Combine(AppContext.BaseDirectory, "data"));
+		server.Start();
+		TWRequestBuilder.ServiceUrl = server.Url;
+		return server;
 	}
 }

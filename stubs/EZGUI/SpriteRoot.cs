@@ -1,6 +1,8 @@
-// Stand-in for EZ GUI's SpriteRoot: the base of its sprites; holds hidden state, colour and size. No drawing.
+// Stand-in for EZ GUI's SpriteRoot: the base of its sprites, drawn by a mesh renderer; holds hidden state,
+// colour and size. No drawing.
 using UnityEngine;
 
+[RequireComponent(typeof(MeshRenderer))]
 public class SpriteRoot : MonoBehaviour
 {
 	public Color color = Color.white;

@@ -23,7 +23,7 @@ namespace UnityEngine
 		public static bool runInBackground { get; set; }
 		public static bool isPlaying { get { return true; } }
 		public static NetworkReachability internetReachability = NetworkReachability.ReachableViaLocalAreaNetwork;
-		public static int loadedLevel { get; private set; }
+		public static int loadedLevel { get; internal set; }
 
 		public static string persistentDataPath { get { return Folder("persistent"); } }
 		public static string temporaryCachePath { get { return Folder("cache"); } }

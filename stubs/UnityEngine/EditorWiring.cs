@@ -3,7 +3,8 @@
 // with the component of that type on an enclosing object or on one of the scene's declared root objects
 // where there is one, else with a new child GameObject named after the field, carrying that component.
 // Fields of abstract or interface types stay null. The host declares a scene's objects between
-// BeginScene and EndScene; objects created later (AddComponent) are wired as they are made.
+// BeginScene and EndScene; an object made later under a scene object (a prefab's instance) is wired as
+// it is made, while a root object made by code (a service) is left as the code makes it.
 using System;
 using System.Collections.Generic;
 using System.Reflection;
@@ -36,9 +37,12 @@ namespace UnityEngine
 		public static void EndScene()
 		{
 			s_deferring = false;
+			bool enabled = Enabled;
+			Enabled = true;
 			List<GameObject> roots = new List<GameObject>(s_sceneObjects);
 			foreach (GameObject go in roots)
 				foreach (Component c in go.GetComponents(typeof(Component))) Wire(c);
+			Enabled = enabled;
 			foreach (GameObject go in roots) go.SetActive(true);
 		}
 
@@ -51,7 +55,7 @@ namespace UnityEngine
 
 		internal static void Added(Component c)
 		{
-			if (Enabled && !s_deferring) Wire(c);
+			if (Enabled && !s_deferring && c.transform.parent != null) Wire(c);
 		}
 
 		private static void Wire(Component c)

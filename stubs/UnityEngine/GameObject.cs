@@ -74,6 +74,8 @@ namespace UnityEngine
 
 		public Component AddComponent(Type type)
 		{
+			foreach (RequireComponent req in type.GetCustomAttributes(typeof(RequireComponent), true))
+				if (GetComponent(req.Type) == null) AddComponent(req.Type);
 			Component c = (Component)Activator.CreateInstance(type, true);
 			c.Attach(this);
 			m_components.Add(c);

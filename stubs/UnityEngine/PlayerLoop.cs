@@ -67,6 +67,7 @@ namespace UnityEngine
 			foreach (GameObject go in GameObject.All.ToArray()) if (go.transform.parent == null) Object.Destroy(go);
 			Coroutines.Clear();
 			Application.s_pendingLevel = -1;
+			Application.loadedLevel = 0;
 		}
 
 		public static void ApplicationPause(bool paused)

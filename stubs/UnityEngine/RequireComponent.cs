@@ -1,4 +1,4 @@
-// Stand-in for the Unity engine's RequireComponent attribute.
+// Stand-in for the Unity engine's RequireComponent attribute: AddComponent adds the required component first.
 using System;
 
 namespace UnityEngine
@@ -6,6 +6,8 @@ namespace UnityEngine
 	[AttributeUsage(AttributeTargets.Class, AllowMultiple = true)]
 	public class RequireComponent : Attribute
 	{
-		public RequireComponent(Type requiredComponent) { }
+		internal readonly Type Type;
+
+		public RequireComponent(Type requiredComponent) { Type = requiredComponent; }
 	}
 }

@@ -13,7 +13,12 @@ namespace UnityEngine
 
 		public static string Folder = Path.Combine(Directory.GetCurrentDirectory(), "Resources");
 
-		public static void Register(string path, Object obj) { s_registered[path] = obj; }
+		/** An asset, not a scene object: a GameObject registered here leaves the scene. */
+		public static void Register(string path, Object obj)
+		{
+			s_registered[path] = obj;
+			if (obj is GameObject) GameObject.All.Remove((GameObject)obj);
+		}
 
 		public static Object Load(string path) { return Load(path, typeof(Object)); }
 

@@ -22,10 +22,17 @@ public abstract class MainAppPresenter : MonoBehaviour, AppController
 
 	public event EventHandler ApplicationUnpause;
 
+	/// <summary>
+	/// The place shown: set by GoToPlace, and by the scene presenter when
+	/// it changes place itself (back).
+	/// </summary>
 	public Place CurrentPlace
 	{
 		get{
 			return m_currentPlace;
+		}
+		set{
+			m_currentPlace = value;
 		}
 	}
 

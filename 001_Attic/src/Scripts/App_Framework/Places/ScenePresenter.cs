@@ -84,6 +84,7 @@ public abstract class ScenePresenter<ModelType, ViewType> : MBGenericViewCompone
 			((Presenter)m_activePresenter).Unbind();
 		}
 		m_activePresenter = GetPresenterForPlace(place);
+		ServiceLocator.Get.GetService<MainAppPresenter>().CurrentPlace = place;
 		Presenter presenter = (Presenter)m_activePresenter;
 		presenter.Reset();
 		presenter.Bind();

@@ -1,0 +1,47 @@
+using System;
+using Xunit;
+
+public class StartTests : IDisposable
+{
+	TwsServer m_server;
+	GameHost m_host;
+
+	public StartTests()
+	{
+		string dir = TestSetup.NewRunFolder();
+		m_server = TestSetup.StartServer();
+		m_host = new GameHost(m_server.Url, dir);
+		m_host.Start();
+	}
+
+	public void Dispose()
+	{
+		UnityEngine.PlayerLoop.Stop();
+		m_server.Stop();
+	}
+
+	[Fact]
+	public void TheGameStartsOnTheMainMenuWithTheBalancesFromTheServer()
+	{
+		string screen = m_host.Describe();
+
+		Assert.Equal(MainMenuScreen.PLACE, ServiceLocator.Get.GetService<AppController>().CurrentPlace);
+		Assert.Contains("[button m_optionsButton] Options", screen);
+		// a new account gets the starting balances and the first day's bonus
+		Assert.Contains("m_myGoldNotesQtyLabel: 15", screen);
+		Assert.Contains("m_qtyLabel: 5", screen);
+		// the server says the first day's bonus was earned: its popup opens
+		Assert.Contains("m_TodaysRewardLabel: Today's Reward = 5", screen);
+	}
+
+	[Fact]
+	public void OptionsThenTheNavBarBackReturnToTheMainMenu()
+	{
+		Assert.Contains("[place] options", m_host.Command("tap m_optionsButton"));
+		PlaceHistoryModel history = ServiceLocator.Get.GetService<PlaceHistoryModel>();
+		Assert.Equal(new Place[] { MainMenuScreen.PLACE }, history.History);
+
+		Assert.Contains("[place] main_menu", m_host.Command("tap BackButton"));
+		Assert.Empty(history.History);
+	}
+}
