@@ -119,6 +119,7 @@ public class GameHost
 			}
 		}
 		EditorWiring.EndScene();
+		Debug.Log("[host] scene " + index + " loaded");
 	}
 
 	static GameObject Child(GameObject parent, GameObject child)

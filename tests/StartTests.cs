@@ -21,21 +21,17 @@ public class StartTests : IDisposable
 	}
 
 	[Fact]
-	public void TheGameStartsOnTheMainMenuWithTheDailyBonusThenTheBalancesFromTheServer()
+	public void TheGameStartsOnTheMainMenuWithTheBalancesFromTheServerAndTheDailyBonus()
 	{
-		// a new account's first visit of the day: the server says a day was earned and its popup opens
-		string first = m_host.Describe();
-		Assert.Equal(MainMenuScreen.PLACE, ServiceLocator.Get.GetService<AppController>().CurrentPlace);
-		Assert.Contains("[button m_optionsButton] Options", first);
-		Assert.Contains("m_TodaysRewardLabel: Today's Reward = 5", first);
+		string screen = m_host.Describe();
 
-		// started again the same day: the balances are the server's (10 to start, and day 1's 5 and 5)
-		m_host.Start();
-		string again = m_host.Describe();
-		Assert.Contains("[place] main_menu", again);
-		Assert.Contains("m_myGoldNotesQtyLabel: 15", again);
-		Assert.Contains("m_qtyLabel: 5", again);
-		Assert.DoesNotContain("m_TodaysRewardLabel", again);
+		Assert.Equal(MainMenuScreen.PLACE, ServiceLocator.Get.GetService<AppController>().CurrentPlace);
+		Assert.Contains("[button m_optionsButton] Options", screen);
+		// a new account's first visit of the day: the server says day 1 was earned (5 and 5 on the
+		// starting 10 and 0) and its popup opens
+		Assert.Contains("m_TodaysRewardLabel: Today's Reward = 5", screen);
+		Assert.Contains("m_myGoldNotesQtyLabel: 15", screen);
+		Assert.Contains("m_qtyLabel: 5", screen);
 	}
 
 	[Fact]

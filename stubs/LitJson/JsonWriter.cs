@@ -20,8 +20,6 @@ namespace LitJson
 			m_writer = new JsonTextWriter(writer);
 		}
 
-		public TextWriter TextWriter { get { return m_text; } }
-
 		public void WriteObjectStart() { m_writer.WriteStartObject(); }
 		public void WriteObjectEnd() { m_writer.WriteEndObject(); }
 		public void WriteArrayStart() { m_writer.WriteStartArray(); }
@@ -33,7 +31,6 @@ namespace LitJson
 		public void Write(long value) { m_writer.WriteValue(value); }
 		public void Write(double value) { m_writer.WriteValue(value); }
 		public void Write(decimal value) { m_writer.WriteValue(value); }
-		public void WriteRaw(string json) { m_writer.WriteRawValue(json); }
 
 		public override string ToString()
 		{

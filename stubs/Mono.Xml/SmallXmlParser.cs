@@ -22,12 +22,9 @@ namespace Mono.Xml
 		public interface IAttrList
 		{
 			int Length { get; }
-			bool IsEmpty { get; }
 			string GetName(int i);
 			string GetValue(int i);
 			string GetValue(string name);
-			string[] Names { get; }
-			string[] Values { get; }
 		}
 
 		private class AttrList : IAttrList
@@ -36,7 +33,6 @@ namespace Mono.Xml
 			internal readonly List<string> m_values = new List<string>();
 
 			public int Length { get { return m_names.Count; } }
-			public bool IsEmpty { get { return m_names.Count == 0; } }
 			public string GetName(int i) { return m_names[i]; }
 			public string GetValue(int i) { return m_values[i]; }
 			public string GetValue(string name)
@@ -44,8 +40,6 @@ namespace Mono.Xml
 				int i = m_names.IndexOf(name);
 				return i < 0 ? null : m_values[i];
 			}
-			public string[] Names { get { return m_names.ToArray(); } }
-			public string[] Values { get { return m_values.ToArray(); } }
 		}
 
 		public void Parse(TextReader input, IContentHandler handler)

@@ -27,8 +27,6 @@ namespace UnityEngine
 
 		public static string persistentDataPath { get { return Folder("persistent"); } }
 		public static string temporaryCachePath { get { return Folder("cache"); } }
-		public static string dataPath { get { return Folder("data"); } }
-		public static string streamingAssetsPath { get { return Folder("streaming"); } }
 
 		private static string Folder(string name)
 		{

@@ -5,8 +5,6 @@ namespace UnityEngine
 {
 	public static class Debug
 	{
-		public static bool Quiet;
-
 		public static void Log(object message) { Write("", message); }
 		public static void Log(object message, Object context) { Log(message); }
 		public static void LogWarning(object message) { Write("warning: ", message); }
@@ -15,11 +13,10 @@ namespace UnityEngine
 		public static void LogError(object message, Object context) { LogError(message); }
 		public static void LogException(Exception e) { Write("exception: ", e); }
 		public static void DrawLine(Vector3 start, Vector3 end, Color color) { }
-		public static void Break() { }
 
 		private static void Write(string level, object message)
 		{
-			if (!Quiet) Console.Error.WriteLine("[log] " + level + message);
+			Console.Error.WriteLine("[log] " + level + message);
 		}
 	}
 }

@@ -15,10 +15,6 @@ namespace UnityEngine
 		internal bool m_started;
 		internal bool m_live;
 
-		public static void print(object message) { Debug.Log(message); }
-
-		public bool useGUILayout { get; set; }
-
 		internal bool IsRunning { get { return m_live && !m_destroyed && enabled && gameObject.activeInHierarchy; } }
 
 		internal void Added()

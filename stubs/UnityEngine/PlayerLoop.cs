@@ -69,10 +69,5 @@ namespace UnityEngine
 			Application.s_pendingLevel = -1;
 			Application.loadedLevel = 0;
 		}
-
-		public static void ApplicationPause(bool paused)
-		{
-			foreach (MonoBehaviour mb in Behaviours.ToArray()) if (mb.IsRunning) mb.Call("OnApplicationPause", paused);
-		}
 	}
 }

@@ -7,7 +7,6 @@ namespace UnityEngine
 		public static float deltaTime { get; private set; }
 		public static int frameCount { get; private set; }
 		public static float timeScale = 1f;
-		public static float realtimeSinceStartup { get { return time; } }
 
 		internal static void Advance(float dt)
 		{

@@ -58,8 +58,6 @@ namespace UnityEngine
 
 		public Matrix4x4 worldToLocalMatrix { get { return localToWorldMatrix.inverse; } }
 
-		public int childCount { get { return Children.Count; } }
-
 		public int GetChildCount() { return Children.Count; }
 
 		public Transform GetChild(int index) { return Children[index]; }

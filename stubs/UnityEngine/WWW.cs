@@ -76,14 +76,10 @@ namespace UnityEngine
 
 		public string text { get { return Encoding.UTF8.GetString(bytes); } }
 
-		public AudioClip audioClip { get { return GetAudioClip(false); } }
-
 		public AudioClip GetAudioClip(bool threeD)
 		{
 			return AudioClip.FromBytes(Path.GetFileNameWithoutExtension(new Uri(m_url).AbsolutePath), bytes);
 		}
-
-		public AudioClip GetAudioClip(bool threeD, bool stream) { return GetAudioClip(threeD); }
 
 		public Texture2D texture
 		{
@@ -106,8 +102,6 @@ namespace UnityEngine
 		}
 
 		public static string EscapeURL(string s) { return Uri.EscapeDataString(s ?? "").Replace("%20", "+"); }
-
-		public static string UnEscapeURL(string s) { return Uri.UnescapeDataString((s ?? "").Replace("+", " ")); }
 
 		public void Dispose() { }
 	}

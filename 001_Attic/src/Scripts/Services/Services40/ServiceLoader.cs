@@ -39,6 +39,7 @@ public class ServiceLoader : MonoBehaviour
 		foreach(ServiceRegistration reg in regs){
 			reg.RegisterService(ServiceLocator.Get);
 		}
+		Debug.Log("[" + Time.time + "] " + GetType() + "::LoadServices registered " + regs.Count + " services");
 	}
 
 	public void SetServiceRegistration<RegistrationInterface>(ServiceRegistration registration)

@@ -4,8 +4,8 @@ using UnityEngine;
 
 /// <summary>
 /// The daily bonus. A load tells the server of today's visit (homeScreen): the first visit of a
-/// day earns that day's reward (DayEarned 1..5, 0 when nothing new) and the new balances go to
-/// the gold-note and silver-star models. SetLastVisitedDate (debug) moves the last visit to
+/// day earns that day's reward (DayEarned 1..5, 0 when nothing new) and the gold-note and
+/// silver-star models load their new balances. SetLastVisitedDate (debug) moves the last visit to
 /// yesterday, so the next load is a new day, or with reset forgets the visits.
 /// </summary>
 public class DailyBonusPopupModel : AbstractTWSModel<DailyBonusRequest>
@@ -47,11 +47,12 @@ public class DailyBonusPopupModel : AbstractTWSModel<DailyBonusRequest>
 	{
 		m_dayEarned = req.DayEarned;
 		m_goldNotesPerDay = req.GetGoldNotesForDays();
+		// the balances changed on the server: load them again (a load sent before this visit is stale)
 		if (req.GoldNotesTotal != -1) {
-			ServiceLocator.Get.GetService<MyGoldNotesModel>().UpdateQty(req.GoldNotesTotal, true);
+			ServiceLocator.Get.GetService<MyGoldNotesModel>().Reload();
 		}
 		if (req.CredTotal != -1) {
-			ServiceLocator.Get.GetService<MySilverStarsModel>().UpdateQty(req.CredTotal, true);
+			ServiceLocator.Get.GetService<MySilverStarsModel>().Reload();
 		}
 	}
 
