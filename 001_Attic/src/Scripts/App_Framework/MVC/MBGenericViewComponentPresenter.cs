@@ -15,10 +15,15 @@ public abstract class MBGenericViewComponentPresenter<ModelType, ViewType> : MBP
 	{
 		get{
 			if(m_view == null){
-				m_view = GetComponent(typeof(ViewType)) as ViewType;
+				m_view = FindView();
 			}
 			return m_view;
 		}
+	}
+
+	protected virtual ViewType FindView()
+	{
+		return GetComponent(typeof(ViewType)) as ViewType;
 	}
 
 	public virtual ModelType Model
