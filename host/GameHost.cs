@@ -17,7 +17,7 @@ public class GameHost
 	{
 		TWRequestBuilder.ServiceUrl = serverUrl;
 		if (runFolder != null) Application.RunFolder = runFolder;
-		Resources.Folder = System.IO.Path.Combine(AppContext.BaseDirectory, "Resources");
+		Resources.Folder = Path.Combine(AppContext.BaseDirectory, "Resources");
 		EditorWiring.Enabled = true;
 		Application.SceneLoader = LoadScene;
 		RegisterPrefabs();

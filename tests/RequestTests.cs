@@ -1,7 +1,6 @@
 using System;
 using System.Collections;
 using System.Net;
-using System.Net.Sockets;
 using System.Text;
 using System.Threading;
 using UnityEngine;
@@ -17,15 +16,6 @@ public class RequestTests
 			Assert.True(DateTime.Now < end, "request timed out");
 			Thread.Sleep(5);
 		}
-	}
-
-	private static int FreePort()
-	{
-		TcpListener l = new TcpListener(IPAddress.Loopback, 0);
-		l.Start();
-		int port = ((IPEndPoint)l.LocalEndpoint).Port;
-		l.Stop();
-		return port;
 	}
 
 	[Fact]
@@ -60,7 +50,7 @@ public class RequestTests
 	[Fact]
 	public void RequestGoesToTheServerWithItsActionAndParams()
 	{
-		int port = FreePort();
+		int port = TestSetup.FreePort();
 		HttpListener server = new HttpListener();
 		server.Prefixes.Add("http://127.0.0.1:" + port + "/tws/");
 		server.Start();
@@ -89,7 +79,7 @@ public class RequestTests
 	[Fact]
 	public void UnreachableServerIsANetworkError()
 	{
-		TWRequestBuilder.ServiceUrl = "http://127.0.0.1:" + FreePort() + "/tws/";
+		TWRequestBuilder.ServiceUrl = "http://127.0.0.1:" + TestSetup.FreePort() + "/tws/";
 		GetNewAccountRequest req = new GameObject("account").AddComponent<AccountService>().GetNewAccount("device1");
 		Run(req);
 

@@ -22,13 +22,19 @@ public static class TestSetup
 	/** Starts the server stand-in on a free port of 127.0.0.1 and points the game's requests at it. */
 	public static TwsServer StartServer()
 	{
+		TwsServer server = new TwsServer(FreePort(), Path.Combine(AppContext.BaseDirectory, "data"));
+		server.Start();
+		TWRequestBuilder.ServiceUrl = server.Url;
+		return server;
+	}
+
+	/** A port of 127.0.0.1 that nothing listens on. */
+	public static int FreePort()
+	{
 		TcpListener l = new TcpListener(IPAddress.Loopback, 0);
 		l.Start();
 		int port = ((IPEndPoint)l.LocalEndpoint).Port;
 		l.Stop();
-		TwsServer server = new TwsServer(port, Path.Combine(AppContext.BaseDirectory, "data"));
-		server.Start();
-		TWRequestBuilder.ServiceUrl = server.Url;
-		return server;
+		return port;
 	}
 }

@@ -161,17 +161,17 @@ namespace UnityEngine
 		internal GameObject Clone()
 		{
 			Dictionary<Object, Object> copies = new Dictionary<Object, Object>(ReferenceEqualityComparer.Instance);
-			List<Component> added = new List<Component>();
-			GameObject copy = CloneTree(copies, added);
-			foreach (Component cc in added)
-				foreach (System.Reflection.FieldInfo f in cc.GetType().GetFields(System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.Public))
-					f.SetValue(cc, CopyOf(f.GetValue(cc), copies));
-			foreach (Component c in added)
-				if (c is MonoBehaviour) ((MonoBehaviour)c).Added();
+			List<Component> originals = new List<Component>();
+			GameObject copy = CloneTree(copies, originals);
+			foreach (Component c in originals)
+				foreach (System.Reflection.FieldInfo f in c.GetType().GetFields(System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.Public))
+					f.SetValue(copies[c], CopyOf(f.GetValue(c), copies));
+			foreach (Component c in originals)
+				if (c is MonoBehaviour) ((MonoBehaviour)copies[c]).Added();
 			return copy;
 		}
 
-		private GameObject CloneTree(Dictionary<Object, Object> copies, List<Component> added)
+		private GameObject CloneTree(Dictionary<Object, Object> copies, List<Component> originals)
 		{
 			GameObject copy = new GameObject(name);
 			copies[this] = copy;
@@ -185,16 +185,14 @@ namespace UnityEngine
 			{
 				if (c is Transform) continue;
 				Component cc = (Component)Activator.CreateInstance(c.GetType(), true);
-				foreach (System.Reflection.FieldInfo f in c.GetType().GetFields(System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.Public))
-					f.SetValue(cc, f.GetValue(c));
 				cc.Attach(copy);
 				copy.m_components.Add(cc);
 				copies[c] = cc;
-				own.Add(cc);
+				own.Add(c);
 			}
 			foreach (Transform child in transform.Children)
-				child.gameObject.CloneTree(copies, added).transform.parent = copy.transform;
-			added.AddRange(own);
+				child.gameObject.CloneTree(copies, originals).transform.parent = copy.transform;
+			originals.AddRange(own);
 			return copy;
 		}
 
