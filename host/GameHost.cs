@@ -90,7 +90,13 @@ public class GameHost
 		if (index == 0)
 		{
 			GameObject app = EditorWiring.Declare("App", typeof(DLMainAppPresenter), typeof(DLServiceLoader));
-			Child(app, EditorWiring.Declare("SongLibrary", typeof(FSSongLibraryModel), typeof(SongLibraryModelServiceRegistration)));
+			GameObject songLibrary = Child(app, EditorWiring.Declare("SongLibrary", typeof(FSSongLibraryModel), typeof(SongLibraryModelServiceRegistration)));
+			// the song shipped with the game, set as the inspector would: its XML and its unencrypted audio
+			PreloadedSongModel song = Child(songLibrary, EditorWiring.Declare("WarmUp", typeof(PreloadedSongModel))).GetComponent<PreloadedSongModel>();
+			song.m_songXml = Resources.Load<TextAsset>("Songs/WarmUp");
+			song.m_resourcePathAudio = "Songs/WarmUp";
+			song.m_resourceAudioUnencrypted = true;
+			songLibrary.GetComponent<FSSongLibraryModel>().m_preloadedSongs = new PreloadedSongModel[] { song };
 			Child(app, EditorWiring.Declare("UIManager", typeof(UIManager), typeof(UIManagerServiceRegistration)));
 		}
 		else if (index == 1)
