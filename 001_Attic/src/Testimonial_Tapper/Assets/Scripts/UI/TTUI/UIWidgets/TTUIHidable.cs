@@ -1,0 +1,4 @@
+public interface TTUIHidable
+{
+	void Hide(bool tf);
+}
