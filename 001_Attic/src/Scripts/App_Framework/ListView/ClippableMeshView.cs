@@ -2,14 +2,30 @@ using UnityEngine;
 
 /// <summary>
 /// A textured mesh that a list cell can clip (an album thumbnail,
-/// an ad). It holds its texture.
+/// an ad, an avatar item). It holds its texture.
 /// </summary>
-public class ClippableMeshView : MBView, Clippable
+public class ClippableMeshView : MBView, Clippable, TTUITexture
 {
 	protected Texture2D m_texture;
 
 	public void UpdateTexture(Texture2D texture)
 	{
 		m_texture = texture;
+	}
+
+	public Texture2D UITexture
+	{
+		get{ return m_texture; }
+		set{ UpdateTexture(value); }
+	}
+
+	public void ResetTexture()
+	{
+		m_texture = null;
+	}
+
+	public void Hide(bool tf)
+	{
+		gameObject.SetActive(!tf);
 	}
 }

@@ -1,0 +1,6 @@
+using System;
+
+public interface TTUIClickable : TTUIHidable
+{
+	event EventHandler Clicked;
+}

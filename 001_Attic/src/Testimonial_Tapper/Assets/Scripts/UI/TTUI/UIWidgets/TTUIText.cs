@@ -1,0 +1,4 @@
+public interface TTUIText : TTUIHidable
+{
+	string Text { get; set; }
+}
