@@ -7,4 +7,9 @@ public static class MoPubAndroidManager
 	public static event Action onInterstitialFailedEvent;
 	public static event Action onAdLoadedEvent;
 	public static event Action onAdFailedEvent;
+
+	internal static void InterstitialFailed()
+	{
+		if (onInterstitialFailedEvent != null) onInterstitialFailedEvent();
+	}
 }

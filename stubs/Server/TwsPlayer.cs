@@ -43,4 +43,16 @@ public class TwsPlayer
 		get{ return m_dayIndex; }
 		set{ m_dayIndex = value; }
 	}
+
+	/// <summary>
+	/// The name on the leader boards, null until the player chooses one.
+	/// </summary>
+	public string Handle { get; set; }
+
+	/// <summary>
+	/// The saved location's country, region and city; null when none is saved.
+	/// </summary>
+	public string Country { get; set; }
+	public string Region { get; set; }
+	public string City { get; set; }
 }

@@ -12,6 +12,11 @@ public class TwsPlayers
 		m_settings = settings;
 	}
 
+	public ICollection<TwsPlayer> All
+	{
+		get{ return m_players.Values; }
+	}
+
 	public TwsPlayer Get(string uuid)
 	{
 		uuid = uuid ?? "";

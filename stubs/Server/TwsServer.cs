@@ -34,6 +34,16 @@ public class TwsServer
 
 		AdActions ads = new AdActions(dataDir);
 		m_actions["getAdsXML"] = ads.GetAdsXML;
+
+		HandleActions handles = new HandleActions(players);
+		m_actions["getHandle"] = handles.GetHandle;
+		m_actions["setHandle"] = handles.SetHandle;
+		m_actions["checkHandle"] = handles.CheckHandle;
+		m_actions["suggestHandles"] = handles.SuggestHandles;
+
+		ScoreActions scores = new ScoreActions(players);
+		m_actions["setScoreXML"] = scores.SetScoreXML;
+		m_actions["getScoresXML"] = scores.GetScoresXML;
 	}
 
 	/// <summary>

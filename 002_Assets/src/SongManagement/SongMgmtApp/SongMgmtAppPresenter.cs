@@ -38,6 +38,7 @@ public class SongMgmtAppPresenter : ScenePresenter<SongMgmtAppModel, SongMgmtApp
         bus.RegisterListener<LLNotifications>( LLNotifications.BACK_BUTTON, OnBackButtonClicked );
         bus.RegisterListener<LLNotifications>( LLNotifications.DEVICE_BUTTON_BACK_DOWN, OnDeviceBackButtonClicked );
         bus.RegisterListener<LLNotifications>( LLNotifications.DEVICE_BUTTON_MENU_DOWN, OnDeviceMenuButtonClicked );
+        bus.RegisterListener<LLNotifications>( LLNotifications.OPEN_BROWSER, OnOpenBrowser );
 
         SongSamplePlayerModel player = ServiceLocator.Get.GetService<SongSamplePlayerModel>();
         if ( player != null )
@@ -56,6 +57,7 @@ public class SongMgmtAppPresenter : ScenePresenter<SongMgmtAppModel, SongMgmtApp
         bus.RemoveListener<LLNotifications>( LLNotifications.BACK_BUTTON, OnBackButtonClicked );
         bus.RemoveListener<LLNotifications>( LLNotifications.DEVICE_BUTTON_BACK_DOWN, OnDeviceBackButtonClicked );
         bus.RemoveListener<LLNotifications>( LLNotifications.DEVICE_BUTTON_MENU_DOWN, OnDeviceMenuButtonClicked );
+        bus.RemoveListener<LLNotifications>( LLNotifications.OPEN_BROWSER, OnOpenBrowser );
 
         SongSamplePlayerModel player = ServiceLocator.Get.GetService<SongSamplePlayerModel>();
         if ( player != null )
@@ -98,6 +100,11 @@ public class SongMgmtAppPresenter : ScenePresenter<SongMgmtAppModel, SongMgmtApp
     private void OnDeviceMenuButtonClicked( Notification n )
     {
         ServiceLocator.Get.GetService<AppController>().GoToPlace( MainMenuScreen.PLACE );
+    }
+
+    private void OnOpenBrowser( Notification n )
+    {
+        Application.OpenURL( (string)n.Body );
     }
 
     private void OnBackButtonClicked( Notification n )

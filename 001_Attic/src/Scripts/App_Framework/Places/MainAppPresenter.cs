@@ -60,6 +60,17 @@ public abstract class MainAppPresenter : MonoBehaviour, AppController
 	{
 		DontDestroyOnLoad(gameObject);
 		gameObject.AddComponent<GenericMBServiceRegistration<MainAppPresenter>>().RegisterService(ServiceLocator.Get);
+		NotificationBus.Get.RegisterListener<GamePlayNotifications>(GamePlayNotifications.SONG_COMPLETE, OnSongComplete);
+	}
+
+	void OnDestroy()
+	{
+		NotificationBus.Get.RemoveListener<GamePlayNotifications>(GamePlayNotifications.SONG_COMPLETE, OnSongComplete);
+	}
+
+	void OnSongComplete(Notification n)
+	{
+		GoToPlace(SongResultsScreen.PLACE);
 	}
 
 	void Start()
@@ -88,12 +99,16 @@ public abstract class MainAppPresenter : MonoBehaviour, AppController
 		foreach(ServiceLoader loader in FindObjectsOfType(typeof(ServiceLoader))){
 			loader.LoadServices();
 		}
+		ServiceLocator.Get.GetService<AdManager>().StartService();
 	}
 
 	protected abstract int SceneForPlace(Place place);
 
 	public bool GoToPlace(Place place)
 	{
+		if(ServiceLocator.Get.GetService<AdManager>().InterceptsPlace(place)){
+			return false;
+		}
 		m_currentPlace = place;
 		int scene = SceneForPlace(place);
 		if(scene != NO_SCENE && scene != Application.loadedLevel){
