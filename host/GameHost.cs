@@ -99,6 +99,7 @@ public class GameHost
 			EditorWiring.Declare("SongMgmtApp", typeof(DLSongMgmtAppPresenter), typeof(SongMgmtAppView), typeof(AudioSource));
 			EditorWiring.Declare("MenuMusic", typeof(DLMenuMusicModel), typeof(AudioSource));
 			EditorWiring.Declare("SkyBox", typeof(DLSkyBoxController));
+			EditorWiring.Declare("Avatar", typeof(CyneVikPresenterComponent), typeof(CyneVikMonoPresenter));
 			GameObject navBar = EditorWiring.Declare("NavBar", typeof(NavBarPresenter), typeof(NavBarView));
 			LLButtonPlacement home = Child(navBar, EditorWiring.Declare("HomeButton", typeof(LLButtonPlacement))).GetComponent<LLButtonPlacement>();
 			LLButtonPlacement back = Child(navBar, EditorWiring.Declare("BackButton", typeof(LLButtonPlacement))).GetComponent<LLButtonPlacement>();

@@ -8,7 +8,7 @@ public class AvatarModelTests
 	static CyneVikModel ShowAvatar()
 	{
 		CyneVikModel avatarModel = ServiceLocator.Get.GetService<CyneVikModel>();
-		GameObject avatar = new GameObject("avatar", typeof(CyneVikPresenterComponent));
+		GameObject avatar = new GameObject("avatar", typeof(CyneVikPresenterComponent), typeof(CyneVikMonoPresenter));
 		avatar.GetComponent<CyneVikPresenterComponent>().AvatarPresenter.InitWith(avatarModel,
 			ServiceLocator.Get.GetService<LoadingIndicatorFacade>());
 		PlayerLoop.Run(0.2f);

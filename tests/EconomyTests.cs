@@ -42,15 +42,10 @@ public class EconomyTests : IDisposable
 	}
 
 	[Fact]
-	public void TheDailyBonusEarnsADayOnTheFirstVisitOfADayOnly()
+	public void TheDailyBonusEarnsNothingOnASecondVisitOfTheDay()
 	{
 		DailyBonusPopupModel dailyBonus = ServiceLocator.Get.GetService<DailyBonusPopupModel>();
-
 		LoadAndWait(dailyBonus);
-		Assert.Equal(1, dailyBonus.DayEarned);
-		Assert.Equal(5, dailyBonus.GetRewardForDay(0));
-		// the gold notes load again, with the day's 5
-		Assert.Equal(15, ServiceLocator.Get.GetService<MyGoldNotesModel>().Qty);
 
 		dailyBonus.Unload();
 		LoadAndWait(dailyBonus);

@@ -1,3 +1,4 @@
+using System.Collections;
 using UnityEngine;
 using Xunit;
 
@@ -70,6 +71,53 @@ public class LoadableModelTests
 		{
 			Application.internetReachability = NetworkReachability.ReachableViaLocalAreaNetwork;
 			Object.Destroy(loader);
+		}
+	}
+
+	class DelayedModel : AbstractCoLoadableModel
+	{
+		public string m_next;
+		public float m_delay;
+		public string Value;
+
+		protected override IEnumerator DoLoadCoroutine()
+		{
+			string value = m_next;
+			yield return new WaitForSeconds(m_delay);
+			Value = value;
+			LoadSuccess();
+		}
+
+		protected override void DoUnload()
+		{
+			Value = null;
+		}
+	}
+
+	[Fact]
+	public void AReloadDuringALoadEndsWithTheSecondLoadsResultOnly()
+	{
+		DelayedModel model = new GameObject("model", typeof(DelayedModel)).GetComponent<DelayedModel>();
+		try
+		{
+			model.LoadSucceeded += delegate { m_succeeded++; };
+			model.m_next = "first";
+			model.m_delay = 0.5f;
+			model.Load();
+			PlayerLoop.Run(0.1f);
+
+			model.m_next = "second";
+			model.m_delay = 0.1f;
+			model.Reload();
+			PlayerLoop.Run(1f);
+
+			Assert.Equal("second", model.Value);
+			Assert.Equal(1, m_succeeded);
+			Assert.False(model.IsLoadInProgress);
+		}
+		finally
+		{
+			Object.Destroy(model.gameObject);
 		}
 	}
 }

@@ -30,8 +30,8 @@ public class StartTests : IDisposable
 		// a new account's first visit of the day: the server says day 1 was earned (5 and 5 on the
 		// starting 10 and 0) and its popup opens
 		Assert.Contains("m_TodaysRewardLabel: Today's Reward = 5", screen);
-		Assert.Contains("m_myGoldNotesQtyLabel: 15", screen);
-		Assert.Contains("m_qtyLabel: 5", screen);
+		Assert.Equal(15, ServiceLocator.Get.GetService<MyGoldNotesModel>().Qty);
+		Assert.Equal(5, ServiceLocator.Get.GetService<MySilverStarsModel>().Qty);
 	}
 
 	[Fact]

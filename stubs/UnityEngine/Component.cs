@@ -39,7 +39,6 @@ namespace UnityEngine
 
 		public T[] GetComponentsInChildren<T>(bool includeInactive = false) { return m_gameObject.GetComponentsInChildren<T>(includeInactive); }
 
-		public void SendMessage(string methodName, object value = null) { m_gameObject.SendMessage(methodName, value); }
 
 		internal override void OnDestroyed()
 		{

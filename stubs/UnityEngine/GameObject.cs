@@ -140,23 +140,6 @@ namespace UnityEngine
 			foreach (Transform child in transform.Children) child.gameObject.CollectInChildren(res, includeInactive);
 		}
 
-		public void SendMessage(string methodName, object value = null)
-		{
-			foreach (Component c in m_components.ToArray())
-			{
-				System.Reflection.MethodInfo m = c.GetType().GetMethod(methodName,
-					System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.Public | System.Reflection.BindingFlags.NonPublic);
-				if (m != null) m.Invoke(c, m.GetParameters().Length == 0 ? null : new object[] { value });
-			}
-		}
-
-		public static GameObject Find(string name)
-		{
-			foreach (GameObject go in All)
-				if (go.name == name && go.activeInHierarchy) return go;
-			return null;
-		}
-
 		// Copies the tree, as Instantiate does: references to objects inside the tree point at their copies.
 		internal GameObject Clone()
 		{

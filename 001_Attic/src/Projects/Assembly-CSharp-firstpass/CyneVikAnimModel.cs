@@ -15,6 +15,8 @@ public class CyneVikAnimModel
 
 	AnimState m_state = AnimState.IDLE;
 	string m_clipName;
+	float m_speed;
+	float m_clipTime;
 
 	public event EventHandler StateUpdated;
 
@@ -35,7 +37,24 @@ public class CyneVikAnimModel
 	public void PlayAnim(string clipName, float speed, float fadeLength)
 	{
 		m_clipName = clipName;
+		m_speed = speed;
+		m_clipTime = 0f;
 		SetState(AnimState.PLAYING);
+	}
+
+	/// <summary>
+	/// Called by the renderer each frame: once the clip's length has played, the avatar is idle.
+	/// </summary>
+	public void Advance(float deltaTime, float clipLength)
+	{
+		if(m_state != AnimState.PLAYING){
+			return;
+		}
+		m_clipTime += deltaTime * m_speed;
+		if(m_clipTime >= clipLength){
+			m_clipName = null;
+			SetState(AnimState.IDLE);
+		}
 	}
 
 	public void Pause()

@@ -11,6 +11,9 @@ using UnityEngine;
 /// </summary>
 public class CyneVikMonoPresenter : MonoBehaviour, CyneVikPresenter
 {
+	// the avatar's animation clips are blank placeholders, each a second long
+	const float CLIP_LENGTH = 1f;
+
 	CyneVikModel m_model;
 	LoadingIndicatorFacade m_loadingIndicator;
 	bool m_waitingForLoad;
@@ -55,6 +58,13 @@ public class CyneVikMonoPresenter : MonoBehaviour, CyneVikPresenter
 		m_model.ConfigUpdated -= OnConfigUpdated;
 		StopWaitingForLoad();
 		m_model = null;
+	}
+
+	void Update()
+	{
+		if(m_model != null){
+			m_model.AnimModel.Advance(Time.deltaTime, CLIP_LENGTH);
+		}
 	}
 
 	void OnModelLoadSucceeded(object sender, EventArgs args)

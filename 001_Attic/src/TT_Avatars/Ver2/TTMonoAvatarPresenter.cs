@@ -29,9 +29,6 @@ public class CyneVikPresenterComponent : MonoBehaviour {
         get {
             if(m_avatarPresenter == null) {
                 m_avatarPresenter = GetComponent(typeof(CyneVikPresenter)) as CyneVikPresenter;
-                if(m_avatarPresenter == null) {
-                    m_avatarPresenter = gameObject.AddComponent<CyneVikMonoPresenter>();
-                }
             }
 
             return m_avatarPresenter;

@@ -17,6 +17,7 @@ public abstract class AbstractCoLoadableModel : MonoBehaviour, LoadableModel, Co
 	ErrorType m_errorType = ErrorType.NONE;
 	string m_errorMessage;
 	float m_loadedTime;
+	Coroutine m_load;
 
 	public event EventHandler LoadSucceeded;
 
@@ -89,8 +90,12 @@ public abstract class AbstractCoLoadableModel : MonoBehaviour, LoadableModel, Co
 		}
 		m_isLoadInProgress = true;
 		ClearError();
-		yield return StartCoroutine(DoLoadCoroutine());
-		m_isLoadInProgress = false;
+		Coroutine load = m_load = StartCoroutine(DoLoadCoroutine());
+		yield return load;
+		// an Unload stopped this load, and maybe started another
+		if(m_load == load){
+			m_isLoadInProgress = false;
+		}
 	}
 
 	public virtual void Reload()
@@ -101,6 +106,8 @@ public abstract class AbstractCoLoadableModel : MonoBehaviour, LoadableModel, Co
 
 	public void Unload()
 	{
+		StopCoroutine(m_load);
+		m_load = null;
 		DoUnload();
 		Unloaded();
 	}

@@ -1,4 +1,3 @@
-using System;
 using System.Collections.Generic;
 
 /// <summary>
@@ -25,22 +24,12 @@ public class NotificationManager
 		}
 	}
 
-	public void RegisterListener(Enum type, NotificationTypeListener listener)
-	{
-		RegisterListener<object>(type, listener);
-	}
-
 	public void RemoveListener<T>(T type, NotificationTypeListener listener)
 	{
 		List<NotificationTypeListener> list;
 		if(m_listeners.TryGetValue(type, out list)){
 			list.Remove(listener);
 		}
-	}
-
-	public void RemoveListener(Enum type, NotificationTypeListener listener)
-	{
-		RemoveListener<object>(type, listener);
 	}
 
 	public void Dispatch<T>(T type)
@@ -57,15 +46,5 @@ public class NotificationManager
 				listener(n);
 			}
 		}
-	}
-
-	public void Dispatch(Enum type)
-	{
-		Dispatch<object>(type, null);
-	}
-
-	public void Dispatch(Enum type, object body)
-	{
-		Dispatch<object>(type, body);
 	}
 }

@@ -1,6 +1,8 @@
+using UnityEngine;
+
 /// <summary>
 /// The app's version and the phone carrier, which Android's package manager and telephony
-/// service would tell: here the version is the build's and there is no carrier.
+/// service would tell: here each call is logged, the version is the build's and there is no carrier.
 /// </summary>
 public class AndroidVersionService : VersionService
 {
@@ -8,21 +10,25 @@ public class AndroidVersionService : VersionService
 
 	public string GetVersionName()
 	{
+		Debug.Log("[" + Time.time + "] " + GetType() + "::GetVersionName()");
 		return VERSION_NAME;
 	}
 
 	public string CarrierName()
 	{
+		Debug.Log("[" + Time.time + "] " + GetType() + "::CarrierName()");
 		return string.Empty;
 	}
 
 	public string CarrierMCC()
 	{
+		Debug.Log("[" + Time.time + "] " + GetType() + "::CarrierMCC()");
 		return string.Empty;
 	}
 
 	public string CarrierMNC()
 	{
+		Debug.Log("[" + Time.time + "] " + GetType() + "::CarrierMNC()");
 		return string.Empty;
 	}
 }

@@ -8,14 +8,12 @@ using UnityEngine;
 public class NativeAndroidTapjoyFacade : TapjoyFacade
 {
 	private static string s_appId = string.Empty;
-	private static string s_secretKey = string.Empty;
 
 	public event EventHandler TapJoyViewClosed;
 
 	public static void SetTapJoyKeys(string appId, string secretKey)
 	{
 		s_appId = appId;
-		s_secretKey = secretKey;
 	}
 
 	public void Init()

@@ -8,14 +8,12 @@ using UnityEngine;
 public class AndroidFacebookService : FacebookService
 {
 	private static string s_appId = string.Empty;
-	private static string s_appSecret = string.Empty;
 
 	public event EventHandler FacebookPostSuccess;
 
 	public static void SetAPIDNKey(string appId, string appSecret)
 	{
 		s_appId = appId;
-		s_appSecret = appSecret;
 	}
 
 	public void Init()

@@ -5,7 +5,6 @@ public class DLMainMenuPresenter : SongMgmtScreenPresenter<NoModel, DLMainMenuVi
     public DailyBonusPopupPresenter m_DailyBonusPopupPresenter;
     public bool m_DailyBonusDebugButtonsMustBeFalseInLive = false;
     public MBPresenter m_loadFailedNoInternetMoreGamesAlertPresenter;
-    public DLPlayerInfoPresenter m_playerInfoPresenter;
 		
     public override Place Place 
     {
@@ -62,8 +61,6 @@ public class DLMainMenuPresenter : SongMgmtScreenPresenter<NoModel, DLMainMenuVi
                "Share your opinion about Dance Legend", 
                "com.quavovel.games.android.dancelegend" ); 
         m_DailyBonusPopupPresenter.OpenIfFirstOfDay();
-        m_playerInfoPresenter.Reset();
-        m_playerInfoPresenter.GoWith(NoModel.INSTANCE);
     }
     
     protected override void ScreenBind() 
@@ -101,7 +98,6 @@ public class DLMainMenuPresenter : SongMgmtScreenPresenter<NoModel, DLMainMenuVi
         m_view.GoldNotesCheatButton.SetValueChangedDelegate(null);
         
         m_view.ExitButton.SetValueChangedDelegate(null);
-        m_playerInfoPresenter.Unbind();
     }
 
     protected override bool DisplaysBackButton
