@@ -57,14 +57,7 @@ public class GameHost
 				if (control == null) return "no button '" + (words.Length > 1 ? words[1] : "") + "' on screen\n" + Describe();
 				POINTER_INFO ptr = new POINTER_INFO();
 				ptr.evt = POINTER_INFO.INPUT_EVENT.TAP;
-				try
-				{
-					control.OnInput(ref ptr);
-				}
-				catch (Exception e)
-				{
-					Debug.LogException(e);
-				}
+				Safely(() => control.OnInput(ref ptr));
 				PlayerLoop.Run(1f, FRAME);
 				break;
 			case "type":
@@ -73,12 +66,17 @@ public class GameHost
 				field.Text = words.Length > 2 ? words[2] : "";
 				PlayerLoop.Run(FRAME, FRAME);
 				break;
+			case "push":
+				// the device delivers a push notification's command, as the native plugin would
+				Safely(() => ServiceLocator.Get.GetService<PushNotificationReceiverService>().PushNotificationEventReceived(line.Substring(4).Trim()));
+				PlayerLoop.Run(1f, FRAME);
+				break;
 			case "wait":
 				float seconds;
 				PlayerLoop.Run(words.Length > 1 && float.TryParse(words[1], System.Globalization.NumberStyles.Float, System.Globalization.CultureInfo.InvariantCulture, out seconds) ? seconds : 1f, FRAME);
 				break;
 			default:
-				return "commands: tap NAME, type NAME TEXT, wait SECONDS, quit";
+				return "commands: tap NAME, type NAME TEXT, wait SECONDS, push TEXT, quit";
 		}
 		return Describe();
 	}
@@ -121,6 +119,19 @@ public class GameHost
 		}
 		EditorWiring.EndScene();
 		Debug.Log("[host] scene " + index + " loaded");
+	}
+
+	// an exception in the game's handlers is logged and the game goes on, as in Unity
+	static void Safely(Action action)
+	{
+		try
+		{
+			action();
+		}
+		catch (Exception e)
+		{
+			Debug.LogException(e);
+		}
 	}
 
 	static GameObject Child(GameObject parent, GameObject child)

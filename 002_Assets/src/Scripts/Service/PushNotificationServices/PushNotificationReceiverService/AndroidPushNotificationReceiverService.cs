@@ -34,6 +34,7 @@ public class AndroidPushNotificationReceiverService : PushNotificationReceiverSe
 	public void PushNotificationEventReceived(string data)
 	{
 		Debug.Log("[" + Time.time + "] - " + GetType() + "::PushNotificationEventReceived(" + data + ")");
+		ServiceLocator.Get.GetService<PushNotificationParserService>().Parse(data);
 	}
 
 	public void ReportPushNotificationOpened(string id)
