@@ -4,7 +4,7 @@ using System;
 /// <summary>
 /// The application's root presenter, on the start-up scene and kept
 /// through scene loads. It starts the services, then goes to the main
-/// menu. Going to a place loads the place's scene (SceneForPlace) when
+/// menu. Going to a place (unless the ads intercept it) loads the place's scene (SceneForPlace) when
 /// it is not the current one, and hands the place to the scene's
 /// ScenePresenter once that has signed in.
 /// </summary>
@@ -81,19 +81,23 @@ public abstract class MainAppPresenter : MonoBehaviour, AppController
 	}
 
 	/// <summary>
-	/// Makes sure the services of the start-up scene are loaded.
+	/// Makes sure the services of the start-up scene are loaded, and starts the ads.
 	/// </summary>
 	protected virtual void GoStartServices()
 	{
 		foreach(ServiceLoader loader in FindObjectsOfType(typeof(ServiceLoader))){
 			loader.LoadServices();
 		}
+		ServiceLocator.Get.GetService<AdManager>().StartService();
 	}
 
 	protected abstract int SceneForPlace(Place place);
 
 	public bool GoToPlace(Place place)
 	{
+		if(ServiceLocator.Get.GetService<AdManager>().InterceptsPlace(place)){
+			return false;
+		}
 		m_currentPlace = place;
 		int scene = SceneForPlace(place);
 		if(scene != NO_SCENE && scene != Application.loadedLevel){
