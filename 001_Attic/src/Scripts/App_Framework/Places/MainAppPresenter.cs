@@ -4,7 +4,7 @@ using System;
 /// <summary>
 /// The application's root presenter, on the start-up scene and kept
 /// through scene loads. It starts the services, then goes to the main
-/// menu. Going to a place loads the place's scene (SceneForPlace) when
+/// menu. Going to a place (unless the ads intercept it) loads the place's scene (SceneForPlace) when
 /// it is not the current one, and hands the place to the scene's
 /// ScenePresenter once that has signed in.
 /// </summary>
@@ -92,7 +92,7 @@ public abstract class MainAppPresenter : MonoBehaviour, AppController
 	}
 
 	/// <summary>
-	/// Makes sure the services of the start-up scene are loaded.
+	/// Makes sure the services of the start-up scene are loaded, and starts the ads.
 	/// </summary>
 	protected virtual void GoStartServices()
 	{
