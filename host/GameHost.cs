@@ -116,6 +116,7 @@ public class GameHost
 			GameObject menus = EditorWiring.Declare("ScreenMenuManager", typeof(ScreenMenuManager));
 			Child(menus, EditorWiring.Declare("MainMenu", typeof(UIPanel), typeof(DLMainMenuPresenter), typeof(DLMainMenuView)));
 			Child(menus, EditorWiring.Declare("Options", typeof(UIPanel), typeof(DLOptionsPresenter), typeof(DLOptionsView)));
+			DeclareResultsAndHighScores(menus);
 			// the screens show and hide the nav bar's home and back buttons
 			foreach (SongMgmtScreenViewBase view in menus.GetComponentsInChildren<SongMgmtScreenViewBase>(true))
 			{
@@ -138,6 +139,108 @@ public class GameHost
 		{
 			Debug.LogException(e);
 		}
+	}
+
+	/// <summary>
+	/// The song results, handle selection and high score screens, and the cells of their lists (the
+	/// prefabs, under an inactive holder, their labels under a child so that they print).
+	/// </summary>
+	static void DeclareResultsAndHighScores(GameObject menus)
+	{
+		GameObject results = Child(menus, EditorWiring.Declare("SongResults", typeof(UIPanel), typeof(DLSongResultsPresenter), typeof(DLSongResultsView), typeof(SongStarsPresenter)));
+		DLSongResultsPresenter resultsPresenter = results.GetComponent<DLSongResultsPresenter>();
+		DLSongResultsView resultsView = results.GetComponent<DLSongResultsView>();
+		GameObject thumbnail = Child(results, EditorWiring.Declare("AlbumThumbnail", typeof(ClippableMeshView), typeof(SongThumbnailPresenter)));
+		resultsView.m_albumThumbnail = thumbnail.GetComponent<ClippableMeshView>();
+		resultsPresenter.m_songThumbnailPresenter = thumbnail.GetComponent<SongThumbnailPresenter>();
+		resultsView.m_stars = Children<GoldStarViewPlacement>(results, "Star1", "Star2", "Star3", "Star4", "Star5");
+		RegionRankButtonPresenter[] ranks = Children<RegionRankButtonPresenter>(results, "RankGlobal", "RankCountry", "RankRegionOrCity", "RankCity");
+		foreach (RegionRankButtonPresenter rank in ranks) rank.gameObject.AddComponent<RegionRankButtonPlacement>();
+		resultsPresenter.m_rankGlobalButtonPresenter = ranks[0];
+		resultsPresenter.m_rankCountryButtonPresenter = ranks[1];
+		resultsPresenter.m_rankUSStateOrNonUSCityButtonPresenter = ranks[2];
+		resultsPresenter.m_rankUSCityButtonPresenter = ranks[3];
+
+		GameObject handles = Child(menus, EditorWiring.Declare("HandleSelection", typeof(UIPanel), typeof(HandleSelectionPresenter), typeof(HandleSelectionView)));
+		handles.GetComponent<HandleSelectionView>().m_suggestedHandleButtons = Children<LLButtonPlacement>(handles, "SuggestedHandle1", "SuggestedHandle2", "SuggestedHandle3");
+
+		GameObject prefabs = new GameObject("Prefabs");
+		prefabs.SetActive(false);
+
+		GameObject songs = Child(menus, EditorWiring.Declare("LeaderBoardSongSelection", typeof(UIPanel), typeof(LeaderBoardSongSelectionPresenter), typeof(LeaderBoardSongSelectionView)));
+		LeaderBoardSongSelectionListView songList = ListOf<LeaderBoardSongSelectionListView, LeaderBoardSongSelectionListPresenter>(songs);
+		songs.GetComponent<LeaderBoardSongSelectionView>().m_listView = songList;
+		songList.m_cellFactory = Child(songList.gameObject, new GameObject("CellFactory", typeof(LeaderBoardSongSelectionCellFactory))).GetComponent<LeaderBoardSongSelectionCellFactory>();
+		LeaderBoardSongSelectionCellView songCell = Cell<LeaderBoardSongSelectionCellView, LeaderBoardSongSelectionCellPresenter>(prefabs, "SongCell");
+		songCell.m_titleLabel = Label(songCell, "m_titleLabel");
+		songCell.m_artistNameLabel = Label(songCell, "m_artistNameLabel");
+		songCell.m_albumThumbnail = Child(songCell.gameObject, new GameObject("AlbumThumbnail", typeof(ClippableMeshView), typeof(SongThumbnailPresenter))).GetComponent<ClippableMeshView>();
+		songCell.GetComponent<LeaderBoardSongSelectionCellPresenter>().m_thumbnailPresenter = songCell.m_albumThumbnail.GetComponent<SongThumbnailPresenter>();
+		songList.m_cellFactory.m_prefab = songCell;
+
+		GameObject charts = Child(menus, EditorWiring.Declare("ViewCharts", typeof(UIPanel), typeof(ViewChartsPresenter), typeof(DifficultySelectionView)));
+		LLClippableMeshViewPlacement chartsThumbnail = Child(charts, EditorWiring.Declare("AlbumThumbnail", typeof(LLClippableMeshViewPlacement))).GetComponent<LLClippableMeshViewPlacement>();
+		chartsThumbnail.ManagedObject.gameObject.AddComponent<SongThumbnailPresenter>();
+		charts.GetComponent<DifficultySelectionView>().m_albumThumbnail = chartsThumbnail;
+		// the one difficulty Dance Legends plays
+		ViewChartsDifficultyLevelPresenter[] levels = Children<ViewChartsDifficultyLevelPresenter>(charts, "Level1");
+		levels[0].gameObject.AddComponent<DifficultyLevelPlacement>();
+		charts.GetComponent<ViewChartsPresenter>().m_difficultyLevels = levels;
+
+		GameObject board = Child(menus, EditorWiring.Declare("LeaderBoard", typeof(UIPanel), typeof(LeaderBoardPresenter), typeof(LeaderBoardView)));
+		LeaderBoardPresenter boardPresenter = board.GetComponent<LeaderBoardPresenter>();
+		LeaderBoardListView scoreList = ListOf<LeaderBoardListView, LeaderBoardListPresenter>(board);
+		boardPresenter.m_listPresenter = scoreList.GetComponent<LeaderBoardListPresenter>();
+		scoreList.m_cellFactory = Child(scoreList.gameObject, new GameObject("CellFactory", typeof(LeaderBoardScoreCellFactory))).GetComponent<LeaderBoardScoreCellFactory>();
+		LeaderBoardScoreCellView scoreCell = Cell<LeaderBoardScoreCellView, LeaderBoardScoreCellPresenter>(prefabs, "ScoreCell");
+		scoreCell.m_rankLabel = Label(scoreCell, "m_rankLabel");
+		scoreCell.m_playerNameLabel = Label(scoreCell, "m_playerNameLabel");
+		scoreCell.m_scoreLabel = Label(scoreCell, "m_scoreLabel");
+		scoreList.m_cellFactory.m_prefab = scoreCell;
+		LeaderBoardHeaderCellView header = Child(prefabs, new GameObject("HeaderCell", typeof(ContainerClippingUIListButton), typeof(LeaderBoardHeaderCellView), typeof(LeaderBoardHeaderCellPresenter))).GetComponent<LeaderBoardHeaderCellView>();
+		header.m_uiListButton = header.GetComponent<ContainerClippingUIListButton>();
+		header.m_topButton = Child(header.gameObject, new GameObject("TopButton", typeof(UIButton))).GetComponent<UIButton>();
+		header.m_moreButton = Child(header.gameObject, new GameObject("MoreAboveButton", typeof(UIButton))).GetComponent<UIButton>();
+		scoreList.m_headerCellPrefab = header;
+		LeaderBoardFooterCellView footer = Child(prefabs, new GameObject("FooterCell", typeof(ContainerClippingUIListButton), typeof(LeaderBoardFooterCellView), typeof(LeaderBoardFooterCellPresenter))).GetComponent<LeaderBoardFooterCellView>();
+		footer.m_uiListButton = footer.GetComponent<ContainerClippingUIListButton>();
+		footer.m_moreButton = Child(footer.gameObject, new GameObject("MoreBelowButton", typeof(UIButton))).GetComponent<UIButton>();
+		scoreList.m_footerCellPrefab = footer;
+		GameObject tabs = Child(board, EditorWiring.Declare("RegionTabs", typeof(RegionTabBarPresenter), typeof(RegionTabBarView)));
+		boardPresenter.m_regionTabBarPresenter = tabs.GetComponent<RegionTabBarPresenter>();
+		LLRadioButtonPlacement[] regionTabs = Children<LLRadioButtonPlacement>(tabs, "GlobalTab", "CountryTab", "RegionTab", "CityTab");
+		// one group of radio buttons, though each sits under its own placement
+		foreach (LLRadioButtonPlacement tab in regionTabs)
+		{
+			tab.ManagedObject.useParentForGrouping = false;
+			tab.ManagedObject.radioGroup = ScreenMenuManager.PANEL_LEADER_BOARD;
+		}
+		tabs.GetComponent<RegionTabBarView>().m_regionTabs = regionTabs;
+	}
+
+	static T[] Children<T>(GameObject parent, params string[] names) where T : Component
+	{
+		T[] res = new T[names.Length];
+		for (int i = 0; i < names.Length; i++) res[i] = Child(parent, EditorWiring.Declare(names[i], typeof(T))).GetComponent<T>();
+		return res;
+	}
+
+	static V ListOf<V, P>(GameObject panel) where V : ListView
+	{
+		V list = Child(panel, EditorWiring.Declare("List", typeof(V), typeof(P))).GetComponent<V>();
+		list.m_scrollList = Child(list.gameObject, EditorWiring.Declare("ScrollList", typeof(UIScrollList))).GetComponent<UIScrollList>();
+		return list;
+	}
+
+	static V Cell<V, P>(GameObject prefabs, string name) where V : AbstractCellViewContent
+	{
+		return Child(prefabs, new GameObject(name, typeof(ContainerClippingUIListButton), typeof(CellViewBkg), typeof(V), typeof(P))).GetComponent<V>();
+	}
+
+	static SpriteText Label(Component cell, string name)
+	{
+		Transform labels = cell.transform.Find("Labels") ?? Child(cell.gameObject, new GameObject("Labels")).transform;
+		return Child(labels.gameObject, new GameObject(name, typeof(SpriteText))).GetComponent<SpriteText>();
 	}
 
 	static GameObject Child(GameObject parent, GameObject child)
@@ -186,6 +289,8 @@ public class GameHost
 		foreach (SpriteText label in Shown<SpriteText>())
 			if (!string.IsNullOrEmpty(label.Text) && label.transform.parent.GetComponent<AutoSpriteControlBase>() == null)
 				sb.Append("  ").Append(label.name).Append(": ").Append(label.Text).Append('\n');
+		int stars = Shown<GoldStarView>().Count;
+		if (stars > 0) sb.Append("  [stars] ").Append(stars).Append('\n');
 		foreach (AutoSpriteControlBase control in Shown<AutoSpriteControlBase>())
 			sb.Append("  [").Append(control is UITextField ? "field" : "button").Append(' ').Append(control.name).Append("] ").Append(control.Text).Append('\n');
 		return sb.ToString();

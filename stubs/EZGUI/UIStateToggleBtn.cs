@@ -6,6 +6,11 @@ public class UIStateToggleBtn : AutoSpriteControlBase
 	public int stateCount = 2;
 	protected int curStateIndex;
 
+	public int StateNum
+	{
+		get{ return curStateIndex; }
+	}
+
 	public void SetToggleState(int s)
 	{
 		curStateIndex = s;

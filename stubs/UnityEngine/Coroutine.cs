@@ -54,6 +54,7 @@ namespace UnityEngine
 					m_stack.Clear();
 					return;
 				}
+				if (m_stack.Count == 0) return; // stopped by its own step
 				if (!more)
 				{
 					m_stack.Pop();

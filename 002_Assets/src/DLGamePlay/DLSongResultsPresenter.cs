@@ -81,7 +81,7 @@ public class DLSongResultsPresenter : SongMgmtScreenPresenter<SongResultsModel, 
 	}
 	
 	override protected void ScreenGoLoaded() {
-		m_view.ScoreLabel.Text = FormatScore(Model.Score.Points, m_IsLastScoreSubmissionNewPersonalBest);
+		m_view.ScoreLabel.Text = FormatScore(Model.Score.Points, Model.isNewPersonalBest);
 		m_songThumbnailPresenter.Go();
 		DisplayRegionRankBoxes();
 	}
