@@ -106,4 +106,61 @@ public class SongResultsTests : IDisposable
 		// the server too keeps the best
 		Assert.Contains("<score>1500</score>", Request("getScoresXML", "uuid=" + MyUuid + "&song_id=100&chart=0&locale=global&top=true"));
 	}
+
+	[Fact]
+	public void TheLeaderBoardOpensOnThePlayersPageAndPagesAboveBelowAndFromTheTop()
+	{
+		// 120 other players, 2000 down to 810: 70 of them beat 1305
+		for (int i = 0; i < 120; i++)
+		{
+			Request("setHandle", "uuid=p" + i + "&handle=P" + i);
+			Request("setScoreXML", "uuid=p" + i + "&song_id=100&chart=0&score=" + (2000 - 10 * i));
+		}
+		Request("setHandle", "uuid=" + MyUuid + "&handle=Me");
+		Assert.Contains("m_regionNameLabel: World\n  m_rankLabel: 71\n", FinishSong(1305, 3));
+
+		LeaderBoardModel board = ServiceLocator.Get.GetService<LeaderBoardModel>();
+		string screen = m_host.Command("tap m_viewChartsButton");
+		Assert.Contains("[place] leader_board", screen);
+		Assert.Contains("m_rankLabel: 71\n  m_playerNameLabel: Me\n  m_scoreLabel: 1305\n", screen);
+		Assert.Equal(new[] { 51, 100 }, new[] { board.RankOfFirstItem, board.RankOfLastItem });
+		Assert.Contains("[button MoreAboveButton] 50 More", screen);
+		Assert.Contains("[button MoreBelowButton] 50 More", screen);
+
+		m_host.Command("tap MoreAboveButton");
+		Assert.Equal(new[] { 1, 100, 100 }, new[] { board.RankOfFirstItem, board.RankOfLastItem, board.NumItems });
+		Assert.False(board.MoreAbove);
+
+		screen = m_host.Command("tap MoreBelowButton");
+		Assert.Equal(new[] { 1, 121, 121 }, new[] { board.RankOfFirstItem, board.RankOfLastItem, board.NumItems });
+		Assert.Contains("m_rankLabel: 121\n  m_playerNameLabel: P119\n  m_scoreLabel: 810\n", screen);
+		Assert.False(board.MoreBelow);
+
+		m_host.Command("tap CountryTab");
+		Assert.Equal(0, board.NumItems);
+		m_host.Command("tap GlobalTab");
+		Assert.Equal(new[] { 51, 100 }, new[] { board.RankOfFirstItem, board.RankOfLastItem });
+		m_host.Command("tap TopButton");
+		Assert.Equal(new[] { 1, 50 }, new[] { board.RankOfFirstItem, board.RankOfLastItem });
+	}
+
+	[Fact]
+	public void AHandleTakenBeforeItIsSavedIsRefusedWithAnAlertAndASuggestedOneIsSaved()
+	{
+		Assert.Contains("[place] handle_selection", FinishSong(900, 1));
+		m_host.Command("type m_customHandleTextField Carol");
+		Assert.Contains("m_checkingLabel: Name is available", m_host.Command("wait 1"));
+		Request("setHandle", "uuid=other&handle=carol");
+
+		string screen = m_host.Command("tap m_saveButton");
+		Assert.Contains("[place] handle_selection", screen);
+		Assert.Contains("m_headerLabel: Name Not Saved", screen);
+		Assert.False(ServiceLocator.Get.GetService<HandleModel>().HasHandle);
+
+		m_host.Command("tap m_cancelButton");
+		screen = m_host.Command("tap SuggestedHandle1");
+		Assert.Contains("[place] song_results", screen);
+		Assert.Contains("m_scoreLabel: New Personal Best - 900", screen);
+		Assert.Equal("Dancer", ServiceLocator.Get.GetService<HandleModel>().Handle);
+	}
 }
