@@ -117,6 +117,7 @@ public class GameHost
 			GameObject menus = EditorWiring.Declare("ScreenMenuManager", typeof(ScreenMenuManager));
 			Child(menus, EditorWiring.Declare("MainMenu", typeof(UIPanel), typeof(DLMainMenuPresenter), typeof(DLMainMenuView)));
 			Child(menus, EditorWiring.Declare("Options", typeof(UIPanel), typeof(DLOptionsPresenter), typeof(DLOptionsView)));
+			Child(menus, SongSelectionPanel());
 			// the screens show and hide the nav bar's home and back buttons
 			foreach (SongMgmtScreenViewBase view in menus.GetComponentsInChildren<SongMgmtScreenViewBase>(true))
 			{
@@ -126,6 +127,36 @@ public class GameHost
 		}
 		EditorWiring.EndScene();
 		Debug.Log("[host] scene " + index + " loaded");
+	}
+
+	/// <summary>
+	/// The song selection screen: its list makes a cell for each song from the cell prefab (title, artist
+	/// and length, album art, download controls), and the visit-store and ad cells from theirs.
+	/// </summary>
+	static GameObject SongSelectionPanel()
+	{
+		GameObject panel = EditorWiring.Declare("SongSelection", typeof(UIPanel), typeof(DLSongSelectionPresenter), typeof(DLSongSelectionView));
+		panel.GetComponent<DLSongSelectionPresenter>().m_songNotFullyDownloadedAlertPresenter = Child(panel, EditorWiring.Declare("SongNotFullyDownloadedAlert", typeof(SongNotFullyDownloadedAlert))).GetComponent<SongNotFullyDownloadedAlert>();
+		SongSelectionListView list = Child(panel, EditorWiring.Declare("SongList", typeof(SongSelectionListView), typeof(SongSelectionListPresenter))).GetComponent<SongSelectionListView>();
+		panel.GetComponent<DLSongSelectionView>().m_listView = list;
+		// the prefabs sit under an inactive object: wired as the editor does, out of the scene
+		GameObject prefabs = Child(panel, new GameObject("Prefabs"));
+		prefabs.SetActive(false);
+		GameObject song = Child(prefabs, EditorWiring.Declare("SongCell", typeof(ContainerClippingUIListButton), typeof(CellViewBkg), typeof(SongSelectionCellView), typeof(SongSelectionCellPresenter)));
+		SongSelectionCellView songView = song.GetComponent<SongSelectionCellView>();
+		SongThumbnailPresenter thumbnail = Child(song, EditorWiring.Declare("AlbumThumbnail", typeof(ClippableMeshView), typeof(SongThumbnailPresenter))).GetComponent<SongThumbnailPresenter>();
+		songView.m_albumThumbnail = thumbnail.GetComponent<ClippableMeshView>();
+		song.GetComponent<SongSelectionCellPresenter>().m_thumbnailPresenter = thumbnail;
+		DownloadControlsView download = Child(song, EditorWiring.Declare("DownloadControls", typeof(DownloadControlsView), typeof(DownloadControlsPresenter))).GetComponent<DownloadControlsView>();
+		download.m_downloadButton = Child(download.gameObject, EditorWiring.Declare("DownloadButton", typeof(UIButton))).GetComponent<UIButton>();
+		download.m_deleteButton = Child(download.gameObject, EditorWiring.Declare("DeleteButton", typeof(UIButton))).GetComponent<UIButton>();
+		songView.m_downloadControls = download;
+		list.m_cellFactory = Child(list.gameObject, EditorWiring.Declare("CellFactory", typeof(SongSelectionCellFactory))).GetComponent<SongSelectionCellFactory>();
+		list.m_cellFactory.m_prefab = songView;
+		list.m_visitSongStoreCellPrefab = Child(prefabs, EditorWiring.Declare("VisitSongStoreCell", typeof(UIListButton))).GetComponent<UIListButton>();
+		list.m_fullCellAdCellFactory = Child(list.gameObject, EditorWiring.Declare("AdCellFactory", typeof(TWFullCellAdCellFactory))).GetComponent<TWFullCellAdCellFactory>();
+		list.m_fullCellAdCellFactory.m_prefab = Child(prefabs, EditorWiring.Declare("AdCell", typeof(ContainerClippingUIListButton), typeof(CellViewBkg), typeof(TWFullCellAdCellView), typeof(TWFullCellAdCellPresenter))).GetComponent<TWFullCellAdCellView>();
+		return panel;
 	}
 
 	static GameObject Child(GameObject parent, GameObject child)
@@ -172,7 +203,7 @@ public class GameHost
 		foreach (UIPanelManager manager in Shown<UIPanelManager>())
 			if (manager.CurrentPanel != null) sb.Append("[panel] ").Append(manager.CurrentPanel.name).Append('\n');
 		foreach (SpriteText label in Shown<SpriteText>())
-			if (!string.IsNullOrEmpty(label.Text) && label.transform.parent.GetComponent<AutoSpriteControlBase>() == null)
+			if (!string.IsNullOrEmpty(label.Text) && !(label.name == "Text" && label.transform.parent.GetComponent<AutoSpriteControlBase>() != null))
 				sb.Append("  ").Append(label.name).Append(": ").Append(label.Text).Append('\n');
 		foreach (AutoSpriteControlBase control in Shown<AutoSpriteControlBase>())
 			sb.Append("  [").Append(control is UITextField ? "field" : "button").Append(' ').Append(control.name).Append("] ").Append(control.Text).Append('\n');

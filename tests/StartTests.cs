@@ -1,25 +1,7 @@
-using System;
 using Xunit;
 
-public class StartTests : IDisposable
+public class StartTests : HostTest
 {
-	TwsServer m_server;
-	GameHost m_host;
-
-	public StartTests()
-	{
-		string dir = TestSetup.NewRunFolder();
-		m_server = TestSetup.StartServer();
-		m_host = new GameHost(m_server.Url, dir);
-		m_host.Start();
-	}
-
-	public void Dispose()
-	{
-		UnityEngine.PlayerLoop.Stop();
-		m_server.Stop();
-	}
-
 	[Fact]
 	public void TheGameStartsOnTheMainMenuWithTheBalancesFromTheServerAndTheDailyBonus()
 	{
