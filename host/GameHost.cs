@@ -139,6 +139,8 @@ public class GameHost
 		panel.GetComponent<DLSongSelectionPresenter>().m_songNotFullyDownloadedAlertPresenter = Child(panel, EditorWiring.Declare("SongNotFullyDownloadedAlert", typeof(SongNotFullyDownloadedAlert))).GetComponent<SongNotFullyDownloadedAlert>();
 		SongSelectionListView list = Child(panel, EditorWiring.Declare("SongList", typeof(SongSelectionListView), typeof(SongSelectionListPresenter))).GetComponent<SongSelectionListView>();
 		panel.GetComponent<DLSongSelectionView>().m_listView = list;
+		// adds each song after the ones before it, keeping the list's sort
+		list.GetComponent<SongSelectionListPresenter>().m_visitStoreCellFirst = true;
 		// the prefabs sit under an inactive object: wired as the editor does, out of the scene
 		GameObject prefabs = Child(panel, new GameObject("Prefabs"));
 		prefabs.SetActive(false);
