@@ -111,6 +111,12 @@ public class GameHost
 			GameObject menus = EditorWiring.Declare("ScreenMenuManager", typeof(ScreenMenuManager));
 			Child(menus, EditorWiring.Declare("MainMenu", typeof(UIPanel), typeof(DLMainMenuPresenter), typeof(DLMainMenuView)));
 			Child(menus, EditorWiring.Declare("Options", typeof(UIPanel), typeof(DLOptionsPresenter), typeof(DLOptionsView)));
+			GameObject goldNoteStore = Child(menus, EditorWiring.Declare("GoldNoteStore", typeof(UIPanel), typeof(DLGoldNoteStorePresenter), typeof(GoldNoteStoreView)));
+			GameObject packList = Child(goldNoteStore, EditorWiring.Declare("PackList", typeof(GoldNoteStorePackListPresenter), typeof(GoldNoteStorePackListView)));
+			goldNoteStore.GetComponent<DLGoldNoteStorePresenter>().m_packListPresenter = packList.GetComponent<GoldNoteStorePackListPresenter>();
+			GoldNotePackCellFactory packCells = Child(packList, EditorWiring.Declare("PackCells", typeof(GoldNotePackCellFactory))).GetComponent<GoldNotePackCellFactory>();
+			packList.GetComponent<GoldNoteStorePackListView>().m_cellFactory = packCells;
+			packCells.m_prefab = GoldNotePackCellPrefab();
 			// the screens show and hide the nav bar's home and back buttons
 			foreach (SongMgmtScreenViewBase view in menus.GetComponentsInChildren<SongMgmtScreenViewBase>(true))
 			{
@@ -120,6 +126,19 @@ public class GameHost
 		}
 		EditorWiring.EndScene();
 		Debug.Log("[host] scene " + index + " loaded");
+	}
+
+	/// <summary>The gold note store's pack cell, a prefab (inactive): the list button, its labels in a child.</summary>
+	static GoldNotePackCellView GoldNotePackCellPrefab()
+	{
+		GameObject cell = new GameObject("PackCell", typeof(ContainerClippingUIListButton), typeof(CellViewBkg), typeof(GoldNotePackCellView), typeof(GoldNotePackCellPresenter));
+		cell.SetActive(false);
+		GameObject content = Child(cell, new GameObject("Content"));
+		GoldNotePackCellView view = cell.GetComponent<GoldNotePackCellView>();
+		view.m_goldNotesQtyLabel = Child(content, new GameObject("m_goldNotesQtyLabel", typeof(SpriteText))).GetComponent<SpriteText>();
+		view.m_messageLabel = Child(content, new GameObject("m_messageLabel", typeof(SpriteText))).GetComponent<SpriteText>();
+		view.m_priceLabel = Child(content, new GameObject("m_priceLabel", typeof(SpriteText))).GetComponent<SpriteText>();
+		return view;
 	}
 
 	static GameObject Child(GameObject parent, GameObject child)

@@ -3,9 +3,10 @@ using UnityEngine;
 
 /// <summary>
 /// Android in-app billing (Market Billing) through the native plugin, which can't run here:
-/// each call is logged and answers unpaid. Billing is unsupported, no product is known and
-/// no purchase ever succeeds; nothing here can make one succeed (only a test calling the
-/// PurchaseObserver itself could).
+/// each call is logged and answers unpaid. Billing is supported and any product may be asked
+/// for (Market Billing has no product list), but no purchase ever succeeds: the market's answer
+/// to each request, sent to the PurchaseObserver, is RESULT_ERROR. Nothing here can make one
+/// succeed (only a test calling the PurchaseObserver itself could).
 /// </summary>
 public class NativeAndroidPurchaseServiceFacade : PurchaseService
 {
@@ -13,8 +14,10 @@ public class NativeAndroidPurchaseServiceFacade : PurchaseService
 
 	public bool PurchaseItem(string uuid, string itemId)
 	{
-		Debug.Log("[" + Time.time + "] " + GetType() + "::PurchaseItem(" + uuid + ", " + itemId + ") billing unavailable");
-		return false;
+		Debug.Log("[" + Time.time + "] " + GetType() + "::PurchaseItem(" + uuid + ", " + itemId + ") unpaid");
+		ServiceLocator.Get.GetService<PurchaseObserver>().OnRequestPurchaseResponse(
+			"{\"productId\":\"" + itemId + "\",\"responseCode\":" + (int)RequestPurchaseResponseCode.RESULT_ERROR + "}");
+		return true;
 	}
 
 	public void CommitPurchaseTransaction(string tid)
@@ -24,7 +27,7 @@ public class NativeAndroidPurchaseServiceFacade : PurchaseService
 
 	public bool CheckPurchaseSupported()
 	{
-		return false;
+		return true;
 	}
 
 	public void LoadProducts(string[] productIds)
@@ -34,7 +37,7 @@ public class NativeAndroidPurchaseServiceFacade : PurchaseService
 
 	public bool ProductSupported(string productName)
 	{
-		return false;
+		return true;
 	}
 
 	public bool ProductListReturned()

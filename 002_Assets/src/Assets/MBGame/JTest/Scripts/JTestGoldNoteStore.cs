@@ -8,6 +8,7 @@ public class DLGoldNoteStorePresenter : GoldNoteStorePresenter
 
 	protected override void ScreenGoSetup()
 	{
+		m_playerInfoBar.Reset();
 		m_playerInfoBar.GoWith(NoModel.INSTANCE);
 	}
 

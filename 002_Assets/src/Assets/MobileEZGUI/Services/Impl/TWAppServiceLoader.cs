@@ -44,6 +44,7 @@ public class TWAppServiceLoader : ServiceLoader
         new FactoryServiceRegistration<ModalAlertModel, ModalAlertSimpleModel>().SetServiceRegistration(this);
         new FactoryServiceRegistration<PushNotificationParserService, TWPushNotificationParserService>().SetServiceRegistration(this);
         new FactoryServiceRegistration<DailyBonusPopupModel, DailyBonusPopupModel>().SetServiceRegistration(this);
+        new FactoryServiceRegistration<GoldNoteStoreModel, TWGoldNoteStoreModel>().SetServiceRegistration(this);
 
         new FactoryServiceRegistration<PurchaseService, NativeAndroidPurchaseServiceFacade>().SetServiceRegistration(this);
         new FactoryServiceRegistration<TapjoyFacade, NativeAndroidTapjoyFacade>().SetServiceRegistration(this);
