@@ -107,7 +107,7 @@ public class GameHost
 			navBarView.m_backButton = back;
 			DLPlayerInfoPresenter playerInfo = EditorWiring.Declare("PlayerInfo", typeof(DLPlayerInfoPresenter), typeof(DLPlayerInfoView)).GetComponent<DLPlayerInfoPresenter>();
 			playerInfo.m_myGoldNotesPresenter = Child(playerInfo.gameObject, EditorWiring.Declare("GoldNotes", typeof(MyGoldNotesPresenter), typeof(MyGoldNotesViewPlacement))).GetComponent<MyGoldNotesPresenter>();
-			playerInfo.m_silverStarsPresenter = Child(playerInfo.gameObject, EditorWiring.Declare("SilverStars", typeof(MySilverStarsPresenter), typeof(MySilverStarsViewPlacement))).GetComponent<MySilverStarsPresenter>();
+			playerInfo.m_silverStarsPresenter = Child(playerInfo.gameObject, EditorWiring.Declare("SilverStars", typeof(MySilverStarsPresenter), typeof(MySilverStarsViewPlacement), typeof(DLWhatAreSilverStarsAlertPresenter))).GetComponent<MySilverStarsPresenter>();
 			GameObject menus = EditorWiring.Declare("ScreenMenuManager", typeof(ScreenMenuManager));
 			Child(menus, EditorWiring.Declare("MainMenu", typeof(UIPanel), typeof(DLMainMenuPresenter), typeof(DLMainMenuView)));
 			Child(menus, EditorWiring.Declare("Options", typeof(UIPanel), typeof(DLOptionsPresenter), typeof(DLOptionsView)));
@@ -117,6 +117,7 @@ public class GameHost
 			GoldNotePackCellFactory packCells = Child(packList, EditorWiring.Declare("PackCells", typeof(GoldNotePackCellFactory))).GetComponent<GoldNotePackCellFactory>();
 			packList.GetComponent<GoldNoteStorePackListView>().m_cellFactory = packCells;
 			packCells.m_prefab = GoldNotePackCellPrefab();
+			Child(menus, EditorWiring.Declare("ReferAFriend", typeof(UIPanel), typeof(ReferAFriendPresenter), typeof(ReferAFriendView)));
 			// the screens show and hide the nav bar's home and back buttons
 			foreach (SongMgmtScreenViewBase view in menus.GetComponentsInChildren<SongMgmtScreenViewBase>(true))
 			{

@@ -34,6 +34,10 @@ public class TwsServer
 
 		AdActions ads = new AdActions(dataDir);
 		m_actions["getAdsXML"] = ads.GetAdsXML;
+
+		ReferralActions referrals = new ReferralActions(players);
+		m_actions["referral_count"] = referrals.ReferralCount;
+		m_actions["refer_friend"] = referrals.ReferFriend;
 	}
 
 	/// <summary>

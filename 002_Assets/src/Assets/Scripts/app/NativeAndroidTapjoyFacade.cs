@@ -3,7 +3,7 @@ using UnityEngine;
 
 /// <summary>
 /// Tapjoy's offer wall and featured apps through the native Android SDK, which can't run here:
-/// each call is logged and nothing is shown (so the view is never closed).
+/// each call is logged and nothing is shown; the offer wall closes at once.
 /// </summary>
 public class NativeAndroidTapjoyFacade : TapjoyFacade
 {
@@ -31,6 +31,10 @@ public class NativeAndroidTapjoyFacade : TapjoyFacade
 	public void ShowOffers()
 	{
 		Debug.Log("[" + Time.time + "] " + GetType() + "::ShowOffers()");
+		if (TapJoyViewClosed != null)
+		{
+			TapJoyViewClosed(this, EventArgs.Empty);
+		}
 	}
 
 	public void ActionComplete(string actionId)
