@@ -112,10 +112,18 @@ public class GameHost
 			navBarView.m_backButton = back;
 			DLPlayerInfoPresenter playerInfo = EditorWiring.Declare("PlayerInfo", typeof(DLPlayerInfoPresenter), typeof(DLPlayerInfoView)).GetComponent<DLPlayerInfoPresenter>();
 			playerInfo.m_myGoldNotesPresenter = Child(playerInfo.gameObject, EditorWiring.Declare("GoldNotes", typeof(MyGoldNotesPresenter), typeof(MyGoldNotesViewPlacement))).GetComponent<MyGoldNotesPresenter>();
-			playerInfo.m_silverStarsPresenter = Child(playerInfo.gameObject, EditorWiring.Declare("SilverStars", typeof(MySilverStarsPresenter), typeof(MySilverStarsViewPlacement))).GetComponent<MySilverStarsPresenter>();
+			playerInfo.m_silverStarsPresenter = Child(playerInfo.gameObject, EditorWiring.Declare("SilverStars", typeof(MySilverStarsPresenter), typeof(MySilverStarsViewPlacement), typeof(DLWhatAreSilverStarsAlertPresenter))).GetComponent<MySilverStarsPresenter>();
 			GameObject menus = EditorWiring.Declare("ScreenMenuManager", typeof(ScreenMenuManager));
 			Child(menus, EditorWiring.Declare("MainMenu", typeof(UIPanel), typeof(DLMainMenuPresenter), typeof(DLMainMenuView)));
 			Child(menus, EditorWiring.Declare("Options", typeof(UIPanel), typeof(DLOptionsPresenter), typeof(DLOptionsView)));
+			Child(menus, SongSelectionPanel());
+			GameObject goldNoteStore = Child(menus, EditorWiring.Declare("GoldNoteStore", typeof(UIPanel), typeof(DLGoldNoteStorePresenter), typeof(GoldNoteStoreView)));
+			GameObject packList = Child(goldNoteStore, EditorWiring.Declare("PackList", typeof(GoldNoteStorePackListPresenter), typeof(GoldNoteStorePackListView)));
+			goldNoteStore.GetComponent<DLGoldNoteStorePresenter>().m_packListPresenter = packList.GetComponent<GoldNoteStorePackListPresenter>();
+			GoldNotePackCellFactory packCells = Child(packList, EditorWiring.Declare("PackCells", typeof(GoldNotePackCellFactory))).GetComponent<GoldNotePackCellFactory>();
+			packList.GetComponent<GoldNoteStorePackListView>().m_cellFactory = packCells;
+			packCells.m_prefab = GoldNotePackCellPrefab();
+			Child(menus, EditorWiring.Declare("ReferAFriend", typeof(UIPanel), typeof(ReferAFriendPresenter), typeof(ReferAFriendView)));
 			DeclareResultsAndHighScores(menus);
 			// the screens show and hide the nav bar's home and back buttons
 			foreach (SongMgmtScreenViewBase view in menus.GetComponentsInChildren<SongMgmtScreenViewBase>(true))
@@ -139,6 +147,51 @@ public class GameHost
 		{
 			Debug.LogException(e);
 		}
+	}
+
+	/// <summary>
+	/// The song selection screen: its list makes a cell for each song from the cell prefab (title, artist
+	/// and length, album art, download controls), and the visit-store and ad cells from theirs.
+	/// </summary>
+	static GameObject SongSelectionPanel()
+	{
+		GameObject panel = EditorWiring.Declare("SongSelection", typeof(UIPanel), typeof(DLSongSelectionPresenter), typeof(DLSongSelectionView));
+		panel.GetComponent<DLSongSelectionPresenter>().m_songNotFullyDownloadedAlertPresenter = Child(panel, EditorWiring.Declare("SongNotFullyDownloadedAlert", typeof(SongNotFullyDownloadedAlert))).GetComponent<SongNotFullyDownloadedAlert>();
+		SongSelectionListView list = Child(panel, EditorWiring.Declare("SongList", typeof(SongSelectionListView), typeof(SongSelectionListPresenter))).GetComponent<SongSelectionListView>();
+		panel.GetComponent<DLSongSelectionView>().m_listView = list;
+		// adds each song after the ones before it, keeping the list's sort
+		list.GetComponent<SongSelectionListPresenter>().m_visitStoreCellFirst = true;
+		// the prefabs sit under an inactive object: wired as the editor does, out of the scene
+		GameObject prefabs = Child(panel, new GameObject("Prefabs"));
+		prefabs.SetActive(false);
+		GameObject song = Child(prefabs, EditorWiring.Declare("SongCell", typeof(ContainerClippingUIListButton), typeof(CellViewBkg), typeof(SongSelectionCellView), typeof(SongSelectionCellPresenter)));
+		SongSelectionCellView songView = song.GetComponent<SongSelectionCellView>();
+		SongThumbnailPresenter thumbnail = Child(song, EditorWiring.Declare("AlbumThumbnail", typeof(ClippableMeshView), typeof(SongThumbnailPresenter))).GetComponent<SongThumbnailPresenter>();
+		songView.m_albumThumbnail = thumbnail.GetComponent<ClippableMeshView>();
+		song.GetComponent<SongSelectionCellPresenter>().m_thumbnailPresenter = thumbnail;
+		DownloadControlsView download = Child(song, EditorWiring.Declare("DownloadControls", typeof(DownloadControlsView), typeof(DownloadControlsPresenter))).GetComponent<DownloadControlsView>();
+		download.m_downloadButton = Child(download.gameObject, EditorWiring.Declare("DownloadButton", typeof(UIButton))).GetComponent<UIButton>();
+		download.m_deleteButton = Child(download.gameObject, EditorWiring.Declare("DeleteButton", typeof(UIButton))).GetComponent<UIButton>();
+		songView.m_downloadControls = download;
+		list.m_cellFactory = Child(list.gameObject, EditorWiring.Declare("CellFactory", typeof(SongSelectionCellFactory))).GetComponent<SongSelectionCellFactory>();
+		list.m_cellFactory.m_prefab = songView;
+		list.m_visitSongStoreCellPrefab = Child(prefabs, EditorWiring.Declare("VisitSongStoreCell", typeof(UIListButton))).GetComponent<UIListButton>();
+		list.m_fullCellAdCellFactory = Child(list.gameObject, EditorWiring.Declare("AdCellFactory", typeof(TWFullCellAdCellFactory))).GetComponent<TWFullCellAdCellFactory>();
+		list.m_fullCellAdCellFactory.m_prefab = Child(prefabs, EditorWiring.Declare("AdCell", typeof(ContainerClippingUIListButton), typeof(CellViewBkg), typeof(TWFullCellAdCellView), typeof(TWFullCellAdCellPresenter))).GetComponent<TWFullCellAdCellView>();
+		return panel;
+	}
+
+	/// <summary>The gold note store's pack cell, a prefab (inactive): the list button, its labels in a child.</summary>
+	static GoldNotePackCellView GoldNotePackCellPrefab()
+	{
+		GameObject cell = new GameObject("PackCell", typeof(ContainerClippingUIListButton), typeof(CellViewBkg), typeof(GoldNotePackCellView), typeof(GoldNotePackCellPresenter));
+		cell.SetActive(false);
+		GameObject content = Child(cell, new GameObject("Content"));
+		GoldNotePackCellView view = cell.GetComponent<GoldNotePackCellView>();
+		view.m_goldNotesQtyLabel = Child(content, new GameObject("m_goldNotesQtyLabel", typeof(SpriteText))).GetComponent<SpriteText>();
+		view.m_messageLabel = Child(content, new GameObject("m_messageLabel", typeof(SpriteText))).GetComponent<SpriteText>();
+		view.m_priceLabel = Child(content, new GameObject("m_priceLabel", typeof(SpriteText))).GetComponent<SpriteText>();
+		return view;
 	}
 
 	/// <summary>
@@ -287,7 +340,7 @@ public class GameHost
 		foreach (UIPanelManager manager in Shown<UIPanelManager>())
 			if (manager.CurrentPanel != null) sb.Append("[panel] ").Append(manager.CurrentPanel.name).Append('\n');
 		foreach (SpriteText label in Shown<SpriteText>())
-			if (!string.IsNullOrEmpty(label.Text) && label.transform.parent.GetComponent<AutoSpriteControlBase>() == null)
+			if (!string.IsNullOrEmpty(label.Text) && !(label.name == "Text" && label.transform.parent.GetComponent<AutoSpriteControlBase>() != null))
 				sb.Append("  ").Append(label.name).Append(": ").Append(label.Text).Append('\n');
 		int stars = Shown<GoldStarView>().Count;
 		if (stars > 0) sb.Append("  [stars] ").Append(stars).Append('\n');

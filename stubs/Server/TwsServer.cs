@@ -35,6 +35,10 @@ public class TwsServer
 		AdActions ads = new AdActions(dataDir);
 		m_actions["getAdsXML"] = ads.GetAdsXML;
 
+		ReferralActions referrals = new ReferralActions(players);
+		m_actions["referral_count"] = referrals.ReferralCount;
+		m_actions["refer_friend"] = referrals.ReferFriend;
+
 		HandleActions handles = new HandleActions(players);
 		m_actions["getHandle"] = handles.GetHandle;
 		m_actions["setHandle"] = handles.SetHandle;
