@@ -3,25 +3,8 @@ using System.IO;
 using System.Net.Http;
 using Xunit;
 
-public class SongResultsTests : IDisposable
+public class SongResultsTests : HostTest
 {
-	TwsServer m_server;
-	GameHost m_host;
-
-	public SongResultsTests()
-	{
-		string dir = TestSetup.NewRunFolder();
-		m_server = TestSetup.StartServer();
-		m_host = new GameHost(m_server.Url, dir);
-		m_host.Start();
-	}
-
-	public void Dispose()
-	{
-		UnityEngine.PlayerLoop.Stop();
-		m_server.Stop();
-	}
-
 	/** Plays the shipped song from the library to the score tally, which leaves that score and stars, and taps Continue. */
 	string FinishSong(int points, int stars)
 	{
