@@ -13,6 +13,9 @@ public class GameHost
 {
 	const float FRAME = 1f / 30f;
 
+	// EZ GUI's camera of scene 2, that turns a touch's screen position into a ray
+	Camera m_uiCamera;
+
 	public GameHost(string serverUrl, string runFolder)
 	{
 		TWRequestBuilder.ServiceUrl = serverUrl;
@@ -54,12 +57,17 @@ public class GameHost
 		{
 			case "tap":
 				AutoSpriteControlBase control = FindControl(words.Length > 1 ? words[1] : "");
-				if (control == null) return "no button '" + (words.Length > 1 ? words[1] : "") + "' on screen\n" + Describe();
+				if (control == null) return TouchGesture(words.Length > 1 ? words[1] : "", false);
+				// a touch comes in as a press, then a tap when it is released on the control
 				POINTER_INFO ptr = new POINTER_INFO();
+				ptr.evt = POINTER_INFO.INPUT_EVENT.PRESS;
+				Safely(() => control.OnInput(ref ptr));
 				ptr.evt = POINTER_INFO.INPUT_EVENT.TAP;
 				Safely(() => control.OnInput(ref ptr));
 				PlayerLoop.Run(1f, FRAME);
 				break;
+			case "swipe":
+				return TouchGesture(words.Length > 1 ? words[1] : "", true);
 			case "type":
 				AutoSpriteControlBase field = FindControl(words.Length > 1 ? words[1] : "");
 				if (!(field is UITextField)) return "no text field '" + (words.Length > 1 ? words[1] : "") + "' on screen\n" + Describe();
@@ -76,7 +84,7 @@ public class GameHost
 				PlayerLoop.Run(words.Length > 1 && float.TryParse(words[1], System.Globalization.NumberStyles.Float, System.Globalization.CultureInfo.InvariantCulture, out seconds) ? seconds : 1f, FRAME);
 				break;
 			default:
-				return "commands: tap NAME, type NAME TEXT, wait SECONDS, push TEXT, quit";
+				return "commands: tap NAME, swipe NAME, type NAME TEXT, wait SECONDS, push TEXT, quit";
 		}
 		return Describe();
 	}
@@ -117,8 +125,117 @@ public class GameHost
 				view.m_backButton = back;
 			}
 		}
+		else if (index == 2)
+		{
+			GamePlayScene();
+		}
 		EditorWiring.EndScene();
 		Debug.Log("[host] scene " + index + " loaded");
+	}
+
+	/// <summary>
+	/// Scene 2, game play: the scene presenter with the avatar, the game-play presenter with its view, its
+	/// move boards' factory and their sprites, the song's audio player, the pause menu and its alerts, Kick It
+	/// Up, the score tally, the camera and the parking lot's lights and people.
+	/// </summary>
+	void GamePlayScene()
+	{
+		EditorWiring.Declare("PlacePresenterRegistry", typeof(MBPlacePresenterRegistry));
+		EditorWiring.Declare("FeedbackColors", typeof(DLFeedbackColorsConfig), typeof(DLFeedbackColorsConfigServiceRegistration));
+		EditorWiring.Declare("SceneServices", typeof(DLGamePlaySceneServiceLoader));
+		m_uiCamera = EditorWiring.Declare("UICamera", typeof(Camera)).GetComponent<Camera>();
+		EditorWiring.Declare("Avatar", typeof(CyneVikPresenterComponent), typeof(CyneVikMonoPresenter));
+		EditorWiring.Declare("ModalAlerts", typeof(ModalAlertPresenter), typeof(ModalAlertView));
+		EditorWiring.Declare("GamePlayScene", typeof(DLGamePlayScenePresenter), typeof(DLGamePlaySceneView));
+		EditorWiring.Declare("AudioPlayer", typeof(DLAudioSourceAudioPlayerModel), typeof(AudioSource));
+		EditorWiring.Declare("Lights", typeof(DLLightsPresenter), typeof(DLLightsView));
+		GameObject camera = EditorWiring.Declare("Camera", typeof(DLCameraController), typeof(Camera), typeof(GlowEffect));
+		DLCameraPositionData[] positions = new DLCameraPositionData[10];
+		for (int i = 0; i < positions.Length; i++)
+			positions[i] = Child(camera, EditorWiring.Declare("CameraPos" + i, typeof(DLCameraPositionData))).GetComponent<DLCameraPositionData>();
+		camera.GetComponent<DLCameraController>().m_cameraPositions = positions;
+		DLParkingLotEnvController env = EditorWiring.Declare("ParkingLot", typeof(DLParkingLotEnvController)).GetComponent<DLParkingLotEnvController>();
+		env.m_standingNpcs = new[] { Npc(env, "Standing1"), Npc(env, "Standing2"), Npc(env, "Standing3") };
+		env.m_sittingNpcs = new[] { Npc(env, "Sitting1"), Npc(env, "Sitting2") };
+		EditorWiring.Declare("KickItUp", typeof(DLKickItUpPresenter), typeof(DLKickItUpView), typeof(AudioSource));
+		EditorWiring.Declare("KickItUpButton", typeof(DLKickItUpButtonPresenter), typeof(DLKickItUpButtonView));
+		GameObject gamePlay = EditorWiring.Declare("GamePlay", typeof(DLGamePlayPresenter), typeof(DLGamePlayView), typeof(DLDataDrivenMoveViewFactory), typeof(SpritePool));
+		gamePlay.GetComponent<SpritePool>().m_prefabs = new[] { SpritePrefab() };
+		EditorWiring.Declare("PauseMenu", typeof(DLPauseMenuPresenter), typeof(DLPauseMenuView));
+		EditorWiring.Declare("ScoreTally", typeof(DLScoreTallyPresenter), typeof(DLScoreTallyView));
+		LLButtonPlacement pauseButton = Child(gamePlay, EditorWiring.Declare("PauseButton", typeof(LLButtonPlacement))).GetComponent<LLButtonPlacement>();
+		gamePlay.GetComponent<DLGamePlayView>().m_pauseButton = pauseButton;
+		DLMoveFeedbackTextFactory texts = Child(gamePlay, EditorWiring.Declare("MoveFeedbackTexts", typeof(DLMoveFeedbackTextFactory))).GetComponent<DLMoveFeedbackTextFactory>();
+		GameObject text = new GameObject("MoveFeedbackText");
+		text.SetActive(false);
+		text.AddComponent<DLMoveFeedbackText>().m_text = text.AddComponent<SpriteText>();
+		texts.m_prefabs = new[] { text.GetComponent<DLMoveFeedbackText>() };
+		// the are-you-still-there alert disables the game's pause button while it is open
+		EditorWiring.Declare("AreYouStillThere", typeof(DLAreYouStillThereAlert)).GetComponent<DLAreYouStillThereAlert>().m_pauseButton = pauseButton;
+	}
+
+	static Animation Npc(DLParkingLotEnvController env, string name)
+	{
+		return Child(env.gameObject, EditorWiring.Declare(name, typeof(Animation))).GetComponent<Animation>();
+	}
+
+	// the blank sprite of the taps, the swipes' arrows and the rings: a unit quad
+	static PoolableSprite SpritePrefab()
+	{
+		GameObject sprite = new GameObject("Sprite");
+		sprite.SetActive(false);
+		sprite.AddComponent<MeshFilter>();
+		PoolableSprite res = sprite.AddComponent<PoolableSprite>();
+		res.SetSize(1f, 1f);
+		return res;
+	}
+
+	/// <summary>
+	/// A touch on a gesture of a move board (a tap, or a drag along a swipe's arrows), through the board's
+	/// input area as EZ GUI hands it a pointer: a press, a drag to each arrow a frame apart, a release.
+	/// </summary>
+	string TouchGesture(string name, bool swipe)
+	{
+		DLGestureView gesture = FindGesture(name);
+		if (gesture == null || swipe != gesture is DLSwipeGestureView) return "no " + (swipe ? "swipe" : "button or tap") + " '" + name + "' on screen\n" + Describe();
+		List<Vector3> path = new List<Vector3>();
+		if (swipe)
+		{
+			foreach (PoolableSprite arrow in ((DLSwipeGestureView)gesture).Arrows) path.Add(arrow.transform.position);
+			if (((DLSwipeGestureModel)gesture.GesturePresenter.GestureModel).IsInReverse) path.Reverse();
+		}
+		else path.Add(gesture.transform.position);
+		IUIObject area = (IUIObject)((DLMoveView)gesture.transform.parent.GetComponent(typeof(DLMoveView))).GestureInputArea;
+		Pointer(area, POINTER_INFO.INPUT_EVENT.PRESS, path[0]);
+		for (int i = 1; i < path.Count; i++)
+		{
+			PlayerLoop.RunFrame(FRAME);
+			Pointer(area, POINTER_INFO.INPUT_EVENT.DRAG, path[i]);
+		}
+		Pointer(area, POINTER_INFO.INPUT_EVENT.RELEASE, path[path.Count - 1]);
+		PlayerLoop.RunFrame(FRAME);
+		return Describe();
+	}
+
+	void Pointer(IUIObject area, POINTER_INFO.INPUT_EVENT evt, Vector3 at)
+	{
+		POINTER_INFO ptr = new POINTER_INFO();
+		ptr.evt = evt;
+		ptr.camera = m_uiCamera;
+		ptr.devicePos = m_uiCamera.WorldToScreenPoint(at);
+		ptr.ray = new Ray(at + Vector3.back * 10f, Vector3.forward);
+		ptr.rayDepth = 100f;
+		Safely(() => area.OnInput(ref ptr));
+	}
+
+	// the shown gesture of that name, an active move's first
+	DLGestureView FindGesture(string name)
+	{
+		DLGestureView res = null;
+		foreach (DLMovePresenter move in Shown<DLDataDrivenMovePresenter>())
+			foreach (DLGestureView g in move.MoveView.Gestures)
+				if (g.transform.name == name && (res == null || move.ScreenPos == DLMovePresenterScreenPosition.ACTIVE)) res = g;
+		return res;
 	}
 
 	// an exception in the game's handlers is logged and the game goes on, as in Unity
@@ -181,7 +298,25 @@ public class GameHost
 			if (!string.IsNullOrEmpty(label.Text) && label.transform.parent.GetComponent<AutoSpriteControlBase>() == null)
 				sb.Append("  ").Append(label.name).Append(": ").Append(label.Text).Append('\n');
 		foreach (AutoSpriteControlBase control in Shown<AutoSpriteControlBase>())
-			sb.Append("  [").Append(control is UITextField ? "field" : "button").Append(' ').Append(control.name).Append("] ").Append(control.Text).Append('\n');
+		{
+			if (control is UIProgressBar) sb.Append("  [meter ").Append(control.name).Append("] ").Append(Mathf.RoundToInt(((UIProgressBar)control).Value * 100f)).Append("%\n");
+			else sb.Append("  [").Append(control is UITextField ? "field" : "button").Append(' ').Append(control.name).Append("] ").Append(control.Text).Append('\n');
+		}
+		// the move boards: the active and on-deck move, and their gestures
+		foreach (DLMovePresenter move in Shown<DLDataDrivenMovePresenter>())
+		{
+			bool active = move.ScreenPos == DLMovePresenterScreenPosition.ACTIVE;
+			sb.Append("  [move ").Append(active ? "active" : "on deck").Append("] ").Append(move.MoveModel.MoveName);
+			if (move.MoveModel.CountdownCount > 0) sb.Append(" in ").Append(move.MoveModel.CountdownCount);
+			sb.Append('\n');
+			foreach (DLGestureView g in move.MoveView.Gestures)
+			{
+				DLGestureModel model = g.GesturePresenter.GestureModel;
+				DLTimeWindow.State state = model is DLTapGestureModel ? ((DLTapGestureModel)model).TapState : ((DLSwipeGestureModel)model).CurState;
+				sb.Append("    [").Append(model.GestureType == DLGestureType.SWIPE ? "swipe " : "tap ").Append(g.transform.name).Append("] ")
+					.Append(state == DLTimeWindow.State.DURING && model.IsAcceptingInput ? "open" : "closed").Append('\n');
+			}
+		}
 		return sb.ToString();
 	}
 }

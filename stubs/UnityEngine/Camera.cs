@@ -15,5 +15,12 @@ namespace UnityEngine
 			float unitsPerPixel = 2f * orthographicSize / Screen.height;
 			return transform.position + new Vector3((p.x - Screen.width / 2f) * unitsPerPixel, (p.y - Screen.height / 2f) * unitsPerPixel, p.z);
 		}
+
+		public Vector3 WorldToScreenPoint(Vector3 p)
+		{
+			float unitsPerPixel = 2f * orthographicSize / Screen.height;
+			Vector3 d = p - transform.position;
+			return new Vector3(d.x / unitsPerPixel + Screen.width / 2f, d.y / unitsPerPixel + Screen.height / 2f, d.z);
+		}
 	}
 }

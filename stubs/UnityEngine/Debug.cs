@@ -12,6 +12,8 @@ namespace UnityEngine
 		public static void LogError(object message) { Write("error: ", message); }
 		public static void LogError(object message, Object context) { LogError(message); }
 		public static void LogException(Exception e) { Write("exception: ", e); }
+		public static void DrawLine(Vector3 start, Vector3 end) { }
+
 		public static void DrawLine(Vector3 start, Vector3 end, Color color) { }
 
 		private static void Write(string level, object message)

@@ -1,4 +1,4 @@
-// Stand-in for the Unity engine's MeshCollider: hit as its object's box (see Physics).
+// Stand-in for the Unity engine's MeshCollider: hit as its mesh's bounds (see Physics).
 namespace UnityEngine
 {
 	public class MeshCollider : Collider

@@ -1,5 +1,5 @@
-// Stand-in for the Unity engine's Physics: a ray is tested against every enabled collider's box (its
-// object's position and scale), nearest first.
+// Stand-in for the Unity engine's Physics: a ray is tested against every enabled collider's box, nearest
+// first.
 using System.Collections.Generic;
 
 namespace UnityEngine
@@ -12,7 +12,7 @@ namespace UnityEngine
 			foreach (Collider c in Object.FindObjectsOfType(typeof(Collider)))
 			{
 				if (!c.enabled || !c.gameObject.activeInHierarchy || (layerMask & (1 << c.gameObject.layer)) == 0) continue;
-				Bounds b = new Bounds(c.transform.position, c.transform.localScale);
+				Bounds b = Box(c);
 				float t;
 				if (Hit(ray, b, out t) && t <= distance)
 				{
@@ -25,6 +25,16 @@ namespace UnityEngine
 			}
 			hits.Sort((a, b) => a.distance.CompareTo(b.distance));
 			return hits.ToArray();
+		}
+
+		// a box collider's box, a mesh collider's mesh bounds, else the object's box (its place and scale)
+		private static Bounds Box(Collider c)
+		{
+			BoxCollider box = c as BoxCollider;
+			if (box != null) return new Bounds(c.transform.position, Vector3.Scale(box.size, c.transform.localScale));
+			MeshCollider mesh = c as MeshCollider;
+			if (mesh != null && mesh.sharedMesh != null) return new Bounds(c.transform.position + mesh.sharedMesh.bounds.center, mesh.sharedMesh.bounds.size);
+			return new Bounds(c.transform.position, c.transform.localScale);
 		}
 
 		private static bool Hit(Ray r, Bounds b, out float t)

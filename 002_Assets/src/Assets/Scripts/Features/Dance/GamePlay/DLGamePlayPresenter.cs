@@ -2,7 +2,7 @@ using System;
 using UnityEngine;
 
 
-[RequireComponent(typeof(DLMoveViewFactory))]
+[RequireComponent(typeof(DLDataDrivenMoveViewFactory))]
 public class DLGamePlayPresenter : ScreenPresenter<DLGamePlayModel,DLGamePlayView>
 {
     // --------------------------------------------------

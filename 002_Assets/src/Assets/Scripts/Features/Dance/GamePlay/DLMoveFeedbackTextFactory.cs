@@ -1,0 +1,6 @@
+/** 
+	The pool of the floating move feedback texts.
+*/
+public class DLMoveFeedbackTextFactory : GenericObjectPoolComponent<DLMoveFeedbackText>
+{
+}
