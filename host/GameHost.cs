@@ -165,7 +165,7 @@ public class GameHost
 		EditorWiring.Declare("ScoreTally", typeof(DLScoreTallyPresenter), typeof(DLScoreTallyView));
 		LLButtonPlacement pauseButton = Child(gamePlay, EditorWiring.Declare("PauseButton", typeof(LLButtonPlacement))).GetComponent<LLButtonPlacement>();
 		gamePlay.GetComponent<DLGamePlayView>().m_pauseButton = pauseButton;
-		DLMoveFeedbackTextFactory texts = Child(gamePlay, EditorWiring.Declare("MoveFeedbackTexts", typeof(DLMoveFeedbackTextFactory))).GetComponent<DLMoveFeedbackTextFactory>();
+		DLMoveFeedbackTextFactory texts = EditorWiring.Declare("MoveFeedbackTexts", typeof(DLMoveFeedbackTextFactory)).GetComponent<DLMoveFeedbackTextFactory>();
 		GameObject text = new GameObject("MoveFeedbackText");
 		text.SetActive(false);
 		text.AddComponent<DLMoveFeedbackText>().m_text = text.AddComponent<SpriteText>();
@@ -302,6 +302,10 @@ public class GameHost
 			if (control is UIProgressBar) sb.Append("  [meter ").Append(control.name).Append("] ").Append(Mathf.RoundToInt(((UIProgressBar)control).Value * 100f)).Append("%\n");
 			else sb.Append("  [").Append(control is UITextField ? "field" : "button").Append(' ').Append(control.name).Append("] ").Append(control.Text).Append('\n');
 		}
+		// the feedback rings of the active move's gesture results, by the result their colour shows
+		foreach (DLMoveFeedbackRingPresenter rings in Shown<DLMoveFeedbackRingPresenter>())
+			if (rings.Model != null && rings.Model.Rings.Count > 0)
+				sb.Append("  [rings] ").Append(string.Join(", ", rings.Model.Rings.ConvertAll(r => r.ResultType.ToString()))).Append('\n');
 		// the move boards: the active and on-deck move, and their gestures
 		foreach (DLMovePresenter move in Shown<DLDataDrivenMovePresenter>())
 		{

@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Globalization;
 using Xunit;
 
@@ -61,5 +62,110 @@ public class GamePlayTests : IDisposable
 		NotificationBus.Get.RegisterListener(GamePlayNotifications.SONG_COMPLETE, n => songComplete = true);
 		m_host.Command("tap m_continueButton");
 		Assert.True(songComplete);
+	}
+
+	[Fact]
+	public void AGoodOrPerfectIterationScoresFiftyTimesWhatItWasOnTimesTheKickItUpMultiplier()
+	{
+		TestSong.Play(m_host);
+		List<float> added = new List<float>();
+		Game.MoveScoreAdded += (s, a) => added.Add(a.Points);
+
+		Game.HandleMoveResult("tap_step", 0, new DLResult(0.1f, 0f));		// PERFECT
+		Game.HandleMoveResult("tap_step", 0, new DLResult(0.5f, 0.5f));	// GOOD: ceil(0.5 x 50)
+		Game.HandleMoveResult("tap_step", 0, new DLResult(0.7f, 0.7f));	// OK ("Fair"): nothing
+		Game.HandleMoveResult("tap_step", 0, new DLResult(1f, 0.81f));		// FAIL
+		Assert.Equal(new float[] { 50, 25, 0, 0 }, added);
+
+		// level n >= 1 multiplies by 2n
+		Game.KickItUpModel.AcceptKickItUpChallenge();
+		Game.HandleMoveResult("tap_step", 0, new DLResult(0.3f, 0.3f));	// ceil(35) x 2
+		Game.KickItUpModel.AcceptKickItUpChallenge();
+		Game.HandleMoveResult("tap_step", 0, new DLResult(0.3f, 0.3f));	// ceil(35) x 4
+		Assert.Equal(new float[] { 50, 25, 0, 0, 70, 140 }, added);
+		Assert.Equal(285, Game.Score);
+	}
+
+	[Fact]
+	public void AFullMeterIssuesAChallengeAcceptingItKicksUpTheLevelAndLettingItPassDoesNot()
+	{
+		TestSong.Play(m_host, TestSong.LONG_XML);
+		Assert.Contains("[meter m_progressBar] 24%", m_host.Describe());
+		Assert.DoesNotContain("m_kickItUpButton", m_host.Describe());
+
+		// two points a PERFECT, one a GOOD, out of 25
+		Game.HandleMoveResult("tap_step", 0, new DLResult(0f, 0f));
+		Game.HandleMoveResult("tap_step", 0, new DLResult(0.5f, 0.5f));
+		Assert.Contains("[meter m_progressBar] 36%", m_host.Command("wait 0.1"));
+
+		Game.KickItUpModel.FillProgess();
+		Assert.Contains("[button m_kickItUpButton]", m_host.Command("wait 0.1"));
+		string kickedUp = m_host.Command("tap m_kickItUpButton");
+		Assert.Contains("m_multiplierLabel: x2", kickedUp);
+		Assert.Contains("[meter m_progressBar] 24%", kickedUp);
+		Assert.Equal(2, Game.ScoreModel.HighestLevel);
+		// the level's own timeline: Swipe Slide first
+		Assert.Contains("[move on deck] Swipe Slide", kickedUp);
+
+		// a challenge not taken within 16 beats is declined: the level stays
+		Game.KickItUpModel.FillProgess();
+		Assert.Contains("[button m_kickItUpButton]", m_host.Command("wait 0.1"));
+		string declined = m_host.Command("wait 8.5");
+		Assert.DoesNotContain("m_kickItUpButton", declined);
+		Assert.Contains("[meter m_progressBar] 24%", declined);
+		Assert.Contains("m_multiplierLabel: x2", declined);
+		Assert.Equal(1, Game.KickItUpModel.KickItUpLevel);
+	}
+
+	[Fact]
+	public void PauseStopsTheSongItsOptionsResumeSaveTheVolumeRestartShowTheTutorialAndExitToTheMainMenu()
+	{
+		TestSong.Play(m_host);
+		string paused = m_host.Command("tap PauseButton");
+		foreach (string button in new[] { "m_resumeButton] Resume", "m_volumeButton] Volume", "m_restartButton] Restart", "m_tutorialButton] Tutorial", "m_exitButton] Exit" })
+			Assert.Contains(button, paused);
+		float t = Game.PlayTime;
+		m_host.Command("wait 2");
+		Assert.Equal(t, Game.PlayTime);
+
+		Assert.DoesNotContain("m_resumeButton", m_host.Command("tap m_resumeButton"));
+		Assert.True(Game.PlayTime > t);
+
+		m_host.Command("tap PauseButton");
+		Assert.Contains("m_headerLabel: Volume", m_host.Command("tap m_volumeButton"));
+		((UISlider)UnityEngine.Object.FindObjectOfType(typeof(UISlider))).Value = 0.3f;
+		Assert.Contains("m_resumeButton] Resume", m_host.Command("tap m_cancelButton"));
+		Assert.Equal(0.3f, ServiceLocator.Get.GetService<VolumeModel>().Volume);
+
+		Game.HandleMoveResult("tap_step", 0, new DLResult(0f, 0f));
+		string restarted = m_host.Command("tap m_restartButton");
+		Assert.True(Game.PlayTime < 1.1f);
+		Assert.Equal(0, Game.Score);
+		Assert.Contains("[move on deck] Tap Step", restarted);
+		Assert.DoesNotContain("m_tutorialLabel", restarted);
+
+		m_host.Command("tap PauseButton");
+		Assert.Contains("m_tutorialLabel: Tap the circles", m_host.Command("tap m_tutorialButton"));
+
+		m_host.Command("tap PauseButton");
+		Assert.Contains("Quit Song?", m_host.Command("tap m_exitButton"));
+		Assert.Contains("m_resumeButton] Resume", m_host.Command("tap m_cancelButton"));
+		m_host.Command("tap m_exitButton");
+		Assert.Contains("[place] main_menu", m_host.Command("tap m_confirmButton"));
+	}
+
+	[Fact]
+	public void FortyFiveSecondsWithoutATouchAskIfThePlayerIsStillThere()
+	{
+		TestSong.Play(m_host, TestSong.LONG_XML);
+		Assert.DoesNotContain("Are You Still There?", m_host.Command("wait 44"));
+		string asked = m_host.Command("wait 2");
+		Assert.Contains("Are You Still There?", asked);
+		Assert.True(Game.IsPaused);
+
+		Assert.DoesNotContain("Are You Still There?", m_host.Command("tap m_confirmButton"));
+		Assert.False(Game.IsPaused);
+		m_host.Command("wait 46");
+		Assert.Contains("[place] main_menu", m_host.Command("tap m_cancelButton"));
 	}
 }

@@ -22,14 +22,17 @@ public static class TestSong
 		"{\"StartBeat\":5,\"Moves\":[{\"MoveId\":\"swipe_slide\"},{\"MoveId\":\"tap_step\"},{\"MoveId\":\"swipe_slide\"},{\"MoveId\":\"tap_step\"}]}]}}" +
 		"</gameplayData></song>";
 
+	// the same two minutes long, with no last playable beat: it goes on after its moves
+	public static readonly string LONG_XML = XML.Replace("length=\"18\"", "length=\"120\"").Replace("\"NumPlayableBeats\":24", "\"NumPlayableBeats\":0");
+
 	/** Adds the song to the library and loads it to play, as a song cell does: the game goes to scene 2. */
-	public static void Play(GameHost host)
+	public static void Play(GameHost host, string xml = XML)
 	{
 		SongDataParser parser = new DLSongDataParserFactory().NewParserInstance();
 		TWSongModel song = new TWSongModel();
-		parser.ReadTo(song, new StringReader(XML));
+		parser.ReadTo(song, new StringReader(xml));
 		SongLibraryModel library = ServiceLocator.Get.GetService<SongLibraryModel>();
-		library.AddSong(song, XML, SilentWav(parser.SongLength), parser.GamePlayData, parser.SongLength, false);
+		library.AddSong(song, xml, SilentWav(parser.SongLength), parser.GamePlayData, parser.SongLength, false);
 		ServiceLocator.Get.GetService<GamePlayModel>().PrepareToPlay(library.GetSongById(song.Id));
 		host.Command("wait 1");
 	}
