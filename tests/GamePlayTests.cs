@@ -3,25 +3,8 @@ using System.Collections.Generic;
 using System.Globalization;
 using Xunit;
 
-public class GamePlayTests : IDisposable
+public class GamePlayTests : HostTest
 {
-	TwsServer m_server;
-	GameHost m_host;
-
-	public GamePlayTests()
-	{
-		string dir = TestSetup.NewRunFolder();
-		m_server = TestSetup.StartServer();
-		m_host = new GameHost(m_server.Url, dir);
-		m_host.Start();
-	}
-
-	public void Dispose()
-	{
-		UnityEngine.PlayerLoop.Stop();
-		m_server.Stop();
-	}
-
 	static DLGamePlayModel Game
 	{
 		get { return ServiceLocator.Get.GetService<DLGamePlayModel>(); }
@@ -34,24 +17,27 @@ public class GamePlayTests : IDisposable
 	}
 
 	[Fact]
-	public void ASongPlayedThroughEndsOnTheScoreTallyWithItsPointsAndCred()
+	public void TheShippedSongPlayedThroughEndsOnTheScoreTallyWithItsPointsAndCred()
 	{
-		TestSong.Play(m_host);
-		Assert.Contains("[move on deck] Tap Step", m_host.Describe());
+		m_host.Command("tap m_quickPlayButton");
+		Assert.Contains("[move on deck] Tap Step", m_host.Command("tap SongCell"));
 
-		// the first iteration of Tap Step: both taps on their beats (5 and 7), a perfect iteration
-		Assert.Contains("[tap tap_step-0] open", WaitUntil(2.5f));
+		// Warm Up, 120 BPM: Tap Step (taps on its beats 1 and 3) from beat 17, twice, then Swipe Slide
+		// (a swipe over its beats 1 to 3) twice. The first Tap Step: both taps on their beats, a
+		// perfect iteration; the second has a tap between windows (a miss) and one not made.
+		Assert.Contains("[tap tap_step-0] open", WaitUntil(8.5f));
 		m_host.Command("tap tap_step-0");
-		WaitUntil(3.5f);
-		m_host.Command("tap tap_step-1");
-		Assert.Contains("m_scoreLabel: 50", WaitUntil(4f));
-		// its second iteration is missed; the swipe (beats 13 to 15) is swiped in full
-		Assert.Contains("[swipe swipe_slide-0] open", WaitUntil(6.8f));
-		m_host.Command("swipe swipe_slide-0");
-		Assert.Contains("m_scoreLabel: 100", WaitUntil(8f));
+		WaitUntil(9.5f);
+		Assert.Contains("[rings] PERFECT, PERFECT", m_host.Command("tap tap_step-1"));
+		Assert.Contains("m_scoreLabel: 50", WaitUntil(10f));
+		Assert.Contains("[rings] FAIL", m_host.Command("tap tap_step-0"));
+		// the first swipe (beats 25 to 27) swiped in full
+		Assert.Contains("[swipe swipe_slide-0] open", WaitUntil(12.8f));
+		Assert.Contains("[rings] PERFECT", m_host.Command("swipe swipe_slide-0"));
+		Assert.Contains("m_scoreLabel: 100", WaitUntil(13.6f));
 		Assert.Equal(100, Game.Score);
 
-		string tally = WaitUntil(20f);
+		string tally = WaitUntil(45f);
 		Assert.Contains("m_scoreVal: 100", tally);
 		// one cred per 100 points, added to the player's silver stars (5 from the daily bonus)
 		Assert.Contains("m_credVal: 1", tally);
