@@ -86,8 +86,12 @@ public class SongResultsTests : HostTest
 		saved = File.ReadAllText(scoring);
 		Assert.Contains("l_0.hs=1500", saved);
 		Assert.Contains("l_0.st=4", saved);
-		// the server too keeps the best
-		Assert.Contains("<score>1500</score>", Request("getScoresXML", "uuid=" + MyUuid + "&song_id=100&chart=0&locale=global&top=true"));
+		// the charts from Options show the saved best, the leader board the server's
+		m_host.Command("tap HomeButton");
+		m_host.Command("tap m_optionsButton");
+		m_host.Command("tap m_highScoresButton");
+		Assert.Contains("m_highScoreLabel: 1500", m_host.Command("tap SongCell"));
+		Assert.Contains("m_rankLabel: 1\n  m_playerNameLabel: Me\n  m_scoreLabel: 1500\n", m_host.Command("tap m_unlockedButton"));
 	}
 
 	[Fact]
