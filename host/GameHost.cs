@@ -378,14 +378,20 @@ public class GameHost
 		scoreList.m_footerCellPrefab = footer;
 		GameObject tabs = Child(board, EditorWiring.Declare("RegionTabs", typeof(RegionTabBarPresenter), typeof(RegionTabBarView)));
 		boardPresenter.m_regionTabBarPresenter = tabs.GetComponent<RegionTabBarPresenter>();
-		LLRadioButtonPlacement[] regionTabs = Children<LLRadioButtonPlacement>(tabs, "GlobalTab", "CountryTab", "RegionTab", "CityTab");
-		// one group of radio buttons, though each sits under its own placement
-		foreach (LLRadioButtonPlacement tab in regionTabs)
+		tabs.GetComponent<RegionTabBarView>().m_regionTabs = Children<RegionTabPlacement>(tabs, "GlobalTab", "CountryTab", "RegionTab", "CityTab");
+	}
+
+	/// <summary>
+	/// A leader board region tab, as its prefab is set: one group of radio buttons, though each sits
+	/// under its own placement.
+	/// </summary>
+	class RegionTabPlacement : LLRadioButtonPlacement
+	{
+		protected override void ConfigureObject(object o)
 		{
-			tab.ManagedObject.useParentForGrouping = false;
-			tab.ManagedObject.radioGroup = ScreenMenuManager.PANEL_LEADER_BOARD;
+			((UIRadioBtn)o).useParentForGrouping = false;
+			((UIRadioBtn)o).radioGroup = ScreenMenuManager.PANEL_LEADER_BOARD;
 		}
-		tabs.GetComponent<RegionTabBarView>().m_regionTabs = regionTabs;
 	}
 
 	static T[] Children<T>(GameObject parent, params string[] names) where T : Component

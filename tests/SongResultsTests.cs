@@ -129,6 +129,11 @@ public class SongResultsTests : HostTest
 		Assert.Equal(new[] { 51, 100 }, new[] { board.RankOfFirstItem, board.RankOfLastItem });
 		m_host.Command("tap TopButton");
 		Assert.Equal(new[] { 1, 50 }, new[] { board.RankOfFirstItem, board.RankOfLastItem });
+		// again, from the results
+		m_host.Command("tap BackButton");
+		m_host.Command("tap m_viewChartsButton");
+		m_host.Command("tap CountryTab");
+		Assert.Equal(0, board.NumItems);
 	}
 
 	[Fact]
