@@ -53,7 +53,8 @@ public class GameHost
 		switch (words[0])
 		{
 			case "tap":
-				AutoSpriteControlBase control = FindControl(words.Length > 1 ? words[1] : "");
+				int nth;
+				AutoSpriteControlBase control = FindControl(words.Length > 1 ? words[1] : "", words.Length > 2 && int.TryParse(words[2], out nth) ? nth : 1);
 				if (control == null) return "no button '" + (words.Length > 1 ? words[1] : "") + "' on screen\n" + Describe();
 				POINTER_INFO ptr = new POINTER_INFO();
 				ptr.evt = POINTER_INFO.INPUT_EVENT.TAP;
@@ -68,7 +69,7 @@ public class GameHost
 				PlayerLoop.Run(1f, FRAME);
 				break;
 			case "type":
-				AutoSpriteControlBase field = FindControl(words.Length > 1 ? words[1] : "");
+				AutoSpriteControlBase field = FindControl(words.Length > 1 ? words[1] : "", 1);
 				if (!(field is UITextField)) return "no text field '" + (words.Length > 1 ? words[1] : "") + "' on screen\n" + Describe();
 				field.Text = words.Length > 2 ? words[2] : "";
 				PlayerLoop.Run(FRAME, FRAME);
@@ -78,7 +79,7 @@ public class GameHost
 				PlayerLoop.Run(words.Length > 1 && float.TryParse(words[1], System.Globalization.NumberStyles.Float, System.Globalization.CultureInfo.InvariantCulture, out seconds) ? seconds : 1f, FRAME);
 				break;
 			default:
-				return "commands: tap NAME, type NAME TEXT, wait SECONDS, quit";
+				return "commands: tap NAME [N], type NAME TEXT, wait SECONDS, quit";
 		}
 		return Describe();
 	}
@@ -111,6 +112,8 @@ public class GameHost
 			GameObject menus = EditorWiring.Declare("ScreenMenuManager", typeof(ScreenMenuManager));
 			Child(menus, EditorWiring.Declare("MainMenu", typeof(UIPanel), typeof(DLMainMenuPresenter), typeof(DLMainMenuView)));
 			Child(menus, EditorWiring.Declare("Options", typeof(UIPanel), typeof(DLOptionsPresenter), typeof(DLOptionsView)));
+			Child(menus, StorePanel());
+			Child(menus, PackDetailsPanel());
 			// the screens show and hide the nav bar's home and back buttons
 			foreach (SongMgmtScreenViewBase view in menus.GetComponentsInChildren<SongMgmtScreenViewBase>(true))
 			{
@@ -122,16 +125,138 @@ public class GameHost
 		Debug.Log("[host] scene " + index + " loaded");
 	}
 
+	/// <summary>
+	/// The song store: New Songs (filter buttons, the pack list and its cell prefab, the genre list, the
+	/// purchase popups) and My Songs (the library list, its cells with download controls, its alerts).
+	/// </summary>
+	static GameObject StorePanel()
+	{
+		GameObject panel = EditorWiring.Declare("Store", typeof(UIPanel), typeof(DLSongStorePresenter), typeof(DLSongStoreView));
+		DLSongStoreView view = panel.GetComponent<DLSongStoreView>();
+		GameObject prefabs = Prefabs(panel);
+
+		GameObject packs = Child(panel, EditorWiring.Declare("NewSongs", typeof(DLSongPackStorePresenter), typeof(DLSongPackStoreView)));
+		view.m_storePaidView = packs.GetComponent<DLSongPackStoreView>();
+		packs.GetComponent<DLSongPackStorePresenter>().m_purchaseSongPackDialogSequencePresenter = PurchaseSequence(packs);
+		DLSongStoreListView packList = List<DLSongStoreListView, DLSongStoreListPresenter>(packs, "PackList");
+		DLSongStoreCellView packCell = Cell<DLSongStoreCellView, DLSongStoreCellPresenter>(prefabs, "PackCell");
+		packCell.GetComponent<DLSongStoreCellPresenter>().m_songThumbnailPresenter = Thumbnail(packCell.gameObject);
+		packCell.m_thumbnailImage = packCell.GetComponent<DLSongStoreCellPresenter>().m_songThumbnailPresenter.GetComponent<ClippableMeshView>();
+		packList.m_cellFactory = Factory<DLSongStoreCellFactory, DLSongStoreCellView>(packList, packCell);
+		view.m_storePaidView.m_listView = packList;
+		SongStoreGenreListView genreList = List<SongStoreGenreListView, SongStoreGenreListPresenter>(packs, "GenreList");
+		genreList.m_cellFactory = Factory<SongStoreGenreCellFactory, SongStoreGenreCellView>(genreList,
+			Cell<SongStoreGenreCellView, SongStoreGenreCellPresenter>(prefabs, "GenreCell"));
+		view.m_storePaidView.m_genreListView = genreList;
+
+		GameObject library = Child(panel, EditorWiring.Declare("MySongs", typeof(DLLibraryStorePresenter), typeof(DLLibraryStoreView)));
+		view.m_libraryView = library.GetComponent<DLLibraryStoreView>();
+		StoreLibraryListView songList = List<StoreLibraryListView, StoreLibraryListPresenter>(library, "SongList");
+		LibrarySongCellView songCell = Cell<LibrarySongCellView, LibrarySongCellPresenter>(prefabs, "SongCell");
+		songCell.GetComponent<LibrarySongCellPresenter>().m_songThumbnialPresenter = Thumbnail(songCell.gameObject);
+		songCell.m_albumThumbnail = songCell.GetComponent<LibrarySongCellPresenter>().m_songThumbnialPresenter.GetComponent<ClippableMeshView>();
+		DownloadControlsView download = Child(songCell.gameObject, EditorWiring.Declare("DownloadControls", typeof(DownloadControlsView), typeof(DownloadControlsPresenter))).GetComponent<DownloadControlsView>();
+		download.m_downloadButton = Button(download.gameObject, "DownloadButton");
+		download.m_deleteButton = Button(download.gameObject, "DeleteButton");
+		songCell.m_downloadControlsView = download;
+		songList.m_cellFactory = Factory<LibrarySongCellFactory, LibrarySongCellView>(songList, songCell);
+		view.m_libraryView.m_listView = songList;
+		return panel;
+	}
+
+	/// <summary>
+	/// Pack details: the song list and its cell prefab (thumbnail, sample play controls), the IAP buy
+	/// button and the purchase popups.
+	/// </summary>
+	static GameObject PackDetailsPanel()
+	{
+		GameObject panel = EditorWiring.Declare("PackDetails", typeof(UIPanel), typeof(DLPackDetailsPresenter), typeof(DLPackDetailsView));
+		DLPackDetailsPresenter presenter = panel.GetComponent<DLPackDetailsPresenter>();
+		presenter.m_purchaseSongPackDialogSequencePresenter = PurchaseSequence(panel);
+		presenter.m_songPackIAPPresenter = Child(panel, EditorWiring.Declare("IAP", typeof(SongPackIAPPresenter), typeof(SongPackIAPView))).GetComponent<SongPackIAPPresenter>();
+		DLPackDetailsListView list = List<DLPackDetailsListView, DLPackDetailsListPresenter>(panel, "SongList");
+		DLPackDetailsCellView cell = Cell<DLPackDetailsCellView, DLPackDetailsCellPresenter>(Prefabs(panel), "SongCell");
+		cell.m_albumThumbnail = Thumbnail(cell.gameObject).GetComponent<ClippableMeshView>();
+		SamplePlayControlsView sample = Child(cell.gameObject, EditorWiring.Declare("SampleControls", typeof(SamplePlayControlsView), typeof(SamplePlayControlsPresenter))).GetComponent<SamplePlayControlsView>();
+		sample.m_playButton = Button(sample.gameObject, "PlayButton");
+		sample.m_pauseButton = Button(sample.gameObject, "PauseButton");
+		cell.m_samplePlayControlsView = sample;
+		list.m_cellFactory = Factory<DLPackDetailsCellFactory, DLPackDetailsCellView>(list, cell);
+		panel.GetComponent<DLPackDetailsView>().m_listView = list;
+		return panel;
+	}
+
+	/// <summary>The purchase sequence with its popups, the balance alert with its pack and balance labels.</summary>
+	static PurchaseSongPackDialogSequencePresenter PurchaseSequence(GameObject parent)
+	{
+		PurchaseSongPackDialogSequencePresenter seq = Child(parent, EditorWiring.Declare("PurchaseSequence", typeof(PurchaseSongPackDialogSequencePresenter), typeof(PurchaseSongPackDialogSequenceView))).GetComponent<PurchaseSongPackDialogSequencePresenter>();
+		seq.m_purchaseConfirmationPopupPresenter = Popup<PurchaseConfirmationPopupPresenter>(seq.gameObject);
+		seq.m_verifyingPurchasePopupPresenter = Popup<VerifyingPurchasePopupPresenter>(seq.gameObject);
+		seq.m_purchaseErrorPopupPresenter = Popup<PurchaseErrorPopupPresenter>(seq.gameObject);
+		seq.m_downloadUrlsPopupPresenter = Popup<DownloadUrlsPopupPresenter>(seq.gameObject);
+		seq.m_purchaseCompletePopupPresenter = Popup<PurchaseCompletePopupPresenter>(seq.gameObject);
+		seq.m_purchaseFailedNoInternetAlertPresenter = Popup<PurchaseFailedNoInternetAlertPresenter>(seq.gameObject);
+		// the view is declared first: its presenter's Awake hides it once both are up
+		GameObject balanceView = EditorWiring.Declare("View", typeof(DLPurchaseBalanceAlertView));
+		DLPurchaseBalanceAlertPresenter balance = Popup<DLPurchaseBalanceAlertPresenter>(seq.gameObject);
+		balance.m_viewPrefab = Child(balance.gameObject, balanceView).GetComponent<DLPurchaseBalanceAlertView>();
+		seq.m_purchaseBalanceAlertPresenter = balance;
+		return seq;
+	}
+
+	static T Popup<T>(GameObject parent) where T : Component
+	{
+		return Child(parent, EditorWiring.Declare(typeof(T).Name, typeof(T))).GetComponent<T>();
+	}
+
+	/// <summary>The panel's prefabs, under an inactive object: wired as the editor does, out of the scene.</summary>
+	static GameObject Prefabs(GameObject panel)
+	{
+		GameObject prefabs = Child(panel, new GameObject("Prefabs"));
+		prefabs.SetActive(false);
+		return prefabs;
+	}
+
+	static L List<L, P>(GameObject parent, string name) where L : ListView
+	{
+		return Child(parent, EditorWiring.Declare(name, typeof(L), typeof(P))).GetComponent<L>();
+	}
+
+	/// <summary>A cell prefab: list button, background, content and presenter on one object.</summary>
+	static V Cell<V, P>(GameObject prefabs, string name) where V : Component
+	{
+		return Child(prefabs, EditorWiring.Declare(name, typeof(ContainerClippingUIListButton), typeof(CellViewBkg), typeof(V), typeof(P))).GetComponent<V>();
+	}
+
+	static F Factory<F, V>(ListView list, V prefab) where F : GenericCellViewFactory<V> where V : Component
+	{
+		F factory = Child(list.gameObject, EditorWiring.Declare("CellFactory", typeof(F))).GetComponent<F>();
+		factory.m_prefab = prefab;
+		return factory;
+	}
+
+	/// <summary>A cell's own button: the editor's link, where wiring would find the cell's list button.</summary>
+	static UIButton Button(GameObject parent, string name)
+	{
+		return Child(parent, EditorWiring.Declare(name, typeof(UIButton))).GetComponent<UIButton>();
+	}
+
+	static SongThumbnailPresenter Thumbnail(GameObject cell)
+	{
+		return Child(cell, EditorWiring.Declare("AlbumThumbnail", typeof(ClippableMeshView), typeof(SongThumbnailPresenter))).GetComponent<SongThumbnailPresenter>();
+	}
+
 	static GameObject Child(GameObject parent, GameObject child)
 	{
 		child.transform.parent = parent.transform;
 		return child;
 	}
 
-	AutoSpriteControlBase FindControl(string name)
+	/// <summary>The nth (from 1) visible control of that name, in the order the screen lists them.</summary>
+	AutoSpriteControlBase FindControl(string name, int nth)
 	{
 		foreach (AutoSpriteControlBase c in Shown<AutoSpriteControlBase>())
-			if (c.name == name) return c;
+			if (c.name == name && --nth == 0) return c;
 		return null;
 	}
 
@@ -166,7 +291,7 @@ public class GameHost
 		foreach (UIPanelManager manager in Shown<UIPanelManager>())
 			if (manager.CurrentPanel != null) sb.Append("[panel] ").Append(manager.CurrentPanel.name).Append('\n');
 		foreach (SpriteText label in Shown<SpriteText>())
-			if (!string.IsNullOrEmpty(label.Text) && label.transform.parent.GetComponent<AutoSpriteControlBase>() == null)
+			if (!string.IsNullOrEmpty(label.Text) && !(label.name == "Text" && label.transform.parent.GetComponent<AutoSpriteControlBase>() != null))
 				sb.Append("  ").Append(label.name).Append(": ").Append(label.Text).Append('\n');
 		foreach (AutoSpriteControlBase control in Shown<AutoSpriteControlBase>())
 			sb.Append("  [").Append(control is UITextField ? "field" : "button").Append(' ').Append(control.name).Append("] ").Append(control.Text).Append('\n');

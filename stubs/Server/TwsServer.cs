@@ -2,6 +2,7 @@
 // GET ?action=NAME&param=value... (or a POST of form params) with the XML of the action's handler.
 // Each action is one handler, added in the constructor; an unknown action answers
 // <response><error error_message="unknown action"/></response>. Requests are answered one at a time.
+// GET /songs/NAME answers a song's file (StoreActions).
 using System;
 using System.Collections.Generic;
 using System.Net;
@@ -14,6 +15,7 @@ public class TwsServer
 	private HttpListener m_listener;
 	private Thread m_thread;
 	private Dictionary<string, TwsAction> m_actions = new Dictionary<string, TwsAction>();
+	private StoreActions m_store;
 
 	public TwsServer(int port, string dataDir)
 	{
@@ -34,6 +36,12 @@ public class TwsServer
 
 		AdActions ads = new AdActions(dataDir);
 		m_actions["getAdsXML"] = ads.GetAdsXML;
+
+		m_store = new StoreActions(m_url, dataDir, players);
+		m_actions["getPaidStoreXML"] = m_store.GetPaidStoreXML;
+		m_actions["getFreeStoreXML"] = m_store.GetFreeStoreXML;
+		m_actions["purchasePackXML"] = m_store.PurchasePackXML;
+		m_actions["getDownloadUrlXML"] = m_store.GetDownloadUrlXML;
 	}
 
 	/// <summary>
@@ -73,7 +81,9 @@ public class TwsServer
 			catch (InvalidOperationException) {
 				return;
 			}
-			Answer(context);
+			if (!m_store.AnswerSongFile(context)) {
+				Answer(context);
+			}
 		}
 	}
 

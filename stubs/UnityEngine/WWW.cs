@@ -78,7 +78,7 @@ namespace UnityEngine
 
 		public AudioClip GetAudioClip(bool threeD)
 		{
-			return AudioClip.FromBytes(Path.GetFileNameWithoutExtension(new Uri(m_url).AbsolutePath), bytes);
+			return AudioClip.FromWWW(Path.GetFileNameWithoutExtension(new Uri(m_url).AbsolutePath), this);
 		}
 
 		public Texture2D texture
