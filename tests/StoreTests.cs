@@ -1,5 +1,6 @@
 using System;
 using System.Collections;
+using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Text.RegularExpressions;
@@ -54,6 +55,8 @@ public class StoreTests : IDisposable
 		Assert.Contains("[place] pack_details", screen);
 		Assert.Contains("m_titleLabel: Neon Nights", screen);
 		Assert.Contains("m_titleLabel: Curb Appeal", screen);
+		// billing is unavailable here: the pack's IAP button is not offered
+		Assert.DoesNotContain("m_buyButton", screen);
 
 		Assert.Contains("m_messageLabel: Get Parking Lot Pop for 10 Gold Notes?", m_host.Command("tap m_buyWithCoinsButton"));
 		screen = m_host.Command("tap m_confirmButton");
@@ -151,11 +154,20 @@ public class StoreTests : IDisposable
 		Assert.Contains("[button DeleteButton]", m_host.Command("tap m_cancelButton"));
 		Assert.True(SongDir("201").Exists);
 
+		LibrarySongModel song = ServiceLocator.Get.GetService<SongLibraryModel>().GetSongById("201");
 		m_host.Command("tap DeleteButton");
 		screen = m_host.Command("tap m_confirmButton");
 		Assert.Contains("[button DownloadButton]", screen);
 		Assert.Null(ServiceLocator.Get.GetService<SongLibraryModel>().GetSongById("201"));
 		Assert.False(SongDir("201").Exists);
+
+		// Download brings it back, through the download states
+		List<DownloadState> states = new List<DownloadState>();
+		song.NotificationManager.RegisterListener<SongNotifications>(SongNotifications.SONG_DOWNLOAD_STATUS_UPDATE, n => states.Add(song.DownloadState));
+		Assert.Contains("[button DeleteButton]", m_host.Command("tap DownloadButton"));
+		Assert.Equal(new[] { DownloadState.VERIFYING, DownloadState.QUEUED, DownloadState.DOWNLOADING }, states.Take(3));
+		Assert.Equal(DownloadState.DOWNLOADED, states.Last());
+		Assert.True(SongDir("201").Exists);
 	}
 }
 
