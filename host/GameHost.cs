@@ -91,7 +91,13 @@ public class GameHost
 		if (index == 0)
 		{
 			GameObject app = EditorWiring.Declare("App", typeof(DLMainAppPresenter), typeof(DLServiceLoader));
-			Child(app, EditorWiring.Declare("SongLibrary", typeof(FSSongLibraryModel), typeof(SongLibraryModelServiceRegistration)));
+			GameObject songLibrary = Child(app, EditorWiring.Declare("SongLibrary", typeof(FSSongLibraryModel), typeof(SongLibraryModelServiceRegistration)));
+			// the song shipped with the game, set as the inspector would: its XML and its unencrypted audio
+			PreloadedSongModel song = Child(songLibrary, EditorWiring.Declare("WarmUp", typeof(PreloadedSongModel))).GetComponent<PreloadedSongModel>();
+			song.m_songXml = Resources.Load<TextAsset>("Songs/WarmUp");
+			song.m_resourcePathAudio = "Songs/WarmUp";
+			song.m_resourceAudioUnencrypted = true;
+			songLibrary.GetComponent<FSSongLibraryModel>().m_preloadedSongs = new PreloadedSongModel[] { song };
 			Child(app, EditorWiring.Declare("UIManager", typeof(UIManager), typeof(UIManagerServiceRegistration)));
 		}
 		else if (index == 1)
@@ -112,6 +118,7 @@ public class GameHost
 			GameObject menus = EditorWiring.Declare("ScreenMenuManager", typeof(ScreenMenuManager));
 			Child(menus, EditorWiring.Declare("MainMenu", typeof(UIPanel), typeof(DLMainMenuPresenter), typeof(DLMainMenuView)));
 			Child(menus, EditorWiring.Declare("Options", typeof(UIPanel), typeof(DLOptionsPresenter), typeof(DLOptionsView)));
+			Child(menus, SongSelectionPanel());
 			Child(menus, StorePanel());
 			Child(menus, PackDetailsPanel());
 			// the screens show and hide the nav bar's home and back buttons
@@ -123,6 +130,31 @@ public class GameHost
 		}
 		EditorWiring.EndScene();
 		Debug.Log("[host] scene " + index + " loaded");
+	}
+
+	/// <summary>
+	/// The song selection screen: its list makes a cell for each song from the cell prefab (title, artist
+	/// and length, album art, download controls), and the visit-store and ad cells from theirs.
+	/// </summary>
+	static GameObject SongSelectionPanel()
+	{
+		GameObject panel = EditorWiring.Declare("SongSelection", typeof(UIPanel), typeof(DLSongSelectionPresenter), typeof(DLSongSelectionView));
+		panel.GetComponent<DLSongSelectionPresenter>().m_songNotFullyDownloadedAlertPresenter = Child(panel, EditorWiring.Declare("SongNotFullyDownloadedAlert", typeof(SongNotFullyDownloadedAlert))).GetComponent<SongNotFullyDownloadedAlert>();
+		SongSelectionListView list = Child(panel, EditorWiring.Declare("SongList", typeof(SongSelectionListView), typeof(SongSelectionListPresenter))).GetComponent<SongSelectionListView>();
+		panel.GetComponent<DLSongSelectionView>().m_listView = list;
+		// adds each song after the ones before it, keeping the list's sort
+		list.GetComponent<SongSelectionListPresenter>().m_visitStoreCellFirst = true;
+		GameObject prefabs = Prefabs(panel);
+		SongSelectionCellView songView = Cell<SongSelectionCellView, SongSelectionCellPresenter>(prefabs, "SongCell");
+		SongThumbnailPresenter thumbnail = Thumbnail(songView.gameObject);
+		songView.m_albumThumbnail = thumbnail.GetComponent<ClippableMeshView>();
+		songView.GetComponent<SongSelectionCellPresenter>().m_thumbnailPresenter = thumbnail;
+		songView.m_downloadControls = DownloadControls(songView.gameObject);
+		list.m_cellFactory = Factory<SongSelectionCellFactory, SongSelectionCellView>(list, songView);
+		list.m_visitSongStoreCellPrefab = Child(prefabs, EditorWiring.Declare("VisitSongStoreCell", typeof(UIListButton))).GetComponent<UIListButton>();
+		list.m_fullCellAdCellFactory = Child(list.gameObject, EditorWiring.Declare("AdCellFactory", typeof(TWFullCellAdCellFactory))).GetComponent<TWFullCellAdCellFactory>();
+		list.m_fullCellAdCellFactory.m_prefab = Cell<TWFullCellAdCellView, TWFullCellAdCellPresenter>(prefabs, "AdCell");
+		return panel;
 	}
 
 	/// <summary>
@@ -155,10 +187,7 @@ public class GameHost
 		LibrarySongCellView songCell = Cell<LibrarySongCellView, LibrarySongCellPresenter>(prefabs, "SongCell");
 		songCell.GetComponent<LibrarySongCellPresenter>().m_songThumbnialPresenter = Thumbnail(songCell.gameObject);
 		songCell.m_albumThumbnail = songCell.GetComponent<LibrarySongCellPresenter>().m_songThumbnialPresenter.GetComponent<ClippableMeshView>();
-		DownloadControlsView download = Child(songCell.gameObject, EditorWiring.Declare("DownloadControls", typeof(DownloadControlsView), typeof(DownloadControlsPresenter))).GetComponent<DownloadControlsView>();
-		download.m_downloadButton = Button(download.gameObject, "DownloadButton");
-		download.m_deleteButton = Button(download.gameObject, "DeleteButton");
-		songCell.m_downloadControlsView = download;
+		songCell.m_downloadControlsView = DownloadControls(songCell.gameObject);
 		songList.m_cellFactory = Factory<LibrarySongCellFactory, LibrarySongCellView>(songList, songCell);
 		view.m_libraryView.m_listView = songList;
 		return panel;
@@ -209,7 +238,7 @@ public class GameHost
 		return Child(parent, EditorWiring.Declare(typeof(T).Name, typeof(T))).GetComponent<T>();
 	}
 
-	/// <summary>The panel's prefabs, under an inactive object: wired as the editor does, out of the scene.</summary>
+	/// <summary>The panel's prefabs sit under an inactive object: wired as the editor does, out of the scene.</summary>
 	static GameObject Prefabs(GameObject panel)
 	{
 		GameObject prefabs = Child(panel, new GameObject("Prefabs"));
@@ -233,6 +262,14 @@ public class GameHost
 		F factory = Child(list.gameObject, EditorWiring.Declare("CellFactory", typeof(F))).GetComponent<F>();
 		factory.m_prefab = prefab;
 		return factory;
+	}
+
+	static DownloadControlsView DownloadControls(GameObject cell)
+	{
+		DownloadControlsView download = Child(cell, EditorWiring.Declare("DownloadControls", typeof(DownloadControlsView), typeof(DownloadControlsPresenter))).GetComponent<DownloadControlsView>();
+		download.m_downloadButton = Button(download.gameObject, "DownloadButton");
+		download.m_deleteButton = Button(download.gameObject, "DeleteButton");
+		return download;
 	}
 
 	/// <summary>A cell's own button: the editor's link, where wiring would find the cell's list button.</summary>

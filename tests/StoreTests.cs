@@ -10,25 +10,8 @@ using Xunit;
 // The song store through the host and the server stand-in (data/store.xml): a new player has 15 gold
 // notes (10 to start, 5 of the daily bonus); packs Free Warm Ups (free, Other), Parking Lot Pop (10,
 // Pop), Block Party (25, Hip Hop) and Garage Rock (60, Rock).
-public class StoreTests : IDisposable
+public class StoreTests : HostTest
 {
-	TwsServer m_server;
-	GameHost m_host;
-
-	public StoreTests()
-	{
-		string dir = TestSetup.NewRunFolder();
-		m_server = TestSetup.StartServer();
-		m_host = new GameHost(m_server.Url, dir);
-		m_host.Start();
-	}
-
-	public void Dispose()
-	{
-		PlayerLoop.Stop();
-		m_server.Stop();
-	}
-
 	static string Packs(string screen)
 	{
 		return string.Join(", ", Regex.Matches(screen, "m_packNameLabel: (.*)").Select(m => m.Groups[1].Value));

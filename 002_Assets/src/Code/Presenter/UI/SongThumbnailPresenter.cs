@@ -1,9 +1,11 @@
 using UnityEngine;
 
-// Shows a song's album thumbnail on its ClippableMeshView.
+/// <summary>
+/// Shows a song's album art on its ClippableMeshView, as the song's thumbnail loader gets it.
+/// </summary>
 public class SongThumbnailPresenter : MBGenericViewComponentPresenter<SongModel, ClippableMeshView>
 {
-	private TTLoader<Texture2D> m_loader;
+	private TTLoader<Texture2D> m_thumbnailLoader;
 
 	public override void Bind()
 	{
@@ -11,26 +13,31 @@ public class SongThumbnailPresenter : MBGenericViewComponentPresenter<SongModel,
 
 	public override void Go()
 	{
-		Unbind();
-		m_loader = Model.CreateThumbnailLoader();
-		if (m_loader != null)
-		{
-			m_loader.LoadSucceeded += OnThumbnailLoaded;
-			m_loader.LoadObject();
-		}
+		DestroyThumbnail();
+		m_thumbnailLoader = Model.CreateThumbnailLoader();
+		m_thumbnailLoader.LoadSucceeded += OnThumbnailLoadSucceeded;
+		m_thumbnailLoader.LoadObject();
 	}
 
 	public override void Unbind()
 	{
-		if (m_loader != null)
-		{
-			m_loader.LoadSucceeded -= OnThumbnailLoaded;
-			m_loader = null;
-		}
+		View.UpdateTexture(null);
+		DestroyThumbnail();
 	}
 
-	private void OnThumbnailLoaded(object sender, TTLoaderEventArgs<Texture2D> args)
+	private void OnThumbnailLoadSucceeded(object sender, TTLoaderEventArgs<Texture2D> args)
 	{
-		View.UpdateTexture(args.Loader.LoadedObject);
+		View.UpdateTexture(m_thumbnailLoader.LoadedObject);
+	}
+
+	private void DestroyThumbnail()
+	{
+		TTLoader<Texture2D> loader = m_thumbnailLoader;
+		m_thumbnailLoader = null;
+		if (loader != null)
+		{
+			loader.LoadSucceeded -= OnThumbnailLoadSucceeded;
+			loader.DestroyLoadedObject();
+		}
 	}
 }
