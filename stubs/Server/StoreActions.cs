@@ -126,7 +126,7 @@ public class StoreActions
 		XElement song = FindSong(Path.GetFileNameWithoutExtension(name));
 		if (song != null && name.EndsWith(".xml")) {
 			body = Encoding.UTF8.GetBytes(Timeline(song));
-		} else if (name != "gameplay.json" && File.Exists(Path.Combine(m_songsDir, name))) {
+		} else if (File.Exists(Path.Combine(m_songsDir, name))) {
 			body = File.ReadAllBytes(Path.Combine(m_songsDir, name));
 		}
 		context.Response.StatusCode = body != null ? 200 : 404;
