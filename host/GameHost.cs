@@ -53,7 +53,8 @@ public class GameHost
 		switch (words[0])
 		{
 			case "tap":
-				AutoSpriteControlBase control = FindControl(words.Length > 1 ? words[1] : "");
+				int nth;
+				AutoSpriteControlBase control = FindControl(words.Length > 1 ? words[1] : "", words.Length > 2 && int.TryParse(words[2], out nth) ? nth : 1);
 				if (control == null) return "no button '" + (words.Length > 1 ? words[1] : "") + "' on screen\n" + Describe();
 				POINTER_INFO ptr = new POINTER_INFO();
 				ptr.evt = POINTER_INFO.INPUT_EVENT.TAP;
@@ -61,7 +62,7 @@ public class GameHost
 				PlayerLoop.Run(1f, FRAME);
 				break;
 			case "type":
-				AutoSpriteControlBase field = FindControl(words.Length > 1 ? words[1] : "");
+				AutoSpriteControlBase field = FindControl(words.Length > 1 ? words[1] : "", 1);
 				if (!(field is UITextField)) return "no text field '" + (words.Length > 1 ? words[1] : "") + "' on screen\n" + Describe();
 				field.Text = words.Length > 2 ? words[2] : "";
 				PlayerLoop.Run(FRAME, FRAME);
@@ -76,7 +77,7 @@ public class GameHost
 				PlayerLoop.Run(words.Length > 1 && float.TryParse(words[1], System.Globalization.NumberStyles.Float, System.Globalization.CultureInfo.InvariantCulture, out seconds) ? seconds : 1f, FRAME);
 				break;
 			default:
-				return "commands: tap NAME, type NAME TEXT, wait SECONDS, push TEXT, quit";
+				return "commands: tap NAME [N], type NAME TEXT, wait SECONDS, push TEXT, quit";
 		}
 		return Describe();
 	}
@@ -118,12 +119,12 @@ public class GameHost
 			Child(menus, EditorWiring.Declare("Options", typeof(UIPanel), typeof(DLOptionsPresenter), typeof(DLOptionsView)));
 			Child(menus, SongSelectionPanel());
 			GameObject goldNoteStore = Child(menus, EditorWiring.Declare("GoldNoteStore", typeof(UIPanel), typeof(DLGoldNoteStorePresenter), typeof(GoldNoteStoreView)));
-			GameObject packList = Child(goldNoteStore, EditorWiring.Declare("PackList", typeof(GoldNoteStorePackListPresenter), typeof(GoldNoteStorePackListView)));
+			GoldNoteStorePackListView packList = List<GoldNoteStorePackListView, GoldNoteStorePackListPresenter>(goldNoteStore, "PackList");
 			goldNoteStore.GetComponent<DLGoldNoteStorePresenter>().m_packListPresenter = packList.GetComponent<GoldNoteStorePackListPresenter>();
-			GoldNotePackCellFactory packCells = Child(packList, EditorWiring.Declare("PackCells", typeof(GoldNotePackCellFactory))).GetComponent<GoldNotePackCellFactory>();
-			packList.GetComponent<GoldNoteStorePackListView>().m_cellFactory = packCells;
-			packCells.m_prefab = GoldNotePackCellPrefab();
+			packList.m_cellFactory = Factory<GoldNotePackCellFactory, GoldNotePackCellView>(packList, Cell<GoldNotePackCellView, GoldNotePackCellPresenter>(Prefabs(goldNoteStore), "PackCell"));
 			Child(menus, EditorWiring.Declare("ReferAFriend", typeof(UIPanel), typeof(ReferAFriendPresenter), typeof(ReferAFriendView)));
+			Child(menus, StorePanel());
+			Child(menus, PackDetailsPanel());
 			// the screens show and hide the nav bar's home and back buttons
 			foreach (SongMgmtScreenViewBase view in menus.GetComponentsInChildren<SongMgmtScreenViewBase>(true))
 			{
@@ -160,37 +161,143 @@ public class GameHost
 		panel.GetComponent<DLSongSelectionView>().m_listView = list;
 		// adds each song after the ones before it, keeping the list's sort
 		list.GetComponent<SongSelectionListPresenter>().m_visitStoreCellFirst = true;
-		// the prefabs sit under an inactive object: wired as the editor does, out of the scene
-		GameObject prefabs = Child(panel, new GameObject("Prefabs"));
-		prefabs.SetActive(false);
-		GameObject song = Child(prefabs, EditorWiring.Declare("SongCell", typeof(ContainerClippingUIListButton), typeof(CellViewBkg), typeof(SongSelectionCellView), typeof(SongSelectionCellPresenter)));
-		SongSelectionCellView songView = song.GetComponent<SongSelectionCellView>();
-		SongThumbnailPresenter thumbnail = Child(song, EditorWiring.Declare("AlbumThumbnail", typeof(ClippableMeshView), typeof(SongThumbnailPresenter))).GetComponent<SongThumbnailPresenter>();
+		GameObject prefabs = Prefabs(panel);
+		SongSelectionCellView songView = Cell<SongSelectionCellView, SongSelectionCellPresenter>(prefabs, "SongCell");
+		SongThumbnailPresenter thumbnail = Thumbnail(songView.gameObject);
 		songView.m_albumThumbnail = thumbnail.GetComponent<ClippableMeshView>();
-		song.GetComponent<SongSelectionCellPresenter>().m_thumbnailPresenter = thumbnail;
-		DownloadControlsView download = Child(song, EditorWiring.Declare("DownloadControls", typeof(DownloadControlsView), typeof(DownloadControlsPresenter))).GetComponent<DownloadControlsView>();
-		download.m_downloadButton = Child(download.gameObject, EditorWiring.Declare("DownloadButton", typeof(UIButton))).GetComponent<UIButton>();
-		download.m_deleteButton = Child(download.gameObject, EditorWiring.Declare("DeleteButton", typeof(UIButton))).GetComponent<UIButton>();
-		songView.m_downloadControls = download;
-		list.m_cellFactory = Child(list.gameObject, EditorWiring.Declare("CellFactory", typeof(SongSelectionCellFactory))).GetComponent<SongSelectionCellFactory>();
-		list.m_cellFactory.m_prefab = songView;
+		songView.GetComponent<SongSelectionCellPresenter>().m_thumbnailPresenter = thumbnail;
+		songView.m_downloadControls = DownloadControls(songView.gameObject);
+		list.m_cellFactory = Factory<SongSelectionCellFactory, SongSelectionCellView>(list, songView);
 		list.m_visitSongStoreCellPrefab = Child(prefabs, EditorWiring.Declare("VisitSongStoreCell", typeof(UIListButton))).GetComponent<UIListButton>();
 		list.m_fullCellAdCellFactory = Child(list.gameObject, EditorWiring.Declare("AdCellFactory", typeof(TWFullCellAdCellFactory))).GetComponent<TWFullCellAdCellFactory>();
-		list.m_fullCellAdCellFactory.m_prefab = Child(prefabs, EditorWiring.Declare("AdCell", typeof(ContainerClippingUIListButton), typeof(CellViewBkg), typeof(TWFullCellAdCellView), typeof(TWFullCellAdCellPresenter))).GetComponent<TWFullCellAdCellView>();
+		list.m_fullCellAdCellFactory.m_prefab = Cell<TWFullCellAdCellView, TWFullCellAdCellPresenter>(prefabs, "AdCell");
 		return panel;
 	}
 
-	/// <summary>The gold note store's pack cell, a prefab (inactive): the list button, its labels in a child.</summary>
-	static GoldNotePackCellView GoldNotePackCellPrefab()
+	/// <summary>
+	/// The song store: New Songs (filter buttons, the pack list and its cell prefab, the genre list, the
+	/// purchase popups) and My Songs (the library list, its cells with download controls, its alerts).
+	/// </summary>
+	static GameObject StorePanel()
 	{
-		GameObject cell = new GameObject("PackCell", typeof(ContainerClippingUIListButton), typeof(CellViewBkg), typeof(GoldNotePackCellView), typeof(GoldNotePackCellPresenter));
-		cell.SetActive(false);
-		GameObject content = Child(cell, new GameObject("Content"));
-		GoldNotePackCellView view = cell.GetComponent<GoldNotePackCellView>();
-		view.m_goldNotesQtyLabel = Child(content, new GameObject("m_goldNotesQtyLabel", typeof(SpriteText))).GetComponent<SpriteText>();
-		view.m_messageLabel = Child(content, new GameObject("m_messageLabel", typeof(SpriteText))).GetComponent<SpriteText>();
-		view.m_priceLabel = Child(content, new GameObject("m_priceLabel", typeof(SpriteText))).GetComponent<SpriteText>();
-		return view;
+		GameObject panel = EditorWiring.Declare("Store", typeof(UIPanel), typeof(DLSongStorePresenter), typeof(DLSongStoreView));
+		DLSongStoreView view = panel.GetComponent<DLSongStoreView>();
+		GameObject prefabs = Prefabs(panel);
+
+		GameObject packs = Child(panel, EditorWiring.Declare("NewSongs", typeof(DLSongPackStorePresenter), typeof(DLSongPackStoreView)));
+		view.m_storePaidView = packs.GetComponent<DLSongPackStoreView>();
+		packs.GetComponent<DLSongPackStorePresenter>().m_purchaseSongPackDialogSequencePresenter = PurchaseSequence(packs);
+		DLSongStoreListView packList = List<DLSongStoreListView, DLSongStoreListPresenter>(packs, "PackList");
+		DLSongStoreCellView packCell = Cell<DLSongStoreCellView, DLSongStoreCellPresenter>(prefabs, "PackCell");
+		packCell.GetComponent<DLSongStoreCellPresenter>().m_songThumbnailPresenter = Thumbnail(packCell.gameObject);
+		packCell.m_thumbnailImage = packCell.GetComponent<DLSongStoreCellPresenter>().m_songThumbnailPresenter.GetComponent<ClippableMeshView>();
+		packList.m_cellFactory = Factory<DLSongStoreCellFactory, DLSongStoreCellView>(packList, packCell);
+		view.m_storePaidView.m_listView = packList;
+		SongStoreGenreListView genreList = List<SongStoreGenreListView, SongStoreGenreListPresenter>(packs, "GenreList");
+		genreList.m_cellFactory = Factory<SongStoreGenreCellFactory, SongStoreGenreCellView>(genreList,
+			Cell<SongStoreGenreCellView, SongStoreGenreCellPresenter>(prefabs, "GenreCell"));
+		view.m_storePaidView.m_genreListView = genreList;
+
+		GameObject library = Child(panel, EditorWiring.Declare("MySongs", typeof(DLLibraryStorePresenter), typeof(DLLibraryStoreView)));
+		view.m_libraryView = library.GetComponent<DLLibraryStoreView>();
+		StoreLibraryListView songList = List<StoreLibraryListView, StoreLibraryListPresenter>(library, "SongList");
+		LibrarySongCellView songCell = Cell<LibrarySongCellView, LibrarySongCellPresenter>(prefabs, "SongCell");
+		songCell.GetComponent<LibrarySongCellPresenter>().m_songThumbnialPresenter = Thumbnail(songCell.gameObject);
+		songCell.m_albumThumbnail = songCell.GetComponent<LibrarySongCellPresenter>().m_songThumbnialPresenter.GetComponent<ClippableMeshView>();
+		songCell.m_downloadControlsView = DownloadControls(songCell.gameObject);
+		songList.m_cellFactory = Factory<LibrarySongCellFactory, LibrarySongCellView>(songList, songCell);
+		view.m_libraryView.m_listView = songList;
+		return panel;
+	}
+
+	/// <summary>
+	/// Pack details: the song list and its cell prefab (thumbnail, sample play controls), the IAP buy
+	/// button and the purchase popups.
+	/// </summary>
+	static GameObject PackDetailsPanel()
+	{
+		GameObject panel = EditorWiring.Declare("PackDetails", typeof(UIPanel), typeof(DLPackDetailsPresenter), typeof(DLPackDetailsView));
+		DLPackDetailsPresenter presenter = panel.GetComponent<DLPackDetailsPresenter>();
+		presenter.m_purchaseSongPackDialogSequencePresenter = PurchaseSequence(panel);
+		presenter.m_songPackIAPPresenter = Child(panel, EditorWiring.Declare("IAP", typeof(SongPackIAPPresenter), typeof(SongPackIAPView))).GetComponent<SongPackIAPPresenter>();
+		DLPackDetailsListView list = List<DLPackDetailsListView, DLPackDetailsListPresenter>(panel, "SongList");
+		DLPackDetailsCellView cell = Cell<DLPackDetailsCellView, DLPackDetailsCellPresenter>(Prefabs(panel), "SongCell");
+		cell.m_albumThumbnail = Thumbnail(cell.gameObject).GetComponent<ClippableMeshView>();
+		SamplePlayControlsView sample = Child(cell.gameObject, EditorWiring.Declare("SampleControls", typeof(SamplePlayControlsView), typeof(SamplePlayControlsPresenter))).GetComponent<SamplePlayControlsView>();
+		sample.m_playButton = Button(sample.gameObject, "PlayButton");
+		sample.m_pauseButton = Button(sample.gameObject, "PauseButton");
+		cell.m_samplePlayControlsView = sample;
+		list.m_cellFactory = Factory<DLPackDetailsCellFactory, DLPackDetailsCellView>(list, cell);
+		panel.GetComponent<DLPackDetailsView>().m_listView = list;
+		return panel;
+	}
+
+	/// <summary>The purchase sequence with its popups, the balance alert with its pack and balance labels.</summary>
+	static PurchaseSongPackDialogSequencePresenter PurchaseSequence(GameObject parent)
+	{
+		PurchaseSongPackDialogSequencePresenter seq = Child(parent, EditorWiring.Declare("PurchaseSequence", typeof(PurchaseSongPackDialogSequencePresenter), typeof(PurchaseSongPackDialogSequenceView))).GetComponent<PurchaseSongPackDialogSequencePresenter>();
+		seq.m_purchaseConfirmationPopupPresenter = Popup<PurchaseConfirmationPopupPresenter>(seq.gameObject);
+		seq.m_verifyingPurchasePopupPresenter = Popup<VerifyingPurchasePopupPresenter>(seq.gameObject);
+		seq.m_purchaseErrorPopupPresenter = Popup<PurchaseErrorPopupPresenter>(seq.gameObject);
+		seq.m_downloadUrlsPopupPresenter = Popup<DownloadUrlsPopupPresenter>(seq.gameObject);
+		seq.m_purchaseCompletePopupPresenter = Popup<PurchaseCompletePopupPresenter>(seq.gameObject);
+		seq.m_purchaseFailedNoInternetAlertPresenter = Popup<PurchaseFailedNoInternetAlertPresenter>(seq.gameObject);
+		// the view is declared first: its presenter's Awake hides it once both are up
+		GameObject balanceView = EditorWiring.Declare("View", typeof(DLPurchaseBalanceAlertView));
+		DLPurchaseBalanceAlertPresenter balance = Popup<DLPurchaseBalanceAlertPresenter>(seq.gameObject);
+		balance.m_viewPrefab = Child(balance.gameObject, balanceView).GetComponent<DLPurchaseBalanceAlertView>();
+		seq.m_purchaseBalanceAlertPresenter = balance;
+		return seq;
+	}
+
+	static T Popup<T>(GameObject parent) where T : Component
+	{
+		return Child(parent, EditorWiring.Declare(typeof(T).Name, typeof(T))).GetComponent<T>();
+	}
+
+	/// <summary>The panel's prefabs sit under an inactive object: wired as the editor does, out of the scene.</summary>
+	static GameObject Prefabs(GameObject panel)
+	{
+		GameObject prefabs = Child(panel, new GameObject("Prefabs"));
+		prefabs.SetActive(false);
+		return prefabs;
+	}
+
+	static L List<L, P>(GameObject parent, string name) where L : ListView
+	{
+		return Child(parent, EditorWiring.Declare(name, typeof(L), typeof(P))).GetComponent<L>();
+	}
+
+	/// <summary>A cell prefab: list button, background, content and presenter on one object.</summary>
+	static V Cell<V, P>(GameObject prefabs, string name) where V : Component
+	{
+		return Child(prefabs, EditorWiring.Declare(name, typeof(ContainerClippingUIListButton), typeof(CellViewBkg), typeof(V), typeof(P))).GetComponent<V>();
+	}
+
+	static F Factory<F, V>(ListView list, V prefab) where F : GenericCellViewFactory<V> where V : Component
+	{
+		F factory = Child(list.gameObject, EditorWiring.Declare("CellFactory", typeof(F))).GetComponent<F>();
+		factory.m_prefab = prefab;
+		return factory;
+	}
+
+	static DownloadControlsView DownloadControls(GameObject cell)
+	{
+		DownloadControlsView download = Child(cell, EditorWiring.Declare("DownloadControls", typeof(DownloadControlsView), typeof(DownloadControlsPresenter))).GetComponent<DownloadControlsView>();
+		download.m_downloadButton = Button(download.gameObject, "DownloadButton");
+		download.m_deleteButton = Button(download.gameObject, "DeleteButton");
+		return download;
+	}
+
+	/// <summary>A cell's own button: the editor's link, where wiring would find the cell's list button.</summary>
+	static UIButton Button(GameObject parent, string name)
+	{
+		return Child(parent, EditorWiring.Declare(name, typeof(UIButton))).GetComponent<UIButton>();
+	}
+
+	static SongThumbnailPresenter Thumbnail(GameObject cell)
+	{
+		return Child(cell, EditorWiring.Declare("AlbumThumbnail", typeof(ClippableMeshView), typeof(SongThumbnailPresenter))).GetComponent<SongThumbnailPresenter>();
 	}
 
 	static GameObject Child(GameObject parent, GameObject child)
@@ -199,10 +306,11 @@ public class GameHost
 		return child;
 	}
 
-	AutoSpriteControlBase FindControl(string name)
+	/// <summary>The nth (from 1) visible control of that name, in the order the screen lists them.</summary>
+	AutoSpriteControlBase FindControl(string name, int nth)
 	{
 		foreach (AutoSpriteControlBase c in Shown<AutoSpriteControlBase>())
-			if (c.name == name) return c;
+			if (c.name == name && --nth == 0) return c;
 		return null;
 	}
 

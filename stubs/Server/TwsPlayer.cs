@@ -9,6 +9,7 @@ public class TwsPlayer
 	private DateTime m_lastVisited = DateTime.MinValue;
 	private int m_dayIndex;
 	private HashSet<string> m_referredFriends = new HashSet<string>();
+	private HashSet<string> m_ownedPacks = new HashSet<string>();
 
 	public TwsPlayer(int goldNotes, int silverStars)
 	{
@@ -52,5 +53,13 @@ public class TwsPlayer
 	public HashSet<string> ReferredFriends
 	{
 		get{ return m_referredFriends; }
+	}
+
+	/// <summary>
+	/// The ids of the song packs bought.
+	/// </summary>
+	public HashSet<string> OwnedPacks
+	{
+		get{ return m_ownedPacks; }
 	}
 }
