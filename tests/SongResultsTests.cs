@@ -89,8 +89,9 @@ public class SongResultsTests : HostTest
 		// the charts from Options show the saved best, the leader board the server's
 		m_host.Command("tap HomeButton");
 		m_host.Command("tap m_optionsButton");
-		m_host.Command("tap m_highScoresButton");
-		Assert.Contains("m_highScoreLabel: 1500", m_host.Command("tap SongCell"));
+		Assert.Contains("m_titleLabel: Warm Up", m_host.Command("tap m_highScoresButton"));
+		// the store's five songs, then Warm Up
+		Assert.Contains("m_highScoreLabel: 1500", m_host.Command("tap SongCell 6"));
 		Assert.Contains("m_rankLabel: 1\n  m_playerNameLabel: Me\n  m_scoreLabel: 1500\n", m_host.Command("tap m_unlockedButton"));
 	}
 
