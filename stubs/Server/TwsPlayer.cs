@@ -7,6 +7,8 @@ public class TwsPlayer
 	private int m_silverStars;
 	private DateTime m_lastVisited = DateTime.MinValue;
 	private int m_dayIndex;
+	private double m_latitude;
+	private double m_longitude;
 
 	public TwsPlayer(int goldNotes, int silverStars)
 	{
@@ -42,5 +44,20 @@ public class TwsPlayer
 	{
 		get{ return m_dayIndex; }
 		set{ m_dayIndex = value; }
+	}
+
+	/// <summary>
+	/// The player's saved location, 0,0 when none.
+	/// </summary>
+	public double Latitude
+	{
+		get{ return m_latitude; }
+		set{ m_latitude = value; }
+	}
+
+	public double Longitude
+	{
+		get{ return m_longitude; }
+		set{ m_longitude = value; }
 	}
 }

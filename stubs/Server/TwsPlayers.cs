@@ -22,4 +22,19 @@ public class TwsPlayers
 		}
 		return player;
 	}
+
+	/// <summary>
+	/// Takes the uuid's player away: the uuid's next use starts a new one.
+	/// </summary>
+	public TwsPlayer Take(string uuid)
+	{
+		TwsPlayer player = Get(uuid);
+		m_players.Remove(uuid ?? "");
+		return player;
+	}
+
+	public void Put(string uuid, TwsPlayer player)
+	{
+		m_players[uuid ?? ""] = player;
+	}
 }

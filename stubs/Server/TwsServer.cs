@@ -34,6 +34,15 @@ public class TwsServer
 
 		AdActions ads = new AdActions(dataDir);
 		m_actions["getAdsXML"] = ads.GetAdsXML;
+
+		LocationActions location = new LocationActions(dataDir, players);
+		m_actions["getLocationInfoXML"] = location.GetLocationInfoXML;
+		m_actions["getUserLocationXML"] = location.GetUserLocationXML;
+		m_actions["setUserLocationXML"] = location.SetUserLocationXML;
+
+		TransferActions transfer = new TransferActions(players);
+		m_actions["exportAccount"] = transfer.ExportAccount;
+		m_actions["importAccount"] = transfer.ImportAccount;
 	}
 
 	/// <summary>
