@@ -1,4 +1,6 @@
 using System;
+using System.Globalization;
+using UnityEngine;
 
 /// <summary>
 /// Starts Dance Legends: `dotnet run --project host -- SERVER_URL [RUN_FOLDER]`, then reads input
@@ -12,6 +14,16 @@ public static class Program
 		{
 			Console.Error.WriteLine("usage: host SERVER_URL [RUN_FOLDER]");
 			return 2;
+		}
+		// the device's GPS position, "LATITUDE,LONGITUDE" (none: the location service finds no fix)
+		string gps = Environment.GetEnvironmentVariable("DL_GPS");
+		if (!string.IsNullOrEmpty(gps))
+		{
+			string[] latLon = gps.Split(',');
+			LocationInfo location = new LocationInfo();
+			location.latitude = float.Parse(latLon[0], CultureInfo.InvariantCulture);
+			location.longitude = float.Parse(latLon[1], CultureInfo.InvariantCulture);
+			iPhoneSettings.Location = location;
 		}
 		GameHost host = new GameHost(args[0], args.Length > 1 ? args[1] : null);
 		host.Start();

@@ -7,7 +7,7 @@ public class TWAccountModel : AbstractTWSModel<GetNewAccountRequest>, AccountMod
 
 	private string m_udid;
 
-	private string m_editorUDID 		= "a1000000000000000000000";
+	private string m_editorUDID 		= SystemInfo.deviceUniqueIdentifier;
 
 	const string PROP_TW_UUID 			= "twUUID";
 	
