@@ -117,6 +117,7 @@ public class GameHost
 			GameObject menus = EditorWiring.Declare("ScreenMenuManager", typeof(ScreenMenuManager));
 			Child(menus, EditorWiring.Declare("MainMenu", typeof(UIPanel), typeof(DLMainMenuPresenter), typeof(DLMainMenuView)));
 			Child(menus, EditorWiring.Declare("Options", typeof(UIPanel), typeof(DLOptionsPresenter), typeof(DLOptionsView)));
+			DeclareOptionsScreens(menus);
 			// the screens show and hide the nav bar's home and back buttons
 			foreach (SongMgmtScreenViewBase view in menus.GetComponentsInChildren<SongMgmtScreenViewBase>(true))
 			{
@@ -126,6 +127,78 @@ public class GameHost
 		}
 		EditorWiring.EndScene();
 		Debug.Log("[host] scene " + index + " loaded");
+	}
+
+	/// <summary>
+	/// The screens the options lead to: location and recent locations, transfer account (export,
+	/// import), About and its credits, free music player and no-e-mail popup.
+	/// </summary>
+	static void DeclareOptionsScreens(GameObject menus)
+	{
+		GameObject location = Child(menus, EditorWiring.Declare("Location", typeof(UIPanel), typeof(LocationPresenter), typeof(LocationView)));
+		LocationView locationView = location.GetComponent<LocationView>();
+		locationView.m_currentLocationView = Child(location, EditorWiring.Declare("CurrentLocation", typeof(CurrentLocationPresenter), typeof(CurrentLocationView))).GetComponent<CurrentLocationView>();
+		locationView.m_gpsFindLocationButtonView = Child(location, EditorWiring.Declare("GPS", typeof(GPSFindLocationButtonPresenter), typeof(GPSFindLocationButtonView))).GetComponent<GPSFindLocationButtonView>();
+		locationView.m_guessLocationButtonView = Child(location, EditorWiring.Declare("Guess", typeof(GuessLocationButtonPresenter), typeof(GuessLocationButtonView))).GetComponent<GuessLocationButtonView>();
+		// one failed alert for the screen and both its buttons
+		FindLocationFailedAlertPresenter failed = Child(location, EditorWiring.Declare("FindLocationFailedAlert", typeof(FindLocationFailedAlertPresenter))).GetComponent<FindLocationFailedAlertPresenter>();
+		location.GetComponent<LocationPresenter>().m_findLocationFailedAlertPresenter = failed;
+		locationView.m_gpsFindLocationButtonView.GetComponent<GPSFindLocationButtonPresenter>().m_findLocationFailedAlertPresenter = failed;
+		locationView.m_guessLocationButtonView.GetComponent<GuessLocationButtonPresenter>().m_findLocationFailedAlertPresenter = failed;
+
+		GameObject recents = Child(menus, EditorWiring.Declare("RecentLocations", typeof(UIPanel), typeof(RecentLocationsPresenter), typeof(RecentLocationsView)));
+		RecentLocationsListView recentsList = ListView<RecentLocationsListView, RecentLocationsListPresenter>(recents);
+		recents.GetComponent<RecentLocationsPresenter>().m_listPresenter = recentsList.GetComponent<RecentLocationsListPresenter>();
+		RecentLocationCellView recentCell = CellPrefab<RecentLocationCellView, RecentLocationCellPresenter>("RecentLocationCell");
+		recentCell.m_locationLabel = Label(recentCell, "Location");
+		recentsList.m_cellFactory = Child(recentsList.gameObject, new GameObject("CellFactory", typeof(RecentLocationCellFactory))).GetComponent<RecentLocationCellFactory>();
+		recentsList.m_cellFactory.m_prefab = recentCell;
+
+		Child(menus, EditorWiring.Declare("TransAccount", typeof(UIPanel), typeof(DLTransAccountPresenter), typeof(TransAccountView)));
+		Child(menus, EditorWiring.Declare("TransAccountImport", typeof(UIPanel), typeof(DLTransAccountImportPresenter), typeof(TransAccountImportView)));
+
+		GameObject about = Child(menus, EditorWiring.Declare("About", typeof(UIPanel), typeof(AboutPresenter), typeof(AboutView)));
+		about.GetComponent<AboutPresenter>().m_NoEmailPopup = Child(about, EditorWiring.Declare("NoEmailAlert", typeof(NoEmailAlertPresenter))).GetComponent<NoEmailAlertPresenter>();
+		Child(menus, EditorWiring.Declare("FreeMusicPlayer", typeof(UIPanel), typeof(FreeMusicPlayerPresenter), typeof(FreeMusicPlayerView)));
+		GameObject gameCredits = Child(menus, EditorWiring.Declare("GameCredits", typeof(UIPanel), typeof(GameCreditsPresenter), typeof(GameCreditsView)));
+		// the credits label rolls with its scroll animation
+		GameObject creditsLabel = Child(gameCredits, EditorWiring.Declare("CreditsLabel", typeof(LLLabelPlacement), typeof(ScrollTextAnimation)));
+		gameCredits.GetComponent<GameCreditsView>().m_creditsLabel = creditsLabel.GetComponent<LLLabelPlacement>();
+		gameCredits.GetComponent<GameCreditsView>().m_scrollTextAnimation = creditsLabel.GetComponent<ScrollTextAnimation>();
+
+		GameObject songCredits = Child(menus, EditorWiring.Declare("SongCreditsSelection", typeof(UIPanel), typeof(SongCreditsSelectionPresenter), typeof(SongCreditsSelectionView)));
+		SongCreditsSelectionListView songsList = ListView<SongCreditsSelectionListView, SongCreditsSelectionListPresenter>(songCredits);
+		songCredits.GetComponent<SongCreditsSelectionView>().m_listView = songsList;
+		SongCreditsSelectionCellView songCell = CellPrefab<SongCreditsSelectionCellView, SongCreditsSelectionCellPresenter>("SongCreditsCell");
+		songCell.m_titleLabel = Label(songCell, "Title");
+		songCell.m_artistLabel = Label(songCell, "Artist");
+		GameObject thumbnail = Child(songCell.gameObject, new GameObject("Thumbnail", typeof(ClippableMeshView), typeof(SongThumbnailPresenter)));
+		songCell.m_albumThumbnail = thumbnail.GetComponent<ClippableMeshView>();
+		songCell.GetComponent<SongCreditsSelectionCellPresenter>().m_thumbnailPresenter = thumbnail.GetComponent<SongThumbnailPresenter>();
+		songsList.m_cellFactory = Child(songsList.gameObject, new GameObject("CellFactory", typeof(SongCreditsSelectionCellFactory))).GetComponent<SongCreditsSelectionCellFactory>();
+		songsList.m_cellFactory.m_prefab = songCell;
+		Child(menus, EditorWiring.Declare("SongCredits", typeof(UIPanel), typeof(SongCreditsPresenter), typeof(SongCreditsView)));
+	}
+
+	/// <summary>A screen's list: its view and presenter on one child, with its scroll list.</summary>
+	static V ListView<V, P>(GameObject screen) where V : ListView
+	{
+		V list = Child(screen, EditorWiring.Declare("List", typeof(V), typeof(P))).GetComponent<V>();
+		list.m_scrollList = Child(list.gameObject, new GameObject("ScrollList", typeof(UIScrollList))).GetComponent<UIScrollList>();
+		return list;
+	}
+
+	/// <summary>A list cell's prefab: list button, background, content and presenter on one object, kept inactive.</summary>
+	static V CellPrefab<V, P>(string name) where V : AbstractCellViewContent
+	{
+		GameObject cell = new GameObject(name, typeof(ContainerClippingUIListButton), typeof(CellViewBkg), typeof(V), typeof(P));
+		cell.SetActive(false);
+		return cell.GetComponent<V>();
+	}
+
+	static SpriteText Label(Component cell, string name)
+	{
+		return Child(cell.gameObject, new GameObject(name, typeof(SpriteText))).GetComponent<SpriteText>();
 	}
 
 	static GameObject Child(GameObject parent, GameObject child)
@@ -164,6 +237,12 @@ public class GameHost
 		foreach (Transform child in t) Collect(child, res);
 	}
 
+	// a control's own text shows it; the labels in a list cell (a button without text) show themselves
+	static bool HasText(AutoSpriteControlBase control)
+	{
+		return control != null && !string.IsNullOrEmpty(control.Text);
+	}
+
 	public string Describe()
 	{
 		StringBuilder sb = new StringBuilder();
@@ -172,7 +251,7 @@ public class GameHost
 		foreach (UIPanelManager manager in Shown<UIPanelManager>())
 			if (manager.CurrentPanel != null) sb.Append("[panel] ").Append(manager.CurrentPanel.name).Append('\n');
 		foreach (SpriteText label in Shown<SpriteText>())
-			if (!string.IsNullOrEmpty(label.Text) && label.transform.parent.GetComponent<AutoSpriteControlBase>() == null)
+			if (!string.IsNullOrEmpty(label.Text) && !HasText(label.transform.parent.GetComponent<AutoSpriteControlBase>()))
 				sb.Append("  ").Append(label.name).Append(": ").Append(label.Text).Append('\n');
 		foreach (AutoSpriteControlBase control in Shown<AutoSpriteControlBase>())
 			sb.Append("  [").Append(control is UITextField ? "field" : "button").Append(' ').Append(control.name).Append("] ").Append(control.Text).Append('\n');

@@ -6,7 +6,8 @@ using UnityEngine;
 /// transfer code (exportAccount: uuid); ImportAccount gives a code to take that account onto
 /// this device (importAccount: uuid, code). The outcome is dispatched as the
 /// LLNotifications.TRANSFER_ACCOUNT_* notifications: the export's body is the code, the import
-/// error's body the server's error code (an int). There is nothing to load.
+/// error's body the server's error code (an int); an import reloads the balances. There is
+/// nothing to load.
 /// </summary>
 public class TWTransferAccountModel : AbstractCoLoadableModel, TransferAccountModel
 {
@@ -59,6 +60,9 @@ public class TWTransferAccountModel : AbstractCoLoadableModel, TransferAccountMo
 			Debug.LogError("[" + Time.time + "] " + GetType() + "::ImportAccount error: " + req.Error);
 			NotificationBus.Get.Dispatch(LLNotifications.TRANSFER_ACCOUNT_IMPORT_ERROR, req.ErrorCode);
 		} else {
+			// this device now holds the imported account: its balances load again
+			ServiceLocator.Get.GetService<MyGoldNotesModel>().Reload();
+			ServiceLocator.Get.GetService<MySilverStarsModel>().Reload();
 			NotificationBus.Get.Dispatch(LLNotifications.TRANSFER_ACCOUNT_IMPORT_SUCCESS);
 		}
 	}

@@ -59,6 +59,10 @@ public class TWAppServiceLoader : ServiceLoader
         {
             new FactoryServiceRegistration<LoadingIndicatorFacade, EtcAndroidLoadingIndicatorFacade>().SetServiceRegistration(this);
         }
+        else
+        {
+            new FactoryServiceRegistration<EmailService, PlaceholderEmailService>().SetServiceRegistration(this);
+        }
     }
 
     #endregion

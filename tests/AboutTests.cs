@@ -1,0 +1,60 @@
+using System;
+using UnityEngine;
+using Xunit;
+
+public class AboutTests : IDisposable
+{
+	TwsServer m_server;
+	GameHost m_host;
+
+	public AboutTests()
+	{
+		string dir = TestSetup.NewRunFolder();
+		m_server = TestSetup.StartServer();
+		m_host = new GameHost(m_server.Url, dir);
+		m_host.Start();
+		m_host.Command("tap m_optionsButton");
+	}
+
+	public void Dispose()
+	{
+		PlayerLoop.Stop();
+		m_server.Stop();
+	}
+
+	[Fact]
+	public void AboutShowsTheVersionAndContactUsTellsThereIsNoEmail()
+	{
+		Assert.Contains("m_versionLabel: Version 1.0 (1)", m_host.Command("tap m_aboutButton"));
+		string screen = m_host.Command("tap m_contactUsButton");
+		Assert.Contains("m_headerLabel: No E-mail", screen);
+		Assert.Contains("[place] about", screen);
+	}
+
+	[Fact]
+	public void SongCreditsListTheLibrarySongsAndShowTheChosenOnesCredits()
+	{
+		m_host.Command("tap m_aboutButton");
+		string list = m_host.Command("tap m_songCreditsButton");
+		Assert.Contains("Title: Warm Up\n  Artist: Dance Legends\n", list);
+		string credits = m_host.Command("tap SongCreditsCell");
+		Assert.Contains("m_headerLabel: Credits - Dance Legends - Warm Up", credits);
+		Assert.Contains("m_creditsLabel: " + ServiceLocator.Get.GetService<SongCreditsModel>().Song.Credits, credits);
+	}
+
+	[Fact]
+	public void GameCreditsRollWhileShown()
+	{
+		m_host.Command("tap m_aboutButton");
+		Assert.Contains("CreditsLabel: Dance Legends\n\nThanks for playing!", m_host.Command("tap m_gameCreditsButton"));
+		Transform credits = GameObject.Find("CreditsLabel").transform;
+		float shown = credits.localPosition.y;
+		m_host.Command("wait 2");
+		Assert.True(credits.localPosition.y > shown);
+
+		// leaving puts them back where they started
+		m_host.Command("tap BackButton");
+		m_host.Command("wait 2");
+		Assert.Equal(0f, credits.localPosition.y);
+	}
+}
