@@ -147,7 +147,7 @@ public class GameHost
 		locationView.m_guessLocationButtonView.GetComponent<GuessLocationButtonPresenter>().m_findLocationFailedAlertPresenter = failed;
 
 		GameObject recents = Child(menus, EditorWiring.Declare("RecentLocations", typeof(UIPanel), typeof(RecentLocationsPresenter), typeof(RecentLocationsView)));
-		RecentLocationsListView recentsList = ListView<RecentLocationsListView, RecentLocationsListPresenter>(recents);
+		RecentLocationsListView recentsList = DeclareList<RecentLocationsListView, RecentLocationsListPresenter>(recents);
 		recents.GetComponent<RecentLocationsPresenter>().m_listPresenter = recentsList.GetComponent<RecentLocationsListPresenter>();
 		RecentLocationCellView recentCell = CellPrefab<RecentLocationCellView, RecentLocationCellPresenter>("RecentLocationCell");
 		recentCell.m_locationLabel = Label(recentCell, "Location");
@@ -167,7 +167,7 @@ public class GameHost
 		gameCredits.GetComponent<GameCreditsView>().m_scrollTextAnimation = creditsLabel.GetComponent<ScrollTextAnimation>();
 
 		GameObject songCredits = Child(menus, EditorWiring.Declare("SongCreditsSelection", typeof(UIPanel), typeof(SongCreditsSelectionPresenter), typeof(SongCreditsSelectionView)));
-		SongCreditsSelectionListView songsList = ListView<SongCreditsSelectionListView, SongCreditsSelectionListPresenter>(songCredits);
+		SongCreditsSelectionListView songsList = DeclareList<SongCreditsSelectionListView, SongCreditsSelectionListPresenter>(songCredits);
 		songCredits.GetComponent<SongCreditsSelectionView>().m_listView = songsList;
 		SongCreditsSelectionCellView songCell = CellPrefab<SongCreditsSelectionCellView, SongCreditsSelectionCellPresenter>("SongCreditsCell");
 		songCell.m_titleLabel = Label(songCell, "Title");
@@ -181,7 +181,7 @@ public class GameHost
 	}
 
 	/// <summary>A screen's list: its view and presenter on one child, with its scroll list.</summary>
-	static V ListView<V, P>(GameObject screen) where V : ListView
+	static V DeclareList<V, P>(GameObject screen) where V : ListView
 	{
 		V list = Child(screen, EditorWiring.Declare("List", typeof(V), typeof(P))).GetComponent<V>();
 		list.m_scrollList = Child(list.gameObject, new GameObject("ScrollList", typeof(UIScrollList))).GetComponent<UIScrollList>();

@@ -80,7 +80,7 @@ public class LocationActions
 	{
 		lon = 0;
 		return double.TryParse(req.Get("latitude"), NumberStyles.Float, CultureInfo.InvariantCulture, out lat)
-			& double.TryParse(req.Get(lonName), NumberStyles.Float, CultureInfo.InvariantCulture, out lon);
+			&& double.TryParse(req.Get(lonName), NumberStyles.Float, CultureInfo.InvariantCulture, out lon);
 	}
 
 	private static double Distance(double lat1, double lon1, double lat2, double lon2)
