@@ -125,6 +125,7 @@ public class GameHost
 			Child(menus, EditorWiring.Declare("ReferAFriend", typeof(UIPanel), typeof(ReferAFriendPresenter), typeof(ReferAFriendView)));
 			Child(menus, StorePanel());
 			Child(menus, PackDetailsPanel());
+			DeclareOptionsScreens(menus);
 			// the screens show and hide the nav bar's home and back buttons
 			foreach (SongMgmtScreenViewBase view in menus.GetComponentsInChildren<SongMgmtScreenViewBase>(true))
 			{
@@ -298,6 +299,51 @@ public class GameHost
 	static SongThumbnailPresenter Thumbnail(GameObject cell)
 	{
 		return Child(cell, EditorWiring.Declare("AlbumThumbnail", typeof(ClippableMeshView), typeof(SongThumbnailPresenter))).GetComponent<SongThumbnailPresenter>();
+	}
+
+	/// <summary>
+	/// The screens the options lead to: location and recent locations, transfer account (export,
+	/// import), About and its credits, free music player and no-e-mail popup.
+	/// </summary>
+	static void DeclareOptionsScreens(GameObject menus)
+	{
+		GameObject location = Child(menus, EditorWiring.Declare("Location", typeof(UIPanel), typeof(LocationPresenter), typeof(LocationView)));
+		LocationView locationView = location.GetComponent<LocationView>();
+		locationView.m_currentLocationView = Child(location, EditorWiring.Declare("CurrentLocation", typeof(CurrentLocationPresenter), typeof(CurrentLocationView))).GetComponent<CurrentLocationView>();
+		locationView.m_gpsFindLocationButtonView = Child(location, EditorWiring.Declare("GPS", typeof(GPSFindLocationButtonPresenter), typeof(GPSFindLocationButtonView))).GetComponent<GPSFindLocationButtonView>();
+		locationView.m_guessLocationButtonView = Child(location, EditorWiring.Declare("Guess", typeof(GuessLocationButtonPresenter), typeof(GuessLocationButtonView))).GetComponent<GuessLocationButtonView>();
+		// one failed alert for the screen and both its buttons
+		FindLocationFailedAlertPresenter failed = Child(location, EditorWiring.Declare("FindLocationFailedAlert", typeof(FindLocationFailedAlertPresenter))).GetComponent<FindLocationFailedAlertPresenter>();
+		location.GetComponent<LocationPresenter>().m_findLocationFailedAlertPresenter = failed;
+		locationView.m_gpsFindLocationButtonView.GetComponent<GPSFindLocationButtonPresenter>().m_findLocationFailedAlertPresenter = failed;
+		locationView.m_guessLocationButtonView.GetComponent<GuessLocationButtonPresenter>().m_findLocationFailedAlertPresenter = failed;
+
+		GameObject recents = Child(menus, EditorWiring.Declare("RecentLocations", typeof(UIPanel), typeof(RecentLocationsPresenter), typeof(RecentLocationsView)));
+		RecentLocationsListView recentsList = List<RecentLocationsListView, RecentLocationsListPresenter>(recents, "List");
+		recents.GetComponent<RecentLocationsPresenter>().m_listPresenter = recentsList.GetComponent<RecentLocationsListPresenter>();
+		recentsList.m_cellFactory = Factory<RecentLocationCellFactory, RecentLocationCellView>(recentsList, Cell<RecentLocationCellView, RecentLocationCellPresenter>(Prefabs(recents), "RecentLocationCell"));
+
+		Child(menus, EditorWiring.Declare("TransAccount", typeof(UIPanel), typeof(DLTransAccountPresenter), typeof(TransAccountView)));
+		Child(menus, EditorWiring.Declare("TransAccountImport", typeof(UIPanel), typeof(DLTransAccountImportPresenter), typeof(TransAccountImportView)));
+
+		GameObject about = Child(menus, EditorWiring.Declare("About", typeof(UIPanel), typeof(AboutPresenter), typeof(AboutView)));
+		about.GetComponent<AboutPresenter>().m_NoEmailPopup = Child(about, EditorWiring.Declare("NoEmailAlert", typeof(NoEmailAlertPresenter))).GetComponent<NoEmailAlertPresenter>();
+		Child(menus, EditorWiring.Declare("FreeMusicPlayer", typeof(UIPanel), typeof(FreeMusicPlayerPresenter), typeof(FreeMusicPlayerView)));
+		GameObject gameCredits = Child(menus, EditorWiring.Declare("GameCredits", typeof(UIPanel), typeof(GameCreditsPresenter), typeof(GameCreditsView)));
+		// the credits label rolls with its scroll animation
+		GameObject creditsLabel = Child(gameCredits, EditorWiring.Declare("CreditsLabel", typeof(LLLabelPlacement), typeof(ScrollTextAnimation)));
+		gameCredits.GetComponent<GameCreditsView>().m_creditsLabel = creditsLabel.GetComponent<LLLabelPlacement>();
+		gameCredits.GetComponent<GameCreditsView>().m_scrollTextAnimation = creditsLabel.GetComponent<ScrollTextAnimation>();
+
+		GameObject songCredits = Child(menus, EditorWiring.Declare("SongCreditsSelection", typeof(UIPanel), typeof(SongCreditsSelectionPresenter), typeof(SongCreditsSelectionView)));
+		SongCreditsSelectionListView songsList = List<SongCreditsSelectionListView, SongCreditsSelectionListPresenter>(songCredits, "List");
+		songCredits.GetComponent<SongCreditsSelectionView>().m_listView = songsList;
+		SongCreditsSelectionCellView songCell = Cell<SongCreditsSelectionCellView, SongCreditsSelectionCellPresenter>(Prefabs(songCredits), "SongCreditsCell");
+		SongThumbnailPresenter thumbnail = Thumbnail(songCell.gameObject);
+		songCell.m_albumThumbnail = thumbnail.GetComponent<ClippableMeshView>();
+		songCell.GetComponent<SongCreditsSelectionCellPresenter>().m_thumbnailPresenter = thumbnail;
+		songsList.m_cellFactory = Factory<SongCreditsSelectionCellFactory, SongCreditsSelectionCellView>(songsList, songCell);
+		Child(menus, EditorWiring.Declare("SongCredits", typeof(UIPanel), typeof(SongCreditsPresenter), typeof(SongCreditsView)));
 	}
 
 	static GameObject Child(GameObject parent, GameObject child)

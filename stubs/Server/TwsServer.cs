@@ -46,6 +46,15 @@ public class TwsServer
 		m_actions["getFreeStoreXML"] = m_store.GetFreeStoreXML;
 		m_actions["purchasePackXML"] = m_store.PurchasePackXML;
 		m_actions["getDownloadUrlXML"] = m_store.GetDownloadUrlXML;
+
+		LocationActions location = new LocationActions(dataDir, players);
+		m_actions["getLocationInfoXML"] = location.GetLocationInfoXML;
+		m_actions["getUserLocationXML"] = location.GetUserLocationXML;
+		m_actions["setUserLocationXML"] = location.SetUserLocationXML;
+
+		TransferActions transfer = new TransferActions(players);
+		m_actions["exportAccount"] = transfer.ExportAccount;
+		m_actions["importAccount"] = transfer.ImportAccount;
 	}
 
 	/// <summary>

@@ -60,6 +60,10 @@ public class TWAppServiceLoader : ServiceLoader
         {
             new FactoryServiceRegistration<LoadingIndicatorFacade, EtcAndroidLoadingIndicatorFacade>().SetServiceRegistration(this);
         }
+        else
+        {
+            new FactoryServiceRegistration<EmailService, PlaceholderEmailService>().SetServiceRegistration(this);
+        }
     }
 
     #endregion
