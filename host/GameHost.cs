@@ -355,7 +355,8 @@ public class GameHost
 			if (manager.CurrentPanel != null) sb.Append("[panel] ").Append(manager.CurrentPanel.name).Append('\n');
 		foreach (SpriteText label in Shown<SpriteText>())
 			if (!string.IsNullOrEmpty(label.Text) && !(label.name == "Text" && label.transform.parent.GetComponent<AutoSpriteControlBase>() != null))
-				sb.Append("  ").Append(label.name).Append(": ").Append(label.Text).Append('\n');
+				// a move board's beat text is named by its holder
+				sb.Append("  ").Append(label.transform.parent.GetComponent<DLBeatText>() != null ? label.transform.parent.name : label.name).Append(": ").Append(label.Text).Append('\n');
 		foreach (AutoSpriteControlBase control in Shown<AutoSpriteControlBase>())
 		{
 			if (control is UIProgressBar) sb.Append("  [meter ").Append(control.name).Append("] ").Append(Mathf.RoundToInt(((UIProgressBar)control).Value * 100f)).Append("%\n");
