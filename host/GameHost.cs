@@ -175,6 +175,7 @@ public class GameHost
 		EditorWiring.Declare("KickItUpButton", typeof(DLKickItUpButtonPresenter), typeof(DLKickItUpButtonView));
 		GameObject gamePlay = EditorWiring.Declare("GamePlay", typeof(DLGamePlayPresenter), typeof(DLGamePlayView), typeof(DLDataDrivenMoveViewFactory), typeof(SpritePool));
 		gamePlay.GetComponent<SpritePool>().m_prefabs = new[] { SpritePrefab() };
+		gamePlay.GetComponent<DLDataDrivenMoveViewFactory>().m_moveBoardPrefab = MoveBoardPrefab();
 		EditorWiring.Declare("PauseMenu", typeof(DLPauseMenuPresenter), typeof(DLPauseMenuView));
 		EditorWiring.Declare("ScoreTally", typeof(DLScoreTallyPresenter), typeof(DLScoreTallyView));
 		LLButtonPlacement pauseButton = Child(gamePlay, EditorWiring.Declare("PauseButton", typeof(LLButtonPlacement))).GetComponent<LLButtonPlacement>();
@@ -191,6 +192,31 @@ public class GameHost
 	static Animation Npc(DLParkingLotEnvController env, string name)
 	{
 		return Child(env.gameObject, EditorWiring.Declare(name, typeof(Animation))).GetComponent<Animation>();
+	}
+
+	// the move board: its presenter, grid, input area, and the texts of the move's name and countdown
+	static DLDataDrivenMoveView MoveBoardPrefab()
+	{
+		GameObject board = new GameObject("MoveBoard");
+		board.SetActive(false);
+		DLDataDrivenMoveView view = board.AddComponent<DLDataDrivenMoveView>();
+		board.AddComponent<DLDataDrivenMovePresenter>();
+		view.m_danceBoardGrid = board.AddComponent<DLDanceBoardGrid>();
+		view.m_gestureInputArea = Part<DLEZGestureInputAreaPlacement>(board, "GestureInputArea");
+		view.m_moveLabel = Part<DLBeatText>(board, "MoveLabel");
+		view.m_countdownLabel = Part<DLBeatText>(board, "CountdownLabel");
+		view.m_moveLabel.m_staticText = view.m_moveLabel.gameObject.AddComponent<SpriteText>();
+		view.m_countdownLabel.m_staticText = view.m_countdownLabel.gameObject.AddComponent<SpriteText>();
+		return view;
+	}
+
+	// a child of a prefab carrying that component, linked by hand
+	static T Part<T>(GameObject prefab, string name) where T : Component
+	{
+		GameObject part = new GameObject(name);
+		T res = part.AddComponent<T>();
+		part.transform.parent = prefab.transform;
+		return res;
 	}
 
 	// the blank sprite of the taps, the swipes' arrows and the rings: a unit quad
@@ -355,8 +381,7 @@ public class GameHost
 			if (manager.CurrentPanel != null) sb.Append("[panel] ").Append(manager.CurrentPanel.name).Append('\n');
 		foreach (SpriteText label in Shown<SpriteText>())
 			if (!string.IsNullOrEmpty(label.Text) && !(label.name == "Text" && label.transform.parent.GetComponent<AutoSpriteControlBase>() != null))
-				// a move board's beat text is named by its holder
-				sb.Append("  ").Append(label.transform.parent.GetComponent<DLBeatText>() != null ? label.transform.parent.name : label.name).Append(": ").Append(label.Text).Append('\n');
+				sb.Append("  ").Append(label.name).Append(": ").Append(label.Text).Append('\n');
 		foreach (AutoSpriteControlBase control in Shown<AutoSpriteControlBase>())
 		{
 			if (control is UIProgressBar) sb.Append("  [meter ").Append(control.name).Append("] ").Append(Mathf.RoundToInt(((UIProgressBar)control).Value * 100f)).Append("%\n");

@@ -1,8 +1,9 @@
 using UnityEngine;
 
 /**
- * A move board made from a move definition: a gesture view per gesture (named after the move and the
- * gesture's number) laid out on the grid, the move's name, its countdown, and the input area over it.
+ * A move board (with its presenter, a DLDataDrivenMovePresenter): the move's name, its countdown, the input
+ * area over it, and a gesture view per gesture of its move definition (named after the move and the
+ * gesture's number), laid out on its grid.
  */
 public class DLDataDrivenMoveView : ActivatableView, DLMoveView {
     public DLEZGestureInputAreaPlacement m_gestureInputArea;

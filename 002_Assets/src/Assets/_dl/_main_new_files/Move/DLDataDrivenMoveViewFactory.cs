@@ -2,10 +2,11 @@ using System.Collections.Generic;
 using UnityEngine;
 
 /**
- * Makes the move boards of the song's move definitions, as children of its object, their sprites
- * from the sprite pool. A deleted board is destroyed: none are kept for reuse.
+ * Makes the move boards of the song's move definitions from the board prefab, as children of its object,
+ * their sprites from the sprite pool. A deleted board is destroyed: none are kept for reuse.
  */
 public class DLDataDrivenMoveViewFactory : MonoBehaviour, DLMoveViewFactory {
+    public DLDataDrivenMoveView m_moveBoardPrefab;
     public SpritePool m_spritePool;
 
     private Dictionary<string, DLDataDrivenMoveDTO> m_moves = new Dictionary<string, DLDataDrivenMoveDTO>();
@@ -22,10 +23,10 @@ public class DLDataDrivenMoveViewFactory : MonoBehaviour, DLMoveViewFactory {
         if (!m_moves.TryGetValue(moveId, out move)) {
             return null;
         }
-        GameObject board = new GameObject(moveId);
-        board.transform.parent = transform;
-        DLDataDrivenMoveView view = board.AddComponent<DLDataDrivenMoveView>();
-        board.AddComponent<DLDataDrivenMovePresenter>();
+        DLDataDrivenMoveView view = (DLDataDrivenMoveView)Instantiate(m_moveBoardPrefab);
+        view.name = moveId;
+        view.transform.parent = transform;
+        view.gameObject.SetActive(true);
         view.ConfigureWith(move, m_spritePool);
         return view;
     }
