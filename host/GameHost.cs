@@ -133,6 +133,7 @@ public class GameHost
 			Child(menus, EditorWiring.Declare("ReferAFriend", typeof(UIPanel), typeof(ReferAFriendPresenter), typeof(ReferAFriendView)));
 			Child(menus, StorePanel());
 			Child(menus, PackDetailsPanel());
+			DeclareOptionsScreens(menus);
 			DeclareResultsAndHighScores(menus);
 			// the screens show and hide the nav bar's home and back buttons
 			foreach (SongMgmtScreenViewBase view in menus.GetComponentsInChildren<SongMgmtScreenViewBase>(true))
@@ -177,6 +178,7 @@ public class GameHost
 		EditorWiring.Declare("KickItUpButton", typeof(DLKickItUpButtonPresenter), typeof(DLKickItUpButtonView));
 		GameObject gamePlay = EditorWiring.Declare("GamePlay", typeof(DLGamePlayPresenter), typeof(DLGamePlayView), typeof(DLDataDrivenMoveViewFactory), typeof(SpritePool));
 		gamePlay.GetComponent<SpritePool>().m_prefabs = new[] { SpritePrefab() };
+		gamePlay.GetComponent<DLDataDrivenMoveViewFactory>().m_moveBoardPrefab = MoveBoardPrefab();
 		EditorWiring.Declare("PauseMenu", typeof(DLPauseMenuPresenter), typeof(DLPauseMenuView));
 		EditorWiring.Declare("ScoreTally", typeof(DLScoreTallyPresenter), typeof(DLScoreTallyView));
 		LLButtonPlacement pauseButton = Child(gamePlay, EditorWiring.Declare("PauseButton", typeof(LLButtonPlacement))).GetComponent<LLButtonPlacement>();
@@ -193,6 +195,31 @@ public class GameHost
 	static Animation Npc(DLParkingLotEnvController env, string name)
 	{
 		return Child(env.gameObject, EditorWiring.Declare(name, typeof(Animation))).GetComponent<Animation>();
+	}
+
+	// the move board: its presenter, grid, input area, and the texts of the move's name and countdown
+	static DLDataDrivenMoveView MoveBoardPrefab()
+	{
+		GameObject board = new GameObject("MoveBoard");
+		board.SetActive(false);
+		DLDataDrivenMoveView view = board.AddComponent<DLDataDrivenMoveView>();
+		board.AddComponent<DLDataDrivenMovePresenter>();
+		view.m_danceBoardGrid = board.AddComponent<DLDanceBoardGrid>();
+		view.m_gestureInputArea = Part<DLEZGestureInputAreaPlacement>(board, "GestureInputArea");
+		view.m_moveLabel = Part<DLBeatText>(board, "MoveLabel");
+		view.m_countdownLabel = Part<DLBeatText>(board, "CountdownLabel");
+		view.m_moveLabel.m_staticText = view.m_moveLabel.gameObject.AddComponent<SpriteText>();
+		view.m_countdownLabel.m_staticText = view.m_countdownLabel.gameObject.AddComponent<SpriteText>();
+		return view;
+	}
+
+	// a child of a prefab carrying that component, linked by hand
+	static T Part<T>(GameObject prefab, string name) where T : Component
+	{
+		GameObject part = new GameObject(name);
+		T res = part.AddComponent<T>();
+		part.transform.parent = prefab.transform;
+		return res;
 	}
 
 	// the blank sprite of the taps, the swipes' arrows and the rings: a unit quad
@@ -493,6 +520,51 @@ public class GameHost
 		T[] res = new T[names.Length];
 		for (int i = 0; i < names.Length; i++) res[i] = Child(parent, EditorWiring.Declare(names[i], typeof(T))).GetComponent<T>();
 		return res;
+	}
+
+	/// <summary>
+	/// The screens the options lead to: location and recent locations, transfer account (export,
+	/// import), About and its credits, free music player and no-e-mail popup.
+	/// </summary>
+	static void DeclareOptionsScreens(GameObject menus)
+	{
+		GameObject location = Child(menus, EditorWiring.Declare("Location", typeof(UIPanel), typeof(LocationPresenter), typeof(LocationView)));
+		LocationView locationView = location.GetComponent<LocationView>();
+		locationView.m_currentLocationView = Child(location, EditorWiring.Declare("CurrentLocation", typeof(CurrentLocationPresenter), typeof(CurrentLocationView))).GetComponent<CurrentLocationView>();
+		locationView.m_gpsFindLocationButtonView = Child(location, EditorWiring.Declare("GPS", typeof(GPSFindLocationButtonPresenter), typeof(GPSFindLocationButtonView))).GetComponent<GPSFindLocationButtonView>();
+		locationView.m_guessLocationButtonView = Child(location, EditorWiring.Declare("Guess", typeof(GuessLocationButtonPresenter), typeof(GuessLocationButtonView))).GetComponent<GuessLocationButtonView>();
+		// one failed alert for the screen and both its buttons
+		FindLocationFailedAlertPresenter failed = Child(location, EditorWiring.Declare("FindLocationFailedAlert", typeof(FindLocationFailedAlertPresenter))).GetComponent<FindLocationFailedAlertPresenter>();
+		location.GetComponent<LocationPresenter>().m_findLocationFailedAlertPresenter = failed;
+		locationView.m_gpsFindLocationButtonView.GetComponent<GPSFindLocationButtonPresenter>().m_findLocationFailedAlertPresenter = failed;
+		locationView.m_guessLocationButtonView.GetComponent<GuessLocationButtonPresenter>().m_findLocationFailedAlertPresenter = failed;
+
+		GameObject recents = Child(menus, EditorWiring.Declare("RecentLocations", typeof(UIPanel), typeof(RecentLocationsPresenter), typeof(RecentLocationsView)));
+		RecentLocationsListView recentsList = List<RecentLocationsListView, RecentLocationsListPresenter>(recents, "List");
+		recents.GetComponent<RecentLocationsPresenter>().m_listPresenter = recentsList.GetComponent<RecentLocationsListPresenter>();
+		recentsList.m_cellFactory = Factory<RecentLocationCellFactory, RecentLocationCellView>(recentsList, Cell<RecentLocationCellView, RecentLocationCellPresenter>(Prefabs(recents), "RecentLocationCell"));
+
+		Child(menus, EditorWiring.Declare("TransAccount", typeof(UIPanel), typeof(DLTransAccountPresenter), typeof(TransAccountView)));
+		Child(menus, EditorWiring.Declare("TransAccountImport", typeof(UIPanel), typeof(DLTransAccountImportPresenter), typeof(TransAccountImportView)));
+
+		GameObject about = Child(menus, EditorWiring.Declare("About", typeof(UIPanel), typeof(AboutPresenter), typeof(AboutView)));
+		about.GetComponent<AboutPresenter>().m_NoEmailPopup = Child(about, EditorWiring.Declare("NoEmailAlert", typeof(NoEmailAlertPresenter))).GetComponent<NoEmailAlertPresenter>();
+		Child(menus, EditorWiring.Declare("FreeMusicPlayer", typeof(UIPanel), typeof(FreeMusicPlayerPresenter), typeof(FreeMusicPlayerView)));
+		GameObject gameCredits = Child(menus, EditorWiring.Declare("GameCredits", typeof(UIPanel), typeof(GameCreditsPresenter), typeof(GameCreditsView)));
+		// the credits label rolls with its scroll animation
+		GameObject creditsLabel = Child(gameCredits, EditorWiring.Declare("CreditsLabel", typeof(LLLabelPlacement), typeof(ScrollTextAnimation)));
+		gameCredits.GetComponent<GameCreditsView>().m_creditsLabel = creditsLabel.GetComponent<LLLabelPlacement>();
+		gameCredits.GetComponent<GameCreditsView>().m_scrollTextAnimation = creditsLabel.GetComponent<ScrollTextAnimation>();
+
+		GameObject songCredits = Child(menus, EditorWiring.Declare("SongCreditsSelection", typeof(UIPanel), typeof(SongCreditsSelectionPresenter), typeof(SongCreditsSelectionView)));
+		SongCreditsSelectionListView songsList = List<SongCreditsSelectionListView, SongCreditsSelectionListPresenter>(songCredits, "List");
+		songCredits.GetComponent<SongCreditsSelectionView>().m_listView = songsList;
+		SongCreditsSelectionCellView songCell = Cell<SongCreditsSelectionCellView, SongCreditsSelectionCellPresenter>(Prefabs(songCredits), "SongCreditsCell");
+		SongThumbnailPresenter thumbnail = Thumbnail(songCell.gameObject);
+		songCell.m_albumThumbnail = thumbnail.GetComponent<ClippableMeshView>();
+		songCell.GetComponent<SongCreditsSelectionCellPresenter>().m_thumbnailPresenter = thumbnail;
+		songsList.m_cellFactory = Factory<SongCreditsSelectionCellFactory, SongCreditsSelectionCellView>(songsList, songCell);
+		Child(menus, EditorWiring.Declare("SongCredits", typeof(UIPanel), typeof(SongCreditsPresenter), typeof(SongCreditsView)));
 	}
 
 	static GameObject Child(GameObject parent, GameObject child)

@@ -1,7 +1,8 @@
 // Stand-in for the TWS game server: each player's best score per song and chart, ranked per region
-// of the player's saved location, as ScoreSubmissionRequest and GetLeaderBoardRequest parse it.
-// A region's list holds the scores of the players of that region (global: all), best first, the
-// earlier of two equal scores first; rank 1 is its first.
+// of the player's saved location (its place, as LocationActions finds it), as ScoreSubmissionRequest
+// and GetLeaderBoardRequest parse it. A region's list holds the scores of the players of that region
+// (global: all; country: of the same country; region: of the same country and region; city: of the
+// same place), best first, the earlier of two equal scores first; rank 1 is its first.
 //   setScoreXML (uuid, song_id, chart, score) keeps the score if it beats the player's best, then
 //     answers the player's rank and best in each region: <results><global name="World"><rank>R</rank>
 //     <score>S</score></global><country name=".."/><region name=".."/><city name=".."/></results>
@@ -27,11 +28,13 @@ public class ScoreActions
 	}
 
 	private TwsPlayers m_players;
+	private LocationActions m_locations;
 	private Dictionary<string, List<Score>> m_scores = new Dictionary<string, List<Score>>();
 
-	public ScoreActions(TwsPlayers players)
+	public ScoreActions(TwsPlayers players, LocationActions locations)
 	{
 		m_players = players;
+		m_locations = locations;
 	}
 
 	public string SetScoreXML(TwsRequest req)
@@ -51,19 +54,26 @@ public class ScoreActions
 			best.Date = DateTime.Now;
 		}
 
-		TwsPlayer player = m_players.Get(uuid);
-		XElement results = new XElement("results",
-			RankElement("global", "World", Ranked(scores, player, "global"), best),
-			RankElement("country", player.Country, Ranked(scores, player, "country"), best),
-			RankElement("region", player.Region, Ranked(scores, player, "region"), best),
-			RankElement("city", player.City, Ranked(scores, player, "city"), best));
+		XElement place = m_locations.PlaceOf(m_players.Get(uuid));
+		XElement results = new XElement("results");
+		foreach (string regionType in new string[] { "global", "country", "region", "city" }) {
+			XElement elem = new XElement(regionType,
+				new XElement("rank", Ranked(scores, place, regionType).IndexOf(best) + 1),
+				new XElement("score", best.Points));
+			if (regionType == "global") {
+				elem.Add(new XAttribute("name", "World"));
+			} else if (place != null) {
+				elem.Add(new XAttribute("name", (string)place.Attribute(regionType)));
+			}
+			results.Add(elem);
+		}
 		return TwsXml.Response(results);
 	}
 
 	public string GetScoresXML(TwsRequest req)
 	{
 		string uuid = req.Get("uuid") ?? "";
-		List<Score> ranked = Ranked(ScoresOf(req), m_players.Get(uuid), req.Get("locale") ?? "global");
+		List<Score> ranked = Ranked(ScoresOf(req), m_locations.PlaceOf(m_players.Get(uuid)), req.Get("locale") ?? "global");
 		int limit = ParseInt(req.Get("limit"), PAGE);
 		int first = 0;
 		if (req.Get("top") != "true") {
@@ -94,41 +104,35 @@ public class ScoreActions
 	}
 
 	/// <summary>
-	/// The scores of the player's region of that type, best first; none when the player has no location.
+	/// The scores of the players of the place's region of that type, best first; none but global
+	/// without a place.
 	/// </summary>
-	private List<Score> Ranked(List<Score> scores, TwsPlayer player, string regionType)
+	private List<Score> Ranked(List<Score> scores, XElement place, string regionType)
 	{
 		List<Score> ranked = new List<Score>();
-		if (regionType == "global" || player.Country != null) {
-			foreach (Score s in scores) {
-				if (SameRegion(m_players.Get(s.Uuid), player, regionType)) {
-					ranked.Add(s);
-				}
+		foreach (Score s in scores) {
+			if (regionType == "global" || place != null && SameRegion(m_locations.PlaceOf(m_players.Get(s.Uuid)), place, regionType)) {
+				ranked.Add(s);
 			}
 		}
 		ranked.Sort((a, b) => a.Points != b.Points ? b.Points.CompareTo(a.Points) : a.Date.CompareTo(b.Date));
 		return ranked;
 	}
 
-	private static bool SameRegion(TwsPlayer a, TwsPlayer b, string regionType)
+	private static bool SameRegion(XElement a, XElement b, string regionType)
 	{
-		switch (regionType) {
-			case "global": return true;
-			case "country": return a.Country == b.Country;
-			case "region": return a.Country == b.Country && a.Region == b.Region;
-			default: return a.Country == b.Country && a.Region == b.Region && a.City == b.City;
+		if (a == null) {
+			return false;
 		}
-	}
-
-	private static XElement RankElement(string regionType, string name, List<Score> ranked, Score best)
-	{
-		XElement elem = new XElement(regionType,
-			new XElement("rank", ranked.IndexOf(best) + 1),
-			new XElement("score", best.Points));
-		if (name != null) {
-			elem.Add(new XAttribute("name", name));
+		foreach (string attr in new string[] { "country", "region", "city" }) {
+			if ((string)a.Attribute(attr) != (string)b.Attribute(attr)) {
+				return false;
+			}
+			if (attr == regionType) {
+				return true;
+			}
 		}
-		return elem;
+		return true;
 	}
 
 	private static int ParseInt(string s, int defaultValue)

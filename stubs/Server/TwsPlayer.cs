@@ -10,6 +10,8 @@ public class TwsPlayer
 	private int m_dayIndex;
 	private HashSet<string> m_referredFriends = new HashSet<string>();
 	private HashSet<string> m_ownedPacks = new HashSet<string>();
+	private double m_latitude;
+	private double m_longitude;
 
 	public TwsPlayer(int goldNotes, int silverStars)
 	{
@@ -68,10 +70,19 @@ public class TwsPlayer
 	/// </summary>
 	public string Handle { get; set; }
 
+
 	/// <summary>
-	/// The saved location's country, region and city; null when none is saved.
+	/// The player's saved location, 0,0 when none.
 	/// </summary>
-	public string Country { get; set; }
-	public string Region { get; set; }
-	public string City { get; set; }
+	public double Latitude
+	{
+		get{ return m_latitude; }
+		set{ m_latitude = value; }
+	}
+
+	public double Longitude
+	{
+		get{ return m_longitude; }
+		set{ m_longitude = value; }
+	}
 }

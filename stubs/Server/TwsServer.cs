@@ -47,13 +47,22 @@ public class TwsServer
 		m_actions["purchasePackXML"] = m_store.PurchasePackXML;
 		m_actions["getDownloadUrlXML"] = m_store.GetDownloadUrlXML;
 
+		LocationActions location = new LocationActions(dataDir, players);
+		m_actions["getLocationInfoXML"] = location.GetLocationInfoXML;
+		m_actions["getUserLocationXML"] = location.GetUserLocationXML;
+		m_actions["setUserLocationXML"] = location.SetUserLocationXML;
+
+		TransferActions transfer = new TransferActions(players);
+		m_actions["exportAccount"] = transfer.ExportAccount;
+		m_actions["importAccount"] = transfer.ImportAccount;
+
 		HandleActions handles = new HandleActions(players);
 		m_actions["getHandle"] = handles.GetHandle;
 		m_actions["setHandle"] = handles.SetHandle;
 		m_actions["checkHandle"] = handles.CheckHandle;
 		m_actions["suggestHandles"] = handles.SuggestHandles;
 
-		ScoreActions scores = new ScoreActions(players);
+		ScoreActions scores = new ScoreActions(players, location);
 		m_actions["setScoreXML"] = scores.SetScoreXML;
 		m_actions["getScoresXML"] = scores.GetScoresXML;
 	}
