@@ -25,7 +25,7 @@ public class GameHost
 
 	/// <summary>
 	/// The prefabs the game loads from Resources, as blank placeholders: the avatar's built-in outfit
-	/// items (a bottom, top and footwear for each body).
+	/// items (a bottom, top and footwear for each body); and the closet items' blank bundles.
 	/// </summary>
 	public static void RegisterPrefabs()
 	{
@@ -37,6 +37,7 @@ public class GameHost
 			prefab.AddComponent<TTMonoAvatarItemAsset>().m_itemType = itemTypes[i];
 			Resources.Register("Avatars/Items/" + (i + 1), prefab);
 		}
+		AvatarScreens.RegisterItemBundles();
 	}
 
 	/// <summary>Loads scene 0, as Unity does at launch, and runs until the first screen is up.</summary>
@@ -111,6 +112,8 @@ public class GameHost
 			GameObject menus = EditorWiring.Declare("ScreenMenuManager", typeof(ScreenMenuManager));
 			Child(menus, EditorWiring.Declare("MainMenu", typeof(UIPanel), typeof(DLMainMenuPresenter), typeof(DLMainMenuView)));
 			Child(menus, EditorWiring.Declare("Options", typeof(UIPanel), typeof(DLOptionsPresenter), typeof(DLOptionsView)));
+			AvatarScreens.DeclareCloset(menus);
+			AvatarScreens.DeclareCustomization(menus);
 			// the screens show and hide the nav bar's home and back buttons
 			foreach (SongMgmtScreenViewBase view in menus.GetComponentsInChildren<SongMgmtScreenViewBase>(true))
 			{

@@ -1,5 +1,6 @@
 // Stand-in for the TWS game server: what it keeps in memory for one uuid.
 using System;
+using System.Collections.Generic;
 
 public class TwsPlayer
 {
@@ -7,6 +8,7 @@ public class TwsPlayer
 	private int m_silverStars;
 	private DateTime m_lastVisited = DateTime.MinValue;
 	private int m_dayIndex;
+	private HashSet<string> m_avatarPacks = new HashSet<string>();
 
 	public TwsPlayer(int goldNotes, int silverStars)
 	{
@@ -42,5 +44,13 @@ public class TwsPlayer
 	{
 		get{ return m_dayIndex; }
 		set{ m_dayIndex = value; }
+	}
+
+	/// <summary>
+	/// The ids of the avatar packs bought.
+	/// </summary>
+	public HashSet<string> AvatarPacks
+	{
+		get{ return m_avatarPacks; }
 	}
 }

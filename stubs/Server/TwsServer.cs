@@ -34,6 +34,12 @@ public class TwsServer
 
 		AdActions ads = new AdActions(dataDir);
 		m_actions["getAdsXML"] = ads.GetAdsXML;
+
+		AvatarActions avatar = new AvatarActions(m_url, dataDir, players);
+		m_actions["getAvatarStore"] = avatar.GetAvatarStore;
+		m_actions["purchaseAvatarPack"] = avatar.PurchaseAvatarPack;
+		m_actions["getAvatarThumbnail"] = avatar.GetAvatarThumbnail;
+		m_actions["getAvatarBundle"] = avatar.GetAvatarBundle;
 	}
 
 	/// <summary>

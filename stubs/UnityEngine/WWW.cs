@@ -96,7 +96,7 @@ namespace UnityEngine
 			get
 			{
 				AssetBundle bundle = new AssetBundle();
-				bundle.mainAsset = new TextAsset(bytes);
+				bundle.mainAsset = AssetBundle.Build != null ? AssetBundle.Build(bytes) : new TextAsset(bytes);
 				return bundle;
 			}
 		}

@@ -35,4 +35,12 @@ public static class CyneVikUtils
 		}
 		return components.ToArray();
 	}
+
+	/// <summary>
+	/// The first component that is T (an interface) on the transform's GameObject or its children.
+	/// </summary>
+	public static T GetComponentInChildren<T>(Transform transform) where T : class
+	{
+		return transform.GetComponentInChildren(typeof(T)) as T;
+	}
 }

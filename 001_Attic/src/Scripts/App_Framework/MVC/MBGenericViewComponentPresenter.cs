@@ -37,10 +37,11 @@ public abstract class MBGenericViewComponentPresenter<ModelType, ViewType> : MBP
 	}
 
 	/// <summary>
-	/// Binds to the model and goes: owners Reset before and Unbind after.
+	/// Binds to the model and goes, with its view found: owners Reset before and Unbind after.
 	/// </summary>
 	public virtual void GoWith(ModelType model)
 	{
+		m_view = View;
 		Model = model;
 		Bind();
 		Go();

@@ -42,7 +42,7 @@ public class CyneVikPocoClosetModel : CyneVikClosetModel, Model {
 		foreach(CyneVikItem item in m_avatarModel.Outfit) {
 			CyneVikClosetItemModel itemModel = GetItem(item.ItemId);
 			if (itemModel == null || !itemModel.IsOwned) {
-				itemTypes.Add(itemModel.ItemType);
+				itemTypes.Add(item.ItemType);
 			}
 		}
 		if (itemTypes.Count > 0) {

@@ -1,0 +1,3 @@
+public interface CyneVikCustPresenter {
+	void InitWith(CyneVikModel model);
+}

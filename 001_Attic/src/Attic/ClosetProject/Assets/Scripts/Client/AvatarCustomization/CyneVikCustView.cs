@@ -1,0 +1,3 @@
+public interface CyneVikCustView : View {
+	CyneVikCustPresenter CustomizationPresenter { get; }
+}

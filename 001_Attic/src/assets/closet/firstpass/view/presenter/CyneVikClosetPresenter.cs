@@ -1,0 +1,4 @@
+public interface CyneVikClosetPresenter : Presenter
+{
+    void InitWith(CyneVikClosetModel model);
+}

@@ -1,0 +1,7 @@
+/// <summary>
+/// Asks the player to confirm buying the selected item.
+/// </summary>
+public interface CyneVikClosetPurchaseConfirmationPresenter
+{
+    void OpenWith(CyneVikClosetSelectedItemModel model);
+}

@@ -1,0 +1,3 @@
+public interface CyneVikClosetItemPresenter : GenericPresenter<CyneVikClosetItemModel, CyneVikClosetItemView>
+{
+}

@@ -1,0 +1,6 @@
+public interface CyneVikClosetItemView : View
+{
+	TTUITexture Thumbnail { get; }
+
+	TTUIClickable WearButton { get; }
+}
