@@ -1,4 +1,3 @@
-using System;
 using System.Collections;
 using System.Linq;
 using UnityEngine;
@@ -6,23 +5,13 @@ using Xunit;
 
 // The closet ("Gear") through the host, over the server stand-in's avatar items
 // (stubs/Server/data/avatar_packs.xml). A new player has 15 gold notes and 5 silver stars.
-public class AvatarClosetTests : IDisposable
+public class AvatarClosetTests : HostTest
 {
-	TwsServer m_server;
-	GameHost m_host;
-
-	public AvatarClosetTests()
+	// Gear: the player info bar's first showing tells a new player of the 10 gold notes won; OK closes it
+	void OpenCloset()
 	{
-		string dir = TestSetup.NewRunFolder();
-		m_server = TestSetup.StartServer();
-		m_host = new GameHost(m_server.Url, dir);
-		m_host.Start();
-	}
-
-	public void Dispose()
-	{
-		PlayerLoop.Stop();
-		m_server.Stop();
+		Assert.Contains("m_messageLabel: Welcome to Dance Legends! You won 10 Gold Notes.", m_host.Command("tap m_clothesButton"));
+		m_host.Command("tap m_cancelButton");
 	}
 
 	static CyneVikClosetModel Closet
@@ -38,7 +27,7 @@ public class AvatarClosetTests : IDisposable
 	[Fact]
 	public void BuyingATriedOnItemTakesItsPriceInGoldNotesAndTheAvatarKeepsWearingIt()
 	{
-		m_host.Command("tap m_clothesButton");
+		OpenCloset();
 		// the Tops tab: Green Hoodie, 10 coins
 		string screen = m_host.Command("tap WearButton1");
 		Assert.Contains("ItemName: Green Hoodie", screen);
@@ -64,7 +53,7 @@ public class AvatarClosetTests : IDisposable
 	[Fact]
 	public void TheStoreMapsItemTypesCurrenciesAndGendersAndSkipsOtherTypes()
 	{
-		m_host.Command("tap m_clothesButton");
+		OpenCloset();
 
 		CyneVikClosetItemModel hoodie = Closet.GetItem(101);
 		Assert.Equal(DLAvatarItemTypes.TOP, hoodie.ItemType);
@@ -92,7 +81,7 @@ public class AvatarClosetTests : IDisposable
 	[Fact]
 	public void BuyingChecksTheBalanceOfTheItemsCurrencyAndTheServerRefusesAShortOne()
 	{
-		m_host.Command("tap m_clothesButton");
+		OpenCloset();
 		// Leather Jacket: 50 coins, over the 15 gold notes
 		m_host.Command("tap WearButton2");
 		string screen = m_host.Command("tap BuyButton");
@@ -123,7 +112,7 @@ public class AvatarClosetTests : IDisposable
 	[Fact]
 	public void AWornItemReplacesTheOneOfItsTypeAndLeavingTakesOffTheUnownedOnes()
 	{
-		m_host.Command("tap m_clothesButton");
+		OpenCloset();
 		m_host.Command("tap WearButton1");
 		Assert.Contains("ItemName: Leather Jacket", m_host.Command("tap WearButton2"));
 		Assert.Equal(102, Avatar.GetOutfitItem(DLAvatarItemTypes.TOP).ItemId);

@@ -1,28 +1,9 @@
-using System;
 using UnityEngine;
 using Xunit;
 
 // Options → Avatar through the host: the five options over the avatar model's configuration.
-public class AvatarCustomizationTests : IDisposable
+public class AvatarCustomizationTests : HostTest
 {
-	string m_dir;
-	TwsServer m_server;
-	GameHost m_host;
-
-	public AvatarCustomizationTests()
-	{
-		m_dir = TestSetup.NewRunFolder();
-		m_server = TestSetup.StartServer();
-		m_host = new GameHost(m_server.Url, m_dir);
-		m_host.Start();
-	}
-
-	public void Dispose()
-	{
-		PlayerLoop.Stop();
-		m_server.Stop();
-	}
-
 	[Fact]
 	public void TheBodyGivesTheHeadChoicesAndTheHeadTheHairChoicesAndTheChoiceStaysForTheNextStart()
 	{
@@ -51,7 +32,7 @@ public class AvatarCustomizationTests : IDisposable
 		Assert.Equal(new CyneVikHairType("femalehairb"), config.HairType);
 
 		PlayerLoop.Stop();
-		GameHost next = new GameHost(m_server.Url, m_dir);
+		GameHost next = new GameHost(m_server.Url, Application.RunFolder);
 		next.Start();
 		next.Command("tap m_optionsButton");
 		screen = next.Command("tap m_avatarButton");

@@ -1,25 +1,7 @@
-using System;
 using Xunit;
 
-public class StartTests : IDisposable
+public class StartTests : HostTest
 {
-	TwsServer m_server;
-	GameHost m_host;
-
-	public StartTests()
-	{
-		string dir = TestSetup.NewRunFolder();
-		m_server = TestSetup.StartServer();
-		m_host = new GameHost(m_server.Url, dir);
-		m_host.Start();
-	}
-
-	public void Dispose()
-	{
-		UnityEngine.PlayerLoop.Stop();
-		m_server.Stop();
-	}
-
 	[Fact]
 	public void TheGameStartsOnTheMainMenuWithTheBalancesFromTheServerAndTheDailyBonus()
 	{
@@ -30,8 +12,8 @@ public class StartTests : IDisposable
 		// a new account's first visit of the day: the server says day 1 was earned (5 and 5 on the
 		// starting 10 and 0) and its popup opens
 		Assert.Contains("m_TodaysRewardLabel: Today's Reward = 5", screen);
-		Assert.Contains("m_myGoldNotesQtyLabel: 15", screen);
-		Assert.Contains("m_qtyLabel: 5", screen);
+		Assert.Equal(15, ServiceLocator.Get.GetService<MyGoldNotesModel>().Qty);
+		Assert.Equal(5, ServiceLocator.Get.GetService<MySilverStarsModel>().Qty);
 	}
 
 	[Fact]

@@ -37,7 +37,7 @@ public abstract class MBGenericViewComponentPresenter<ModelType, ViewType> : MBP
 	}
 
 	/// <summary>
-	/// Binds to the model and goes, with its view found: owners Reset before and Unbind after.
+	/// Binds to the model and goes: owners Unbind after.
 	/// </summary>
 	public virtual void GoWith(ModelType model)
 	{
