@@ -8,6 +8,8 @@ public class TwsPlayer
 	private int m_silverStars;
 	private DateTime m_lastVisited = DateTime.MinValue;
 	private int m_dayIndex;
+	private HashSet<string> m_referredFriends = new HashSet<string>();
+	private HashSet<string> m_ownedPacks = new HashSet<string>();
 	private HashSet<string> m_avatarPacks = new HashSet<string>();
 
 	public TwsPlayer(int goldNotes, int silverStars)
@@ -44,6 +46,22 @@ public class TwsPlayer
 	{
 		get{ return m_dayIndex; }
 		set{ m_dayIndex = value; }
+	}
+
+	/// <summary>
+	/// The e-mails of the friends referred (refer_friend), lower case.
+	/// </summary>
+	public HashSet<string> ReferredFriends
+	{
+		get{ return m_referredFriends; }
+	}
+
+	/// <summary>
+	/// The ids of the song packs bought.
+	/// </summary>
+	public HashSet<string> OwnedPacks
+	{
+		get{ return m_ownedPacks; }
 	}
 
 	/// <summary>
