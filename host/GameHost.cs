@@ -37,7 +37,13 @@ public class GameHost
 			prefab.AddComponent<TTMonoAvatarItemAsset>().m_itemType = itemTypes[i];
 			Resources.Register("Avatars/Items/" + (i + 1), prefab);
 		}
-		AvatarScreens.RegisterItemBundles();
+		// a closet item's bundle is a blank placeholder naming the item type it holds
+		AssetBundle.Build = delegate(byte[] bytes) {
+			GameObject item = new GameObject("bundle item");
+			item.SetActive(false);
+			item.AddComponent<TTMonoAvatarItemAsset>().m_itemType = System.Text.Encoding.UTF8.GetString(bytes);
+			return item;
+		};
 	}
 
 	/// <summary>Loads scene 0, as Unity does at launch, and runs until the first screen is up.</summary>
@@ -126,8 +132,8 @@ public class GameHost
 			Child(menus, EditorWiring.Declare("ReferAFriend", typeof(UIPanel), typeof(ReferAFriendPresenter), typeof(ReferAFriendView)));
 			Child(menus, StorePanel());
 			Child(menus, PackDetailsPanel());
-			AvatarScreens.DeclareCloset(menus);
-			AvatarScreens.DeclareCustomization(menus);
+			Child(menus, ClosetPanel());
+			Child(menus, CustomizationPanel());
 			// the screens show and hide the nav bar's home and back buttons
 			foreach (SongMgmtScreenViewBase view in menus.GetComponentsInChildren<SongMgmtScreenViewBase>(true))
 			{
@@ -233,6 +239,87 @@ public class GameHost
 		list.m_cellFactory = Factory<DLPackDetailsCellFactory, DLPackDetailsCellView>(list, cell);
 		panel.GetComponent<DLPackDetailsView>().m_listView = list;
 		return panel;
+	}
+
+	/// <summary>
+	/// The avatar closet ("Gear"): the item type tabs, the list of item columns (a column prefab of item
+	/// cells, whose wear button, thumbnail and price sit on the cell's background, hidden with it while
+	/// the cell is empty), the item worn for the tab's type with the purchase popups its presenter finds
+	/// under it, and the no-internet alert.
+	/// </summary>
+	static GameObject ClosetPanel()
+	{
+		GameObject panel = EditorWiring.Declare("AvatarCloset", typeof(UIPanel), typeof(DLAvatarClosetPresenter), typeof(DLAvatarClosetView));
+		DLAvatarClosetView view = panel.GetComponent<DLAvatarClosetView>();
+		string[] tabs = { "TopsTab", "PantsTab", "ShoesTab", "HatsTab" };
+		view.m_itemTypeTabs = new LLRadioButtonPlacement[tabs.Length];
+		for (int i = 0; i < tabs.Length; i++)
+		{
+			HostRadioButtonPlacement tab = Child(panel, EditorWiring.Declare(tabs[i], typeof(HostRadioButtonPlacement))).GetComponent<HostRadioButtonPlacement>();
+			tab.m_radioGroup = 1;
+			view.m_itemTypeTabs[i] = tab;
+		}
+		panel.GetComponent<DLAvatarClosetPresenter>().m_loadFailedNoInternetAlertPresenter = Popup<GenericNoInternetAlertPresenter>(panel);
+		GameObject closet = Child(panel, EditorWiring.Declare("Closet", typeof(CyneVikMonoClosetView)));
+		view.m_closetView = closet.GetComponent<CyneVikMonoClosetView>();
+
+		DLAvatarClosetColListView list = List<DLAvatarClosetColListView, CyneVikClosetListPresenter>(closet, "ItemList");
+		GameObject col = Child(Prefabs(panel), EditorWiring.Declare("ItemColumn", typeof(ContainerClippingUIListButton), typeof(DLAvatarClosetColView)));
+		DLAvatarClosetColView colView = col.GetComponent<DLAvatarClosetColView>();
+		colView.m_itemCells = new DLAvatarClosetItemCellView[3];
+		for (int i = 0; i < colView.m_itemCells.Length; i++)
+		{
+			DLAvatarClosetItemCellView cell = Child(col, EditorWiring.Declare("ItemCell", typeof(DLAvatarClosetItemCellView), typeof(DLAvatarClosetItemCellPresenter))).GetComponent<DLAvatarClosetItemCellView>();
+			cell.m_background = Child(cell.gameObject, EditorWiring.Declare("ItemBkg", typeof(PackedSprite))).GetComponent<PackedSprite>();
+			cell.m_wearButton = Button(cell.m_background.gameObject, "WearButton");
+			cell.m_thumbnailView = Child(cell.m_background.gameObject, EditorWiring.Declare("Thumbnail", typeof(ClippableMeshView))).GetComponent<ClippableMeshView>();
+			colView.m_itemCells[i] = cell;
+		}
+		list.m_colViewFactory = Child(list.gameObject, EditorWiring.Declare("ColumnFactory", typeof(DLAvatarClosetColViewFactory))).GetComponent<DLAvatarClosetColViewFactory>();
+		list.m_colViewFactory.m_prefabs = new DLAvatarClosetColView[] { colView };
+
+		GameObject selected = Child(closet, EditorWiring.Declare("SelectedItem", typeof(CyneVikEZClosetSelectedItemView), typeof(CyneVikMonoClosetSelectedItemPresenter)));
+		CyneVikEZClosetSelectedItemView selectedView = selected.GetComponent<CyneVikEZClosetSelectedItemView>();
+		selectedView.m_displayName = Child(selected, EditorWiring.Declare("ItemName", typeof(LLLabelPlacement))).GetComponent<LLLabelPlacement>();
+		selectedView.m_buyButton = Child(selected, EditorWiring.Declare("BuyButton", typeof(LLButtonPlacement))).GetComponent<LLButtonPlacement>();
+		selectedView.m_removeButton = Child(selected, EditorWiring.Declare("RemoveButton", typeof(LLButtonPlacement))).GetComponent<LLButtonPlacement>();
+		// each view is declared before its presenter, whose Awake hides it once both are up
+		CyneVikEZModalClosetPurchaseConfirmationView confirmation = Popup<CyneVikEZModalClosetPurchaseConfirmationView>(selected);
+		Popup<CyneVikModalClosetPurchaseConfirmationPresenter>(selected).m_viewPrefab = confirmation;
+		Popup<CyneVikClosetPurchaseCompletePresenter>(selected);
+		DLAvatarClosetPurchaseFailedInsufCoinsView insufCoins = Popup<DLAvatarClosetPurchaseFailedInsufCoinsView>(selected);
+		Popup<DLAvatarClosetPurchaseFailedInsufCoinsPresenter>(selected).m_viewPrefab = insufCoins;
+		CyneVikEZClosetPurchaseFailedInsufCredView insufCred = Popup<CyneVikEZClosetPurchaseFailedInsufCredView>(selected);
+		Popup<CyneVikClosetPurchaseFailedInsufCredPresenter>(selected).m_viewPrefab = insufCred;
+		return panel;
+	}
+
+	/// <summary>
+	/// Options → Avatar: its five options, each a label and a toggle button with a state for each of
+	/// the choices DLServiceLoader.RegisterAvatarModel sets up.
+	/// </summary>
+	static GameObject CustomizationPanel()
+	{
+		GameObject panel = EditorWiring.Declare("AvatarCustomization", typeof(UIPanel), typeof(DLCyneVikCustomizationPresenter), typeof(DLCyneVikCustomizationView),
+			typeof(CyneVikMonoCustPresenter), typeof(CyneVikMonoCustView));
+		CyneVikMonoCustPresenter presenter = panel.GetComponent<CyneVikMonoCustPresenter>();
+		presenter.m_bodyOptionsPresenter = AvatarOption<CyneVikCustBodyOptionsPresenter>(panel, "Body", 2);
+		presenter.m_skinOptionsPresenter = AvatarOption<CyneVikCustSkinOptionsPresenter>(panel, "Skin", 5);
+		presenter.m_headOptionsPresenter = AvatarOption<CyneVikCustHeadOptionsPresenter>(panel, "Head", 3);
+		presenter.m_hairOptionsPresenter = AvatarOption<CyneVikCustHairOptionsPresenter>(panel, "Hair", 3);
+		presenter.m_hairColorOptionsPresenter = AvatarOption<CyneVikCustHairColorOptionsPresenter>(panel, "HairColor", 4);
+		return panel;
+	}
+
+	static T AvatarOption<T>(GameObject panel, string name, int numChoices) where T : Component
+	{
+		GameObject option = Child(panel, EditorWiring.Declare(name + "Option", typeof(T), typeof(CyneVikCustEZToggleOptionsView)));
+		CyneVikCustEZToggleOptionsView view = option.GetComponent<CyneVikCustEZToggleOptionsView>();
+		view.m_label = Child(option, EditorWiring.Declare(name + "Label", typeof(LLLabelPlacement))).GetComponent<LLLabelPlacement>();
+		HostStateToggleButtonPlacement toggle = Child(option, EditorWiring.Declare(name + "Toggle", typeof(HostStateToggleButtonPlacement))).GetComponent<HostStateToggleButtonPlacement>();
+		toggle.m_stateCount = numChoices;
+		view.m_toggleButton = toggle;
+		return option.GetComponent<T>();
 	}
 
 	/// <summary>The purchase sequence with its popups, the balance alert with its pack and balance labels.</summary>

@@ -29,7 +29,7 @@ public class AvatarClosetTests : HostTest
 	{
 		OpenCloset();
 		// the Tops tab: Green Hoodie, 10 coins
-		string screen = m_host.Command("tap WearButton1");
+		string screen = m_host.Command("tap WearButton");
 		Assert.Contains("ItemName: Green Hoodie", screen);
 		Assert.Contains("[button BuyButton] 10", screen);
 
@@ -83,19 +83,19 @@ public class AvatarClosetTests : HostTest
 	{
 		OpenCloset();
 		// Leather Jacket: 50 coins, over the 15 gold notes
-		m_host.Command("tap WearButton2");
+		m_host.Command("tap WearButton 2");
 		string screen = m_host.Command("tap BuyButton");
 		Assert.Contains("m_headerLabel: Not Enough Coins!", screen);
 		Assert.Contains("[button m_buyMoreGoldNotesButton] Buy More", screen);
 		m_host.Command("tap m_cancelButton");
 		// Snapback: 25 cred, over the 5 silver stars
 		m_host.Command("tap HatsTab");
-		m_host.Command("tap WearButton1");
+		m_host.Command("tap WearButton");
 		Assert.Contains("m_headerLabel: Not Enough Cred!", m_host.Command("tap BuyButton"));
 		m_host.Command("tap m_cancelButton");
 		// Cargo Pants: 5 cred, the 5 silver stars
 		m_host.Command("tap PantsTab");
-		m_host.Command("tap WearButton1");
+		m_host.Command("tap WearButton");
 		m_host.Command("tap BuyButton");
 		screen = m_host.Command("tap m_confirmButton");
 		Assert.Contains("m_headerLabel: Purchase Complete", screen);
@@ -113,12 +113,12 @@ public class AvatarClosetTests : HostTest
 	public void AWornItemReplacesTheOneOfItsTypeAndLeavingTakesOffTheUnownedOnes()
 	{
 		OpenCloset();
-		m_host.Command("tap WearButton1");
-		Assert.Contains("ItemName: Leather Jacket", m_host.Command("tap WearButton2"));
+		m_host.Command("tap WearButton");
+		Assert.Contains("ItemName: Leather Jacket", m_host.Command("tap WearButton 2"));
 		Assert.Equal(102, Avatar.GetOutfitItem(DLAvatarItemTypes.TOP).ItemId);
 		Assert.Equal(new int[]{ 1, 3, 102 }, Avatar.Config.ItemIds.OrderBy(i => i).ToArray());
 		m_host.Command("tap HatsTab");
-		m_host.Command("tap WearButton2");
+		m_host.Command("tap WearButton 2");
 		Assert.Equal(302, Avatar.GetOutfitItem(DLAvatarItemTypes.HEADWEAR).ItemId);
 
 		m_host.Command("tap BackButton");
