@@ -10,6 +10,8 @@ public class TwsPlayer
 	private int m_dayIndex;
 	private HashSet<string> m_referredFriends = new HashSet<string>();
 	private HashSet<string> m_ownedPacks = new HashSet<string>();
+	private double m_latitude;
+	private double m_longitude;
 	private HashSet<string> m_avatarPacks = new HashSet<string>();
 
 	public TwsPlayer(int goldNotes, int silverStars)
@@ -62,6 +64,21 @@ public class TwsPlayer
 	public HashSet<string> OwnedPacks
 	{
 		get{ return m_ownedPacks; }
+	}
+
+	/// <summary>
+	/// The player's saved location, 0,0 when none.
+	/// </summary>
+	public double Latitude
+	{
+		get{ return m_latitude; }
+		set{ m_latitude = value; }
+	}
+
+	public double Longitude
+	{
+		get{ return m_longitude; }
+		set{ m_longitude = value; }
 	}
 
 	/// <summary>

@@ -47,6 +47,15 @@ public class TwsServer
 		m_actions["purchasePackXML"] = m_store.PurchasePackXML;
 		m_actions["getDownloadUrlXML"] = m_store.GetDownloadUrlXML;
 
+		LocationActions location = new LocationActions(dataDir, players);
+		m_actions["getLocationInfoXML"] = location.GetLocationInfoXML;
+		m_actions["getUserLocationXML"] = location.GetUserLocationXML;
+		m_actions["setUserLocationXML"] = location.SetUserLocationXML;
+
+		TransferActions transfer = new TransferActions(players);
+		m_actions["exportAccount"] = transfer.ExportAccount;
+		m_actions["importAccount"] = transfer.ImportAccount;
+
 		AvatarActions avatar = new AvatarActions(m_url, dataDir, players);
 		m_actions["getAvatarStore"] = avatar.GetAvatarStore;
 		m_actions["purchaseAvatarPack"] = avatar.PurchaseAvatarPack;
