@@ -56,6 +56,12 @@ public class TwsServer
 		m_actions["exportAccount"] = transfer.ExportAccount;
 		m_actions["importAccount"] = transfer.ImportAccount;
 
+		AvatarActions avatar = new AvatarActions(m_url, dataDir, players);
+		m_actions["getAvatarStore"] = avatar.GetAvatarStore;
+		m_actions["purchaseAvatarPack"] = avatar.PurchaseAvatarPack;
+		m_actions["getAvatarThumbnail"] = avatar.GetAvatarThumbnail;
+		m_actions["getAvatarBundle"] = avatar.GetAvatarBundle;
+
 		HandleActions handles = new HandleActions(players);
 		m_actions["getHandle"] = handles.GetHandle;
 		m_actions["setHandle"] = handles.SetHandle;
