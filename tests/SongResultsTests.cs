@@ -5,7 +5,7 @@ using Xunit;
 
 public class SongResultsTests : HostTest
 {
-	/** Plays the shipped song from the library to the score tally, which leaves that score and stars, and taps Continue. */
+	/** Plays the shipped song from the library to the score tally, leaves it that score and stars, and taps Continue. */
 	string FinishSong(int points, int stars)
 	{
 		SongLibraryModel library = ServiceLocator.Get.GetService<SongLibraryModel>();
@@ -16,13 +16,11 @@ public class SongResultsTests : HostTest
 		}
 		GamePlayModel game = ServiceLocator.Get.GetService<GamePlayModel>();
 		game.PrepareToPlay(library.GetSongById("100"));
-		m_host.Command("wait 1");
-		Assert.Equal(GamePlayScreen.PLACE, ServiceLocator.Get.GetService<AppController>().CurrentPlace);
+		Assert.Contains("[button m_continueButton] Continue", m_host.Command("wait 40"));
 		game.Score.Points = points;
 		game.Score.Stars = stars;
-		NotificationBus.Get.Dispatch(GamePlayNotifications.SONG_PREPARE_ADS);
-		NotificationBus.Get.Dispatch(GamePlayNotifications.SONG_COMPLETE);
-		return m_host.Command("wait 3");
+		m_host.Command("tap m_continueButton");
+		return m_host.Command("wait 2");
 	}
 
 	/** A request of another player's game to the server. */

@@ -71,7 +71,6 @@ public class TwsPlayer
 	/// </summary>
 	public string Handle { get; set; }
 
-
 	/// <summary>
 	/// The player's saved location, 0,0 when none.
 	/// </summary>
