@@ -12,7 +12,7 @@
 //     <image_url/></item> for a song of a pack the uuid owns; else <error error_message=".."/>.
 // The URLs are on this server: GET /songs/ID.xml answers the song's timeline XML (its fields and the
 // game play JSON of data/songs/gameplay.json), /songs/song.wav the audio (a silent WAV), and
-// /songs/sample.wav and /songs/thumbnail.png its sample and thumbnail.
+// /songs/sample.wav and /songs/thumbnail.png its sample and thumbnail (and /songs/ad.png the ads' image).
 using System.Collections.Generic;
 using System.IO;
 using System.Net;

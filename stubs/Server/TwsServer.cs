@@ -2,7 +2,7 @@
 // GET ?action=NAME&param=value... (or a POST of form params) with the XML of the action's handler.
 // Each action is one handler, added in the constructor; an unknown action answers
 // <response><error error_message="unknown action"/></response>. Requests are answered one at a time.
-// GET /songs/NAME answers a song's file (StoreActions).
+// GET /songs/NAME answers a song's file or an ad's image (StoreActions).
 using System;
 using System.Collections.Generic;
 using System.Net;
@@ -34,7 +34,7 @@ public class TwsServer
 		m_actions["homeScreen"] = dailyBonus.HomeScreen;
 		m_actions["setLastVisited"] = dailyBonus.SetLastVisited;
 
-		AdActions ads = new AdActions(dataDir);
+		AdActions ads = new AdActions(m_url, dataDir);
 		m_actions["getAdsXML"] = ads.GetAdsXML;
 
 		ReferralActions referrals = new ReferralActions(players);
