@@ -12,6 +12,7 @@ public class TwsPlayer
 	private HashSet<string> m_ownedPacks = new HashSet<string>();
 	private double m_latitude;
 	private double m_longitude;
+	private HashSet<string> m_avatarPacks = new HashSet<string>();
 
 	public TwsPlayer(int goldNotes, int silverStars)
 	{
@@ -78,5 +79,13 @@ public class TwsPlayer
 	{
 		get{ return m_longitude; }
 		set{ m_longitude = value; }
+	}
+
+	/// <summary>
+	/// The ids of the avatar packs bought.
+	/// </summary>
+	public HashSet<string> AvatarPacks
+	{
+		get{ return m_avatarPacks; }
 	}
 }

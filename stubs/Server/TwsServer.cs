@@ -55,6 +55,12 @@ public class TwsServer
 		TransferActions transfer = new TransferActions(players);
 		m_actions["exportAccount"] = transfer.ExportAccount;
 		m_actions["importAccount"] = transfer.ImportAccount;
+
+		AvatarActions avatar = new AvatarActions(m_url, dataDir, players);
+		m_actions["getAvatarStore"] = avatar.GetAvatarStore;
+		m_actions["purchaseAvatarPack"] = avatar.PurchaseAvatarPack;
+		m_actions["getAvatarThumbnail"] = avatar.GetAvatarThumbnail;
+		m_actions["getAvatarBundle"] = avatar.GetAvatarBundle;
 	}
 
 	/// <summary>
