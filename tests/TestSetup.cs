@@ -2,12 +2,16 @@ using System;
 using System.IO;
 using System.Net;
 using System.Net.Sockets;
+using System.Reflection;
 using Xunit;
 
 // The Unity stand-in keeps its scene, time and settings in static state: tests run one at a time.
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
 
-/** Gives each test a fresh run folder for Application's data paths, PlayerPrefs and Resources. */
+/**
+ * Gives each test a fresh run folder for Application's data paths, PlayerPrefs and Resources, and a
+ * fresh notification bus (a new start of the game: no listener of the objects of the last one).
+ */
 public static class TestSetup
 {
 	public static string NewRunFolder()
@@ -16,6 +20,7 @@ public static class TestSetup
 		Directory.CreateDirectory(dir);
 		UnityEngine.Application.RunFolder = dir;
 		UnityEngine.Resources.Folder = Path.Combine(dir, "Resources");
+		typeof(NotificationBus).GetField("s_instance", BindingFlags.Static | BindingFlags.NonPublic).SetValue(null, new NotificationBus());
 		return dir;
 	}
 
