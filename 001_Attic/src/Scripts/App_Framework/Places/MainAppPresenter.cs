@@ -63,11 +63,6 @@ public abstract class MainAppPresenter : MonoBehaviour, AppController
 		NotificationBus.Get.RegisterListener<GamePlayNotifications>(GamePlayNotifications.SONG_COMPLETE, OnSongComplete);
 	}
 
-	void OnDestroy()
-	{
-		NotificationBus.Get.RemoveListener<GamePlayNotifications>(GamePlayNotifications.SONG_COMPLETE, OnSongComplete);
-	}
-
 	void OnSongComplete(Notification n)
 	{
 		GoToPlace(SongResultsScreen.PLACE);
