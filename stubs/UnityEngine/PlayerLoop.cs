@@ -30,7 +30,7 @@ namespace UnityEngine
 			Application.LoadPendingLevel();
 		}
 
-		/** Whether a WWW load is still out (loads run in real time, frames don't wait for them). */
+		/** Whether a WWW load is still out (loads run in real time). */
 		public static bool WaitingOnLoads
 		{
 			get
@@ -43,8 +43,9 @@ namespace UnityEngine
 			}
 		}
 
-		/** Runs frames for this much game time, then on until no load has been out for ten frames (at most
-		 * 10 s real time), so that what waits on a load gets its answer. */
+		/** Runs frames for this much game time, then on until no load has been out for ten frames. A frame
+		 * that leaves a load out waits for it (at most 10 s real time), so that a load takes the same game
+		 * time on any machine, however busy. */
 		public static void Run(float seconds, float deltaTime = 1f / 30f)
 		{
 			System.Diagnostics.Stopwatch real = System.Diagnostics.Stopwatch.StartNew();
@@ -55,7 +56,8 @@ namespace UnityEngine
 				if (WaitingOnLoads)
 				{
 					idle = 0;
-					System.Threading.Thread.Sleep(2);
+					System.Diagnostics.Stopwatch load = System.Diagnostics.Stopwatch.StartNew();
+					while (WaitingOnLoads && load.ElapsedMilliseconds < 10000) System.Threading.Thread.Sleep(1);
 				}
 				else idle++;
 			}
