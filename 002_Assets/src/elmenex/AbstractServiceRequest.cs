@@ -6,20 +6,17 @@ using UnityEngine;
 /// A service request over one request content: Execute waits for the
 /// response, then HandleResponse reads it. A failed load is a NETWORK error.
 /// </summary>
-public abstract class AbstractServiceRequest : ServiceRequest
-{
+public abstract class AbstractServiceRequest : ServiceRequest {
 	private ServiceRequestContent m_request;
 	private bool m_isError;
 	private string m_error;
 	private ErrorType m_errorType;
 
-	protected AbstractServiceRequest(ServiceRequestContent req)
-	{
+	protected AbstractServiceRequest(ServiceRequestContent req) {
 		m_request = req;
 	}
 
-	public IEnumerator Execute(MonoBehaviour coroutineHost)
-	{
+	public IEnumerator Execute(MonoBehaviour coroutineHost) {
 		while (!m_request.isDone) {
 			yield return null;
 		}
@@ -30,38 +27,31 @@ public abstract class AbstractServiceRequest : ServiceRequest
 		HandleResponse(m_request);
 	}
 
-	public bool IsError
-	{
+	public bool IsError {
 		get{ return m_isError; }
 	}
 
-	public string Error
-	{
+	public string Error {
 		get{ return m_error; }
 	}
 
-	public ErrorType ErrorType
-	{
+	public ErrorType ErrorType {
 		get{ return m_errorType; }
 	}
 
-	public string Url
-	{
+	public string Url {
 		get{ return m_request.url; }
 	}
 
-	public string ResponseText
-	{
+	public string ResponseText {
 		get{ return m_request.text; }
 	}
 
-	protected ServiceRequestContent Request
-	{
+	protected ServiceRequestContent Request {
 		get{ return m_request; }
 	}
 
-	protected void SetError(string error, ErrorType errorType)
-	{
+	protected void SetError(string error, ErrorType errorType) {
 		m_isError = true;
 		m_error = error;
 		m_errorType = errorType;

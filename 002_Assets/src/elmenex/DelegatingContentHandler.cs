@@ -3,8 +3,7 @@ using System;
 /// <summary>
 /// A content handler that hands each parser callback to a delegate.
 /// </summary>
-public class DelegatingContentHandler : IContentHandler
-{
+public class DelegatingContentHandler : IContentHandler {
 	private Action<SmallXmlParser> m_onStartParsing;
 	private Action<SmallXmlParser> m_onEndParsing;
 	private Action<string, IAttrList> m_onStartElement;
@@ -15,8 +14,7 @@ public class DelegatingContentHandler : IContentHandler
 
 	public DelegatingContentHandler(Action<SmallXmlParser> onStartParsing, Action<SmallXmlParser> onEndParsing,
 		Action<string, IAttrList> onStartElement, Action<string> onEndElement,
-		Action<string, string> onProcessingInstruction, Action<string> onChars, Action<string> onIgnorableWhitespace)
-	{
+		Action<string, string> onProcessingInstruction, Action<string> onChars, Action<string> onIgnorableWhitespace) {
 		m_onStartParsing = onStartParsing;
 		m_onEndParsing = onEndParsing;
 		m_onStartElement = onStartElement;

@@ -3,27 +3,22 @@ using QuameVio.Service;
 /// <summary>
 /// Content with a given response text and no load: done at once, without error.
 /// </summary>
-public class FakeServiceRequestContent : ServiceRequestContent
-{
+public class FakeServiceRequestContent : ServiceRequestContent {
 	private string m_text;
 
-	public FakeServiceRequestContent(string url, string text) : base(url, null)
-	{
+	public FakeServiceRequestContent(string url, string text) : base(url, null) {
 		m_text = text;
 	}
 
-	public override bool isDone
-	{
+	public override bool isDone {
 		get{ return true; }
 	}
 
-	public override string error
-	{
+	public override string error {
 		get{ return null; }
 	}
 
-	public override string text
-	{
+	public override string text {
 		get{ return m_text; }
 	}
 }

@@ -6,8 +6,7 @@ using UnityEngine;
 /// the items that the item mapper maps from the item elements inside it.
 /// Items that fail their check are left out.
 /// </summary>
-public class GenericMonoXmlListMapper<T> : GenericMonoXmlObjectMapper<List<T>>
-{
+public class GenericMonoXmlListMapper<T> : GenericMonoXmlObjectMapper<List<T>> {
 	private GenericMonoXmlObjectMapper<T> m_itemMapper;
 
 	public GenericMonoXmlListMapper(GenericMonoXmlObjectMapper<T> itemMapper) : this(null, itemMapper) {

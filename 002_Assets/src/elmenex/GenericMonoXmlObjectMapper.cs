@@ -11,8 +11,7 @@ using System.Text;
 /// The owner calls Reset before use; a mapper given to the parser resets
 /// itself when parsing starts.
 /// </summary>
-public class GenericMonoXmlObjectMapper<T> : IContentHandler
-{
+public class GenericMonoXmlObjectMapper<T> : IContentHandler {
 	public event EventHandler<T> MappingSucceeded;
 	public event EventHandler<string> MappingFailed;
 
@@ -48,9 +47,6 @@ public class GenericMonoXmlObjectMapper<T> : IContentHandler
 		set { m_curMappedObject = value; }
 	}
 
-	/// <summary>
-	/// Starts a new object.
-	/// </summary>
 	public virtual void Reset() {
 		m_curMappedObject = m_newObject != null ? m_newObject() : Activator.CreateInstance<T>();
 	}

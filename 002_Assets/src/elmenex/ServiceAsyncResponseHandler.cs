@@ -1,23 +1,19 @@
 using System;
 
-namespace QuameVio.Service
-{
+namespace QuameVio.Service {
 	/// <summary>
 	/// Hands a finished request to the success or the failure callback.
 	/// </summary>
-	public class ServiceAsyncResponseHandler<R> where R : ServiceRequest
-	{
+	public class ServiceAsyncResponseHandler<R> where R : ServiceRequest {
 		private Action<R> m_onSuccess;
 		private Action<R> m_onFail;
 
-		public ServiceAsyncResponseHandler(Action<R> onSuccess, Action<R> onFail)
-		{
+		public ServiceAsyncResponseHandler(Action<R> onSuccess, Action<R> onFail) {
 			m_onSuccess = onSuccess;
 			m_onFail = onFail;
 		}
 
-		public void HandleResponse(R req)
-		{
+		public void HandleResponse(R req) {
 			if (req.IsError) {
 				m_onFail(req);
 			}

@@ -1,8 +1,7 @@
 /// <summary>
 /// Parameter names of the TWS game server's requests.
 /// </summary>
-public static class TWParam
-{
+public static class TWParam {
 	public const string ALERT = "alert";
 	public const string APP = "app";
 	public const string BADGE = "badge";

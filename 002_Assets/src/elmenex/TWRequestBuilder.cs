@@ -7,8 +7,7 @@ using UnityEngine;
 /// a GET, or a POST of the post params. The host sets ServiceUrl at start;
 /// without it, requests fail as network errors.
 /// </summary>
-public class TWRequestBuilder
-{
+public class TWRequestBuilder {
 	private const string PARAM_ACTION = "action";
 
 	private static string s_serviceUrl;
@@ -16,31 +15,26 @@ public class TWRequestBuilder
 	private StringBuilder m_query = new StringBuilder();
 	private WWWForm m_postForm;
 
-	public TWRequestBuilder(string method)
-	{
+	public TWRequestBuilder(string method) {
 		AddParam(PARAM_ACTION, method);
 	}
 
-	public static string ServiceUrl
-	{
+	public static string ServiceUrl {
 		get{ return s_serviceUrl; }
 		set{ s_serviceUrl = value; }
 	}
 
-	public TWRequestBuilder AddParam(string name, string value)
-	{
+	public TWRequestBuilder AddParam(string name, string value) {
 		m_query.Append(m_query.Length == 0 ? "?" : "&");
 		m_query.Append(WWW.EscapeURL(name)).Append("=").Append(WWW.EscapeURL(value));
 		return this;
 	}
 
-	public TWRequestBuilder AddParam(string name, int value)
-	{
+	public TWRequestBuilder AddParam(string name, int value) {
 		return AddParam(name, value.ToString());
 	}
 
-	public TWRequestBuilder AddPostParam(string name, string value)
-	{
+	public TWRequestBuilder AddPostParam(string name, string value) {
 		if (m_postForm == null) {
 			m_postForm = new WWWForm();
 		}
@@ -48,11 +42,7 @@ public class TWRequestBuilder
 		return this;
 	}
 
-	/// <summary>
-	/// Starts the request.
-	/// </summary>
-	public ServiceRequestContent Execute()
-	{
+	public ServiceRequestContent Execute() {
 		if (s_serviceUrl == null) {
 			return new ServiceRequestContent(null, null);
 		}

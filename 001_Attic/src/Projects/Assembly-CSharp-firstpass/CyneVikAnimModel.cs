@@ -42,9 +42,6 @@ public class CyneVikAnimModel
 		SetState(AnimState.PLAYING);
 	}
 
-	/// <summary>
-	/// Called by the renderer each frame: once the clip's length has played, the avatar is idle.
-	/// </summary>
 	public void Advance(float deltaTime, float clipLength)
 	{
 		if(m_state != AnimState.PLAYING){

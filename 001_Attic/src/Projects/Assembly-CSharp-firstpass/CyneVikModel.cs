@@ -22,10 +22,6 @@ public interface CyneVikModel : LoadableModel
 
 	CyneVikAnimModel AnimModel { get; }
 
-	/// <summary>
-	/// Plays a clip at normal speed, with the cross-fade the game's
-	/// other calls use.
-	/// </summary>
 	void PlayAnim(string clipName, float speed = 1f, float fadeLength = 0.4f);
 
 	void PauseAnimation();

@@ -1,9 +1,8 @@
 /// <summary>
 /// A head that a body can have.
 /// </summary>
-public interface CyneVikBodyHeadMapping
-{
-	CyneVikBodyType BodyType { get; }
+public interface CyneVikBodyHeadMapping {
+    CyneVikBodyType BodyType { get; }
 
-	CyneVikHeadType HeadType { get; }
+    CyneVikHeadType HeadType { get; }
 }

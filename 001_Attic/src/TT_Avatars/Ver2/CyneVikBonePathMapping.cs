@@ -1,9 +1,8 @@
 /// <summary>
 /// Where a bone is in the avatar's skeleton.
 /// </summary>
-public interface CyneVikBonePathMapping
-{
-	CyneVikBoneId BoneId { get; }
+public interface CyneVikBonePathMapping {
+    CyneVikBoneId BoneId { get; }
 
-	string BonePath { get; }
+    string BonePath { get; }
 }

@@ -1,9 +1,8 @@
 /// <summary>
 /// A hair style that a head can have.
 /// </summary>
-public interface CyneVikHeadHairMapping
-{
-	CyneVikHeadType HeadType { get; }
+public interface CyneVikHeadHairMapping {
+    CyneVikHeadType HeadType { get; }
 
-	CyneVikHairType HairType { get; }
+    CyneVikHairType HairType { get; }
 }

@@ -1,11 +1,10 @@
 /// <summary>
 /// A loaded avatar item, of one item type.
 /// </summary>
-public interface CyneVikItem
-{
-	int ItemId { get; }
+public interface CyneVikItem {
+    int ItemId { get; }
 
-	CyneVikItemType ItemType { get; }
+    CyneVikItemType ItemType { get; }
 
-	void DestroyItem();
+    void DestroyItem();
 }

@@ -2,11 +2,10 @@
 /// Shows the avatar of a CyneVikModel, and keeps it up to date with the
 /// model's config until unbound.
 /// </summary>
-public interface CyneVikPresenter
-{
-	void InitWith(CyneVikModel model, LoadingIndicatorFacade loadingIndicator);
+public interface CyneVikPresenter {
+    void InitWith(CyneVikModel model, LoadingIndicatorFacade loadingIndicator);
 
-	void Redraw();
+    void Redraw();
 
-	void Unbind();
+    void Unbind();
 }

@@ -36,9 +36,6 @@ public abstract class MBGenericViewComponentPresenter<ModelType, ViewType> : MBP
 		}
 	}
 
-	/// <summary>
-	/// Binds to the model and goes: owners Unbind after.
-	/// </summary>
 	public virtual void GoWith(ModelType model)
 	{
 		m_view = View;

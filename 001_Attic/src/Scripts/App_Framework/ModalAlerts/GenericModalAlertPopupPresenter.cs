@@ -148,9 +148,6 @@ public abstract class GenericModalAlertPopupPresenter<M, V> : MBPresenter, Modal
 		Close();
 	}
 
-	/// <summary>
-	/// Called last when the popup has closed.
-	/// </summary>
 	protected virtual void DoClose()
 	{
 	}

@@ -7,8 +7,5 @@ public interface ModalAlertModel
 
 	void RemoveAlert(ModalAlertPopupPresenter alert);
 
-	/// <summary>
-	/// The last popup opened that is still open, or null.
-	/// </summary>
 	ModalAlertPopupPresenter TopAlert { get; }
 }

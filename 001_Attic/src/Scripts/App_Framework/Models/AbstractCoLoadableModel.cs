@@ -58,9 +58,6 @@ public abstract class AbstractCoLoadableModel : MonoBehaviour, LoadableModel, Co
 		}
 	}
 
-	/// <summary>
-	/// Seconds a load stays fresh.
-	/// </summary>
 	public virtual float TTL
 	{
 		get{
@@ -146,20 +143,12 @@ public abstract class AbstractCoLoadableModel : MonoBehaviour, LoadableModel, Co
 		}
 	}
 
-	/// <summary>
-	/// Marks the model not loaded, and no load under way (its
-	/// coroutine may have been stopped).
-	/// </summary>
 	protected void Unloaded()
 	{
 		m_isLoaded = false;
 		m_isLoadInProgress = false;
 	}
 
-	/// <summary>
-	/// Tells the listeners that the data changed: LoadSucceeded,
-	/// or LoadFailed when not successful.
-	/// </summary>
 	protected void NotifyUpdate(bool success)
 	{
 		EventHandler handler = success ? LoadSucceeded : LoadFailed;

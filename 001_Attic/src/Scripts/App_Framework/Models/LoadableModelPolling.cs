@@ -23,9 +23,6 @@ public class LoadableModelPolling : MonoBehaviour
 		}
 	}
 
-	/// <summary>
-	/// Starts polling: a load now when immediate, else after TTL.
-	/// </summary>
 	public void StartPolling(bool immediate)
 	{
 		StopPolling();

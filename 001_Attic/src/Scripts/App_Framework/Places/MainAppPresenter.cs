@@ -10,9 +10,6 @@ using System;
 /// </summary>
 public abstract class MainAppPresenter : MonoBehaviour, AppController
 {
-	/// <summary>
-	/// The place stays in the current scene.
-	/// </summary>
 	public const int NO_SCENE = -1;
 
 	Place m_currentPlace;
@@ -22,10 +19,6 @@ public abstract class MainAppPresenter : MonoBehaviour, AppController
 
 	public event EventHandler ApplicationUnpause;
 
-	/// <summary>
-	/// The place shown: set by GoToPlace, and by the scene presenter when
-	/// it changes place itself (back).
-	/// </summary>
 	public Place CurrentPlace
 	{
 		get{
@@ -86,9 +79,6 @@ public abstract class MainAppPresenter : MonoBehaviour, AppController
 		GoToPlace(MainMenuScreen.PLACE);
 	}
 
-	/// <summary>
-	/// Makes sure the services of the start-up scene are loaded, and starts the ads.
-	/// </summary>
 	protected virtual void GoStartServices()
 	{
 		foreach(ServiceLoader loader in FindObjectsOfType(typeof(ServiceLoader))){
@@ -121,9 +111,6 @@ public abstract class MainAppPresenter : MonoBehaviour, AppController
 		return m_scenePresenter.GoToPlace(place);
 	}
 
-	/// <summary>
-	/// Called by a scene's presenter once its scene is up.
-	/// </summary>
 	public void SetScenePresenter(PlaceController scenePresenter)
 	{
 		m_scenePresenter = scenePresenter;

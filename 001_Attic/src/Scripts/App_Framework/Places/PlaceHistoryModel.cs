@@ -10,9 +10,6 @@ public interface PlaceHistoryModel
 
 	void PushPlace(Place place);
 
-	/// <summary>
-	/// Removes and returns the latest place, null when there is none.
-	/// </summary>
 	Place PopPlace();
 
 	void ClearHistory();

@@ -70,11 +70,6 @@ public abstract class ScenePresenter<ModelType, ViewType> : MBGenericViewCompone
 		ChangePlace(place, true);
 	}
 
-	/// <summary>
-	/// Makes the place's presenter the active one: the place being left
-	/// goes into the history when addToHistory (so back returns to it),
-	/// its presenter is unbound, then the new one is reset, bound and started.
-	/// </summary>
 	protected void ChangePlace(Place place, bool addToHistory)
 	{
 		if(m_activePresenter != null){

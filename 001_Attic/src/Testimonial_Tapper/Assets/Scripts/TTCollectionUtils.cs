@@ -4,10 +4,8 @@ using System.Collections.Generic;
 /// <summary>
 /// Array helpers: elements are compared with Equals.
 /// </summary>
-public static class TTCollectionUtils
-{
-	public static int IndexOf<T>(T item, T[] array)
-	{
+public static class TTCollectionUtils {
+	public static int IndexOf<T>(T item, T[] array) {
 		for(int i = 0; i < array.Length; i++){
 			if(Equals(item, array[i])){
 				return i;
@@ -16,37 +14,26 @@ public static class TTCollectionUtils
 		return -1;
 	}
 
-	public static bool Contains<T>(T item, T[] array)
-	{
+	public static bool Contains<T>(T item, T[] array) {
 		return IndexOf(item, array) >= 0;
 	}
 
-	public static T[] Copy<T>(T[] array)
-	{
+	public static T[] Copy<T>(T[] array) {
 		return (T[])array.Clone();
 	}
 
-	/// <summary>
-	/// A new array: a's elements then b's.
-	/// </summary>
-	public static T[] Add<T>(T[] a, T[] b)
-	{
+	public static T[] Add<T>(T[] a, T[] b) {
 		T[] result = new T[a.Length + b.Length];
 		Array.Copy(a, result, a.Length);
 		Array.Copy(b, 0, result, a.Length, b.Length);
 		return result;
 	}
 
-	/// <summary>
-	/// Like Add, where a null array counts as empty.
-	/// </summary>
-	public static T[] Combine<T>(T[] a, T[] b)
-	{
+	public static T[] Combine<T>(T[] a, T[] b) {
 		return Add(a != null ? a : new T[0], b != null ? b : new T[0]);
 	}
 
-	public static T[] ToArray<T>(IEnumerable<T> items)
-	{
+	public static T[] ToArray<T>(IEnumerable<T> items) {
 		return new List<T>(items).ToArray();
 	}
 }

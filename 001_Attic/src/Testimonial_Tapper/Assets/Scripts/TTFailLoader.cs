@@ -4,8 +4,7 @@ using UnityEngine;
 /// <summary>
 /// A loader for an object that can't be had: its load fails.
 /// </summary>
-public class TTFailLoader<T> : TTLoader<T>
-{
+public class TTFailLoader<T> : TTLoader<T> {
 	MonoBehaviour m_coroutineMgr;
 	bool m_error;
 
@@ -13,36 +12,30 @@ public class TTFailLoader<T> : TTLoader<T>
 
 	public event TTLoaderEventHandler<T> LoadFailed;
 
-	public TTFailLoader(MonoBehaviour coroutineMgr)
-	{
+	public TTFailLoader(MonoBehaviour coroutineMgr) {
 		m_coroutineMgr = coroutineMgr;
 	}
 
-	public bool IsError
-	{
+	public bool IsError {
 		get{
 			return m_error;
 		}
 	}
 
-	public T LoadedObject
-	{
+	public T LoadedObject {
 		get{
 			return default(T);
 		}
 	}
 
-	public void LoadObject()
-	{
+	public void LoadObject() {
 		m_coroutineMgr.StartCoroutine(DoLoadObject());
 	}
 
-	public void DestroyLoadedObject()
-	{
+	public void DestroyLoadedObject() {
 	}
 
-	IEnumerator DoLoadObject()
-	{
+	IEnumerator DoLoadObject() {
 		yield return null;
 		m_error = true;
 		if(LoadFailed != null){

@@ -2,8 +2,7 @@
 /// Tries its loaders in turn: the object is the first one loaded;
 /// the load fails when all of them fail.
 /// </summary>
-public class TTFallbackLoader<T> : TTLoader<T>
-{
+public class TTFallbackLoader<T> : TTLoader<T> {
 	TTLoader<T>[] m_loaders;
 	int m_curLoader;
 	TTLoader<T> m_succeededLoader;
@@ -13,40 +12,34 @@ public class TTFallbackLoader<T> : TTLoader<T>
 
 	public event TTLoaderEventHandler<T> LoadFailed;
 
-	public TTFallbackLoader(TTLoader<T>[] loaders)
-	{
+	public TTFallbackLoader(TTLoader<T>[] loaders) {
 		m_loaders = loaders;
 	}
 
-	public bool IsError
-	{
+	public bool IsError {
 		get{
 			return m_error;
 		}
 	}
 
-	public T LoadedObject
-	{
+	public T LoadedObject {
 		get{
 			return m_succeededLoader != null ? m_succeededLoader.LoadedObject : default(T);
 		}
 	}
 
-	public void LoadObject()
-	{
+	public void LoadObject() {
 		m_curLoader = -1;
 		LoadNext();
 	}
 
-	public void DestroyLoadedObject()
-	{
+	public void DestroyLoadedObject() {
 		if(m_succeededLoader != null){
 			m_succeededLoader.DestroyLoadedObject();
 		}
 	}
 
-	void LoadNext()
-	{
+	void LoadNext() {
 		m_curLoader++;
 		if(m_curLoader >= m_loaders.Length){
 			m_error = true;
@@ -61,8 +54,7 @@ public class TTFallbackLoader<T> : TTLoader<T>
 		loader.LoadObject();
 	}
 
-	void OnLoaderSucceeded(object sender, TTLoaderEventArgs<T> args)
-	{
+	void OnLoaderSucceeded(object sender, TTLoaderEventArgs<T> args) {
 		args.Loader.LoadSucceeded -= OnLoaderSucceeded;
 		args.Loader.LoadFailed -= OnLoaderFailed;
 		m_succeededLoader = args.Loader;
@@ -71,8 +63,7 @@ public class TTFallbackLoader<T> : TTLoader<T>
 		}
 	}
 
-	void OnLoaderFailed(object sender, TTLoaderEventArgs<T> args)
-	{
+	void OnLoaderFailed(object sender, TTLoaderEventArgs<T> args) {
 		args.Loader.LoadSucceeded -= OnLoaderSucceeded;
 		args.Loader.LoadFailed -= OnLoaderFailed;
 		LoadNext();

@@ -1,7 +1,6 @@
 /// <summary>
 /// Says which items to keep.
 /// </summary>
-public interface TTFilter<T>
-{
+public interface TTFilter<T> {
 	bool Accept(T item);
 }

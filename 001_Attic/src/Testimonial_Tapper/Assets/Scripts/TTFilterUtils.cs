@@ -3,13 +3,8 @@ using System.Collections.Generic;
 /// <summary>
 /// Applies a TTFilter to a collection.
 /// </summary>
-public static class TTFilterUtils
-{
-	/// <summary>
-	/// Adds the items the filter accepts to into, and returns it.
-	/// </summary>
-	public static List<T> Filter<T>(IEnumerable<T> items, List<T> into, TTFilter<T> filter)
-	{
+public static class TTFilterUtils {
+	public static List<T> Filter<T>(IEnumerable<T> items, List<T> into, TTFilter<T> filter) {
 		foreach(T item in items){
 			if(filter.Accept(item)){
 				into.Add(item);

@@ -2,8 +2,7 @@
 /// Loads one object (a texture...) when asked, and tells when it
 /// succeeded or failed.
 /// </summary>
-public interface TTLoader<T>
-{
+public interface TTLoader<T> {
 	event TTLoaderEventHandler<T> LoadSucceeded;
 
 	event TTLoaderEventHandler<T> LoadFailed;

@@ -3,17 +3,14 @@ using System;
 /// <summary>
 /// Says which loader ended its load.
 /// </summary>
-public class TTLoaderEventArgs<T> : EventArgs
-{
+public class TTLoaderEventArgs<T> : EventArgs {
 	TTLoader<T> m_loader;
 
-	public TTLoaderEventArgs(TTLoader<T> loader)
-	{
+	public TTLoaderEventArgs(TTLoader<T> loader) {
 		m_loader = loader;
 	}
 
-	public TTLoader<T> Loader
-	{
+	public TTLoader<T> Loader {
 		get{
 			return m_loader;
 		}

@@ -4,8 +4,7 @@ using UnityEngine;
 /// A loader for an asset already at hand: it succeeds with it, or
 /// fails when there is none. The asset is not destroyed on release.
 /// </summary>
-public class TTLocalAssetLoader<T> : TTLoader<T> where T : class
-{
+public class TTLocalAssetLoader<T> : TTLoader<T> where T : class {
 	T m_asset;
 	bool m_error;
 	T m_loadedObject;
@@ -14,27 +13,23 @@ public class TTLocalAssetLoader<T> : TTLoader<T> where T : class
 
 	public event TTLoaderEventHandler<T> LoadFailed;
 
-	public TTLocalAssetLoader(T asset, MonoBehaviour owner)
-	{
+	public TTLocalAssetLoader(T asset, MonoBehaviour owner) {
 		m_asset = asset;
 	}
 
-	public bool IsError
-	{
+	public bool IsError {
 		get{
 			return m_error;
 		}
 	}
 
-	public T LoadedObject
-	{
+	public T LoadedObject {
 		get{
 			return m_loadedObject;
 		}
 	}
 
-	public void LoadObject()
-	{
+	public void LoadObject() {
 		m_loadedObject = m_asset;
 		m_error = m_asset == null;
 		if(m_error){
@@ -48,8 +43,7 @@ public class TTLocalAssetLoader<T> : TTLoader<T> where T : class
 		}
 	}
 
-	public void DestroyLoadedObject()
-	{
+	public void DestroyLoadedObject() {
 		m_loadedObject = null;
 	}
 }

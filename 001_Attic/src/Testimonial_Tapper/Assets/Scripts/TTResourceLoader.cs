@@ -4,8 +4,7 @@ using UnityEngine;
 /// Loads an object from Resources by path. The object is destroyed on
 /// DestroyLoadedObject only when destroyOnRelease is set.
 /// </summary>
-public class TTResourceLoader<T> : TTLoader<T> where T : class
-{
+public class TTResourceLoader<T> : TTLoader<T> where T : class {
 	string m_path;
 	bool m_destroyOnRelease;
 	bool m_error;
@@ -15,28 +14,24 @@ public class TTResourceLoader<T> : TTLoader<T> where T : class
 
 	public event TTLoaderEventHandler<T> LoadFailed;
 
-	public TTResourceLoader(string path, bool destroyOnRelease)
-	{
+	public TTResourceLoader(string path, bool destroyOnRelease) {
 		m_path = path;
 		m_destroyOnRelease = destroyOnRelease;
 	}
 
-	public bool IsError
-	{
+	public bool IsError {
 		get{
 			return m_error;
 		}
 	}
 
-	public T LoadedObject
-	{
+	public T LoadedObject {
 		get{
 			return m_loadedObject;
 		}
 	}
 
-	public void LoadObject()
-	{
+	public void LoadObject() {
 		m_loadedObject = Resources.Load(m_path, typeof(T)) as T;
 		if(m_loadedObject == null){
 			Debug.LogWarning("[" + Time.time + "] " + GetType() + "::LoadObject no resource at '" + m_path + "'");
@@ -51,8 +46,7 @@ public class TTResourceLoader<T> : TTLoader<T> where T : class
 		}
 	}
 
-	public void DestroyLoadedObject()
-	{
+	public void DestroyLoadedObject() {
 		if(m_destroyOnRelease && m_loadedObject != null){
 			Object.Destroy(m_loadedObject as Object);
 		}

@@ -7,8 +7,7 @@ using UnityEngine;
 /// file, the download is written to it, and when useCache is set and
 /// the file exists the object is read from the file instead.
 /// </summary>
-public class TTWWWLoader<T> : TTLoader<T> where T : class
-{
+public class TTWWWLoader<T> : TTLoader<T> where T : class {
 	string m_url;
 	MonoBehaviour m_coroutineMgr;
 	FileInfo m_cacheFile;
@@ -20,47 +19,40 @@ public class TTWWWLoader<T> : TTLoader<T> where T : class
 
 	public event TTLoaderEventHandler<T> LoadFailed;
 
-	public TTWWWLoader(string url, MonoBehaviour coroutineMgr) : this(url, coroutineMgr, null, false)
-	{
+	public TTWWWLoader(string url, MonoBehaviour coroutineMgr) : this(url, coroutineMgr, null, false) {
 	}
 
-	public TTWWWLoader(string url, MonoBehaviour coroutineMgr, FileInfo cacheFile, bool useCache)
-	{
+	public TTWWWLoader(string url, MonoBehaviour coroutineMgr, FileInfo cacheFile, bool useCache) {
 		m_url = url;
 		m_coroutineMgr = coroutineMgr;
 		m_cacheFile = cacheFile;
 		m_useCache = useCache;
 	}
 
-	public bool IsError
-	{
+	public bool IsError {
 		get{
 			return m_error;
 		}
 	}
 
-	public T LoadedObject
-	{
+	public T LoadedObject {
 		get{
 			return m_loadedObject;
 		}
 	}
 
-	public void LoadObject()
-	{
+	public void LoadObject() {
 		m_coroutineMgr.StartCoroutine(DoLoadObject());
 	}
 
-	public void DestroyLoadedObject()
-	{
+	public void DestroyLoadedObject() {
 		if(m_loadedObject != null){
 			Object.Destroy(m_loadedObject as Object);
 			m_loadedObject = null;
 		}
 	}
 
-	IEnumerator DoLoadObject()
-	{
+	IEnumerator DoLoadObject() {
 		bool fromCache = m_useCache && m_cacheFile != null && m_cacheFile.Exists;
 		WWW www = new WWW(fromCache ? TTUtils.FileToUrl(m_cacheFile) : m_url);
 		yield return www;

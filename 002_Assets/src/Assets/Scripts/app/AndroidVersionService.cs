@@ -6,29 +6,29 @@ using UnityEngine;
 /// </summary>
 public class AndroidVersionService : VersionService
 {
-	private const string VERSION_NAME = "1.0";
+    private const string VERSION_NAME = "1.0";
 
-	public string GetVersionName()
-	{
-		Debug.Log("[" + Time.time + "] " + GetType() + "::GetVersionName()");
-		return VERSION_NAME;
-	}
+    public string GetVersionName()
+    {
+        Debug.Log("[" + Time.time + "] " + GetType() + "::GetVersionName()");
+        return VERSION_NAME;
+    }
 
-	public string CarrierName()
-	{
-		Debug.Log("[" + Time.time + "] " + GetType() + "::CarrierName()");
-		return string.Empty;
-	}
+    public string CarrierName()
+    {
+        Debug.Log("[" + Time.time + "] " + GetType() + "::CarrierName()");
+        return string.Empty;
+    }
 
-	public string CarrierMCC()
-	{
-		Debug.Log("[" + Time.time + "] " + GetType() + "::CarrierMCC()");
-		return string.Empty;
-	}
+    public string CarrierMCC()
+    {
+        Debug.Log("[" + Time.time + "] " + GetType() + "::CarrierMCC()");
+        return string.Empty;
+    }
 
-	public string CarrierMNC()
-	{
-		Debug.Log("[" + Time.time + "] " + GetType() + "::CarrierMNC()");
-		return string.Empty;
-	}
+    public string CarrierMNC()
+    {
+        Debug.Log("[" + Time.time + "] " + GetType() + "::CarrierMNC()");
+        return string.Empty;
+    }
 }

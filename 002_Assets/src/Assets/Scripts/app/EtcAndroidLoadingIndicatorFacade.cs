@@ -4,13 +4,13 @@
 /// </summary>
 public class EtcAndroidLoadingIndicatorFacade : LoadingIndicatorFacade
 {
-	public void ShowLoadingIndicator()
-	{
-		EtceteraAndroid.showProgressDialog(string.Empty, "Loading...");
-	}
+    public void ShowLoadingIndicator()
+    {
+        EtceteraAndroid.showProgressDialog(string.Empty, "Loading...");
+    }
 
-	public void HideLoadingIndicator()
-	{
-		EtceteraAndroid.hideProgressDialog();
-	}
+    public void HideLoadingIndicator()
+    {
+        EtceteraAndroid.hideProgressDialog();
+    }
 }

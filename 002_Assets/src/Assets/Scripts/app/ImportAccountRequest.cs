@@ -4,27 +4,24 @@
 /// </summary>
 public class ImportAccountRequest : TWMonoXmlServiceRequest
 {
-	private static string ELEM_SUCCESS = "success";
+    private static string ELEM_SUCCESS = "success";
 
-	private int m_errorCode;
+    private int m_errorCode;
 
-	public ImportAccountRequest(QuameVio.Service.ServiceRequestContent req) : base(req) { }
+    public ImportAccountRequest(QuameVio.Service.ServiceRequestContent req) : base(req) { }
 
-	/// <summary>
-	/// The server's error code, 0 when it gave none.
-	/// </summary>
-	public int ErrorCode { get { return m_errorCode; } }
+    public int ErrorCode { get { return m_errorCode; } }
 
-	protected override void ReqOnEndElement(string name)
-	{
-		base.ReqOnEndElement(name);
-		if (name == ELEM_SUCCESS) {
-			string content = GetElementContent();
-			bool success;
-			if (!bool.TryParse(content, out success) || !success) {
-				m_errorCode = TWUtils.ParseInt(content, 0);
-				SetError(content, ErrorType.TRANSFER_ACCOUNT_IMPORT_ERROR);
-			}
-		}
-	}
+    protected override void ReqOnEndElement(string name)
+    {
+        base.ReqOnEndElement(name);
+        if (name == ELEM_SUCCESS) {
+            string content = GetElementContent();
+            bool success;
+            if (!bool.TryParse(content, out success) || !success) {
+                m_errorCode = TWUtils.ParseInt(content, 0);
+                SetError(content, ErrorType.TRANSFER_ACCOUNT_IMPORT_ERROR);
+            }
+        }
+    }
 }

@@ -3,7 +3,7 @@
 /// </summary>
 public interface LoadingIndicatorFacade
 {
-	void ShowLoadingIndicator();
+    void ShowLoadingIndicator();
 
-	void HideLoadingIndicator();
+    void HideLoadingIndicator();
 }

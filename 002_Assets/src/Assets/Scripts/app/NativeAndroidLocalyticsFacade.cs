@@ -6,30 +6,30 @@ using UnityEngine;
 /// </summary>
 public class NativeAndroidLocalyticsFacade : LocalyticsFacade
 {
-	private static string s_appKey = string.Empty;
+    private static string s_appKey = string.Empty;
 
-	public static void SetLocalyticsKey(string appKey)
-	{
-		s_appKey = appKey;
-	}
+    public static void SetLocalyticsKey(string appKey)
+    {
+        s_appKey = appKey;
+    }
 
-	public void StartSession()
-	{
-		Debug.Log("[" + Time.time + "] " + GetType() + "::StartSession() appKey=" + s_appKey);
-	}
+    public void StartSession()
+    {
+        Debug.Log("[" + Time.time + "] " + GetType() + "::StartSession() appKey=" + s_appKey);
+    }
 
-	public void TagEvent(string eventName)
-	{
-		Debug.Log("[" + Time.time + "] " + GetType() + "::TagEvent(" + eventName + ")");
-	}
+    public void TagEvent(string eventName)
+    {
+        Debug.Log("[" + Time.time + "] " + GetType() + "::TagEvent(" + eventName + ")");
+    }
 
-	public void TagEventWithAttributes(string eventName, Dictionary<string, string> parameters)
-	{
-		Debug.Log("[" + Time.time + "] " + GetType() + "::TagEventWithAttributes(" + eventName + ")");
-	}
+    public void TagEventWithAttributes(string eventName, Dictionary<string, string> parameters)
+    {
+        Debug.Log("[" + Time.time + "] " + GetType() + "::TagEventWithAttributes(" + eventName + ")");
+    }
 
-	public void TagScreen(string screenName)
-	{
-		Debug.Log("[" + Time.time + "] " + GetType() + "::TagScreen(" + screenName + ")");
-	}
+    public void TagScreen(string screenName)
+    {
+        Debug.Log("[" + Time.time + "] " + GetType() + "::TagScreen(" + screenName + ")");
+    }
 }

@@ -10,49 +10,49 @@ using UnityEngine;
 /// </summary>
 public class NativeAndroidPurchaseServiceFacade : PurchaseService
 {
-	public event EventHandler ProductsUpdated;
+    public event EventHandler ProductsUpdated;
 
-	public bool PurchaseItem(string uuid, string itemId)
-	{
-		Debug.Log("[" + Time.time + "] " + GetType() + "::PurchaseItem(" + uuid + ", " + itemId + ") unpaid");
-		ServiceLocator.Get.GetService<PurchaseObserver>().OnRequestPurchaseResponse(
-			"{\"productId\":\"" + itemId + "\",\"responseCode\":" + (int)RequestPurchaseResponseCode.RESULT_ERROR + "}");
-		return true;
-	}
+    public bool PurchaseItem(string uuid, string itemId)
+    {
+        Debug.Log("[" + Time.time + "] " + GetType() + "::PurchaseItem(" + uuid + ", " + itemId + ") unpaid");
+        ServiceLocator.Get.GetService<PurchaseObserver>().OnRequestPurchaseResponse(
+            "{\"productId\":\"" + itemId + "\",\"responseCode\":" + (int)RequestPurchaseResponseCode.RESULT_ERROR + "}");
+        return true;
+    }
 
-	public void CommitPurchaseTransaction(string tid)
-	{
-		Debug.Log("[" + Time.time + "] " + GetType() + "::CommitPurchaseTransaction(" + tid + ")");
-	}
+    public void CommitPurchaseTransaction(string tid)
+    {
+        Debug.Log("[" + Time.time + "] " + GetType() + "::CommitPurchaseTransaction(" + tid + ")");
+    }
 
-	public bool CheckPurchaseSupported()
-	{
-		return true;
-	}
+    public bool CheckPurchaseSupported()
+    {
+        return true;
+    }
 
-	public void LoadProducts(string[] productIds)
-	{
-		Debug.Log("[" + Time.time + "] " + GetType() + "::LoadProducts(" + string.Join(", ", productIds) + ")");
-	}
+    public void LoadProducts(string[] productIds)
+    {
+        Debug.Log("[" + Time.time + "] " + GetType() + "::LoadProducts(" + string.Join(", ", productIds) + ")");
+    }
 
-	public bool ProductSupported(string productName)
-	{
-		return true;
-	}
+    public bool ProductSupported(string productName)
+    {
+        return true;
+    }
 
-	public bool ProductListReturned()
-	{
-		return false;
-	}
+    public bool ProductListReturned()
+    {
+        return false;
+    }
 
-	public bool GetProductPrice(string productId, out float price)
-	{
-		price = 0f;
-		return false;
-	}
+    public bool GetProductPrice(string productId, out float price)
+    {
+        price = 0f;
+        return false;
+    }
 
-	public void RestoreCompletedTransactions()
-	{
-		Debug.Log("[" + Time.time + "] " + GetType() + "::RestoreCompletedTransactions()");
-	}
+    public void RestoreCompletedTransactions()
+    {
+        Debug.Log("[" + Time.time + "] " + GetType() + "::RestoreCompletedTransactions()");
+    }
 }

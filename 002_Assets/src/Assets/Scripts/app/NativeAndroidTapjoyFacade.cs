@@ -7,36 +7,36 @@ using UnityEngine;
 /// </summary>
 public class NativeAndroidTapjoyFacade : TapjoyFacade
 {
-	private static string s_appId = string.Empty;
+    private static string s_appId = string.Empty;
 
-	public event EventHandler TapJoyViewClosed;
+    public event EventHandler TapJoyViewClosed;
 
-	public static void SetTapJoyKeys(string appId, string secretKey)
-	{
-		s_appId = appId;
-	}
+    public static void SetTapJoyKeys(string appId, string secretKey)
+    {
+        s_appId = appId;
+    }
 
-	public void Init()
-	{
-		Debug.Log("[" + Time.time + "] " + GetType() + "::Init() appId=" + s_appId);
-	}
+    public void Init()
+    {
+        Debug.Log("[" + Time.time + "] " + GetType() + "::Init() appId=" + s_appId);
+    }
 
-	public void ShowFeaturedApp()
-	{
-		Debug.Log("[" + Time.time + "] " + GetType() + "::ShowFeaturedApp()");
-	}
+    public void ShowFeaturedApp()
+    {
+        Debug.Log("[" + Time.time + "] " + GetType() + "::ShowFeaturedApp()");
+    }
 
-	public void ShowOffers()
-	{
-		Debug.Log("[" + Time.time + "] " + GetType() + "::ShowOffers()");
-		if (TapJoyViewClosed != null)
-		{
-			TapJoyViewClosed(this, EventArgs.Empty);
-		}
-	}
+    public void ShowOffers()
+    {
+        Debug.Log("[" + Time.time + "] " + GetType() + "::ShowOffers()");
+        if (TapJoyViewClosed != null)
+        {
+            TapJoyViewClosed(this, EventArgs.Empty);
+        }
+    }
 
-	public void ActionComplete(string actionId)
-	{
-		Debug.Log("[" + Time.time + "] " + GetType() + "::ActionComplete(" + actionId + ")");
-	}
+    public void ActionComplete(string actionId)
+    {
+        Debug.Log("[" + Time.time + "] " + GetType() + "::ActionComplete(" + actionId + ")");
+    }
 }

@@ -6,13 +6,13 @@ using UnityEngine;
 /// </summary>
 public class UnityLoadingIndicatorFacade : LoadingIndicatorFacade
 {
-	public void ShowLoadingIndicator()
-	{
-		Debug.Log("[" + Time.time + "] " + GetType() + "::ShowLoadingIndicator");
-	}
+    public void ShowLoadingIndicator()
+    {
+        Debug.Log("[" + Time.time + "] " + GetType() + "::ShowLoadingIndicator");
+    }
 
-	public void HideLoadingIndicator()
-	{
-		Debug.Log("[" + Time.time + "] " + GetType() + "::HideLoadingIndicator");
-	}
+    public void HideLoadingIndicator()
+    {
+        Debug.Log("[" + Time.time + "] " + GetType() + "::HideLoadingIndicator");
+    }
 }

@@ -2,7 +2,7 @@ using UnityEngine;
 using System;
 
 /** 
-	Fills the Kick It Up meter with the progress towards the next challenge.
+    Fills the Kick It Up meter with the progress towards the next challenge.
 */
 public class DLProgressPresenter : MonoBehaviour
 {

@@ -2,7 +2,7 @@ using UnityEngine;
 using System;
 
 /** 
-	Shows the score multiplier ("x4") that the Kick It Up level gives.
+    Shows the score multiplier ("x4") that the Kick It Up level gives.
 */
 public class DLScoreMultiplierPresenter : MonoBehaviour
 {

@@ -6,7 +6,7 @@ using QuameVio.Service;
 /// </summary>
 public interface CyneVikClosetPurchaseItemRequest : ServiceRequest
 {
-	CyneVikClosetItemModel Item { get; }
+    CyneVikClosetItemModel Item { get; }
 
-	CyneVikClosetPurchaseItemResponse Response { get; }
+    CyneVikClosetPurchaseItemResponse Response { get; }
 }

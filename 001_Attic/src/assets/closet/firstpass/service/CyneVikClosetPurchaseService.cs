@@ -3,5 +3,5 @@
 /// </summary>
 public interface CyneVikClosetPurchaseService
 {
-	CyneVikClosetPurchaseItemRequest PurchaseItem(CyneVikClosetItemModel item);
+    CyneVikClosetPurchaseItemRequest PurchaseItem(CyneVikClosetItemModel item);
 }

@@ -1,8 +1,7 @@
 /// <summary>
 /// Reads whether a handle is free: &lt;available&gt;true|false&lt;/available&gt;; anything else is an error.
 /// </summary>
-public class CheckHandleRequest : TWMonoXmlServiceRequest
-{
+public class CheckHandleRequest : TWMonoXmlServiceRequest {
 	private static string ELEM_AVAILABLE = "available";
 
 	private bool m_isAvailable;
@@ -11,8 +10,7 @@ public class CheckHandleRequest : TWMonoXmlServiceRequest
 
 	public bool IsAvailable { get { return m_isAvailable; } }
 
-	protected override void ReqOnEndElement(string name)
-	{
+	protected override void ReqOnEndElement(string name) {
 		base.ReqOnEndElement(name);
 		if (name == ELEM_AVAILABLE) {
 			string content = GetElementContent();

@@ -1,13 +1,11 @@
 /// <summary>
 /// Builds the server request that asks whether a handle is free: checkHandle (uuid, handle).
 /// </summary>
-public class CheckHandleService
-{
+public class CheckHandleService {
 	public static string CHECK_HANDLE	= "checkHandle";
 	public static string PARAM_HANDLE	= "handle";
 
-	public CheckHandleRequest CheckHandle(string uuid, string handle)
-	{
+	public CheckHandleRequest CheckHandle(string uuid, string handle) {
 		TWRequestBuilder builder = new TWRequestBuilder(CHECK_HANDLE)
 			.AddParam(TWParam.UUID, uuid)
 			.AddParam(PARAM_HANDLE, handle);

@@ -5,31 +5,26 @@ using System.Collections;
 /// (CHECKING), dropping the one under way; its end gives HANDLE_AVAILABLE, HANDLE_UNAVAILABLE
 /// or REQUEST_FAILED. Unload forgets the handle (NONE).
 /// </summary>
-public class TWCheckHandleModel : AbstractCoLoadableModel, CheckHandleModel
-{
+public class TWCheckHandleModel : AbstractCoLoadableModel, CheckHandleModel {
 	private string m_handle;
 	private CheckHandleRequestStatus m_status = CheckHandleRequestStatus.NONE;
 
-	public string Handle
-	{
+	public string Handle {
 		get { return m_handle; }
 	}
 
-	public CheckHandleRequestStatus CheckHandleRequestStatus
-	{
+	public CheckHandleRequestStatus CheckHandleRequestStatus {
 		get { return m_status; }
 	}
 
-	public void CheckHandle(string handle)
-	{
+	public void CheckHandle(string handle) {
 		Unload();
 		m_handle = handle;
 		m_status = CheckHandleRequestStatus.CHECKING;
 		Load();
 	}
 
-	protected override IEnumerator DoLoadCoroutine()
-	{
+	protected override IEnumerator DoLoadCoroutine() {
 		string uuid = ServiceLocator.Get.GetService<AccountModel>().UUID;
 		CheckHandleRequest req = ServiceLocator.Get.GetService<CheckHandleService>().CheckHandle(uuid, m_handle);
 		yield return StartCoroutine(req.Execute(this));
@@ -42,8 +37,7 @@ public class TWCheckHandleModel : AbstractCoLoadableModel, CheckHandleModel
 		}
 	}
 
-	protected override void DoUnload()
-	{
+	protected override void DoUnload() {
 		StopAllCoroutines();
 		m_handle = null;
 		m_status = CheckHandleRequestStatus.NONE;

@@ -1,24 +1,20 @@
 /// <summary>
 /// An error to show: the model of the error alerts.
 /// </summary>
-public class TWSError : Model
-{
+public class TWSError : Model {
 	private ErrorType m_errorType;
 	private string m_message;
 
-	public TWSError(ErrorType errorType, string message)
-	{
+	public TWSError(ErrorType errorType, string message) {
 		m_errorType = errorType;
 		m_message = message;
 	}
 
-	public ErrorType ErrorType
-	{
+	public ErrorType ErrorType {
 		get{ return m_errorType; }
 	}
 
-	public string Message
-	{
+	public string Message {
 		get{ return m_message; }
 	}
 }

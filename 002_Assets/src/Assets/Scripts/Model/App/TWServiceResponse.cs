@@ -1,40 +1,33 @@
 /// <summary>
 /// A server response: its payload, and the error the server reported in it.
 /// </summary>
-public class TWServiceResponse<T> : CapturesErrors where T : new()
-{
+public class TWServiceResponse<T> : CapturesErrors where T : new() {
 	private T m_payload = new T();
 	private bool m_isError;
 	private string m_error;
 	private ErrorType m_errorType;
 
-	public T Payload
-	{
+	public T Payload {
 		get{ return m_payload; }
 	}
 
-	public bool IsError
-	{
+	public bool IsError {
 		get{ return m_isError; }
 	}
 
-	public string Error
-	{
+	public string Error {
 		get{ return m_error; }
 	}
 
-	public ErrorType ErrorType
-	{
+	public ErrorType ErrorType {
 		get{ return m_errorType; }
 	}
 
-	public void SetError(string error)
-	{
+	public void SetError(string error) {
 		SetError(error, ErrorType.LogicalResponse);
 	}
 
-	public void SetError(string error, ErrorType errorType)
-	{
+	public void SetError(string error, ErrorType errorType) {
 		m_isError = true;
 		m_error = error;
 		m_errorType = errorType;

@@ -2,8 +2,7 @@
 /// The score of one DL song play: its points, the highest Kick It Up level reached (shown from 1),
 /// and at the end the stars and the cred (silver stars) it earns.
 /// </summary>
-public class DLScoreModel : ScoreModel
-{
+public class DLScoreModel : ScoreModel {
 	private static readonly int POINTS_PER_CRED = 100;
 	private static readonly int MAX_STARS = 5;
 
@@ -16,24 +15,20 @@ public class DLScoreModel : ScoreModel
 
 	public int CredAwarded { get; private set; }
 
-	public int HighestLevel
-	{
+	public int HighestLevel {
 		get { return m_highestLevel; }
 		set { m_highestLevel = value; }
 	}
 
-	public void InitWith(MySilverStarsModel silverStarsModel)
-	{
+	public void InitWith(MySilverStarsModel silverStarsModel) {
 		m_silverStarsModel = silverStarsModel;
 	}
 
 	// one star per level reached; one cred per POINTS_PER_CRED points, added to the player's silver stars
-	public void AwardCred()
-	{
+	public void AwardCred() {
 		Stars = UnityEngine.Mathf.Clamp(m_highestLevel, 0, MAX_STARS);
 		CredAwarded = Points / POINTS_PER_CRED;
-		if (CredAwarded > 0 && m_silverStarsModel != null)
-		{
+		if (CredAwarded > 0 && m_silverStarsModel != null) {
 			m_silverStarsModel.AddQty(CredAwarded);
 		}
 	}

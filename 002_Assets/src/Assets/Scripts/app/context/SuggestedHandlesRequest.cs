@@ -5,19 +5,19 @@ using System.Collections.Generic;
 /// </summary>
 public class SuggestedHandlesRequest : TWMonoXmlServiceRequest
 {
-	private static string ELEM_HANDLE = "handle";
+    private static string ELEM_HANDLE = "handle";
 
-	private List<string> m_suggestedHandles = new List<string>();
+    private List<string> m_suggestedHandles = new List<string>();
 
-	public SuggestedHandlesRequest(QuameVio.Service.ServiceRequestContent req) : base(req) { }
+    public SuggestedHandlesRequest(QuameVio.Service.ServiceRequestContent req) : base(req) { }
 
-	public List<string> SuggestedHandles { get { return m_suggestedHandles; } }
+    public List<string> SuggestedHandles { get { return m_suggestedHandles; } }
 
-	protected override void ReqOnEndElement(string name)
-	{
-		base.ReqOnEndElement(name);
-		if (name == ELEM_HANDLE) {
-			m_suggestedHandles.Add(GetElementContent().Trim());
-		}
-	}
+    protected override void ReqOnEndElement(string name)
+    {
+        base.ReqOnEndElement(name);
+        if (name == ELEM_HANDLE) {
+            m_suggestedHandles.Add(GetElementContent().Trim());
+        }
+    }
 }

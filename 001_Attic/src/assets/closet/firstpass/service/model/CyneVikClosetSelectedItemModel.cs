@@ -6,21 +6,21 @@ using System;
 /// </summary>
 public interface CyneVikClosetSelectedItemModel : Model
 {
-	event EventHandler ItemUpdated;
+    event EventHandler ItemUpdated;
 
-	event CyneVikClosetItemPurchaseEventHandler PurchaseStatusUpdate;
+    event CyneVikClosetItemPurchaseEventHandler PurchaseStatusUpdate;
 
-	CyneVikModel AvatarModel { get; }
+    CyneVikModel AvatarModel { get; }
 
-	CyneVikItemType ItemType { get; set; }
+    CyneVikItemType ItemType { get; set; }
 
-	CyneVikClosetItemModel SelectedItem { get; }
+    CyneVikClosetItemModel SelectedItem { get; }
 
-	int MyCurrencyQty(TTCurrencyId cid);
+    int MyCurrencyQty(TTCurrencyId cid);
 
-	void WearItem(int itemId);
+    void WearItem(int itemId);
 
-	void RemoveItem();
+    void RemoveItem();
 
-	void PurchaseItem();
+    void PurchaseItem();
 }

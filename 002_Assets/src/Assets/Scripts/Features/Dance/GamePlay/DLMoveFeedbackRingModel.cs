@@ -2,7 +2,7 @@ using System;
 using System.Collections.Generic;
 
 /** 
-	The results of the active move's gestures so far, shown as rings around the move.
+    The results of the active move's gestures so far, shown as rings around the move.
 */
 public class DLMoveFeedbackRingModel : Model
 {

@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using UnityEngine;
 
 /** 
-	Shows a ring per gesture result of the active move, coloured by its result, each a little wider.
+    Shows a ring per gesture result of the active move, coloured by its result, each a little wider.
 */
 public class DLMoveFeedbackRingPresenter : MonoBehaviour
 {

@@ -2,7 +2,7 @@ using System.Collections;
 using UnityEngine;
 
 /** 
-	A floating text ("+50", "Perfect!") that rises along its direction and fades, then goes back to its pool.
+    A floating text ("+50", "Perfect!") that rises along its direction and fades, then goes back to its pool.
 */
 public class DLMoveFeedbackText : MonoBehaviour
 {

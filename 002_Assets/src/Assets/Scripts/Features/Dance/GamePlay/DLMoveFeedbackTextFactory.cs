@@ -1,5 +1,5 @@
 /** 
-	The pool of the floating move feedback texts.
+    The pool of the floating move feedback texts.
 */
 public class DLMoveFeedbackTextFactory : GenericObjectPoolComponent<DLMoveFeedbackText>
 {

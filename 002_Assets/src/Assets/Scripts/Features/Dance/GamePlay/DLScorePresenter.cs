@@ -1,7 +1,7 @@
 using UnityEngine;
 
 /** 
-	Shows the points of the song being played.
+    Shows the points of the song being played.
 */
 public class DLScorePresenter : MonoBehaviour
 {

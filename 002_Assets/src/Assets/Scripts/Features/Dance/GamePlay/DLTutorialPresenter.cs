@@ -1,7 +1,7 @@
 using UnityEngine;
 
 /** 
-	The first play's tutorial: tells how to play while the first move is on deck.
+    The first play's tutorial: tells how to play while the first move is on deck.
 */
 public class DLTutorialPresenter : MonoBehaviour
 {

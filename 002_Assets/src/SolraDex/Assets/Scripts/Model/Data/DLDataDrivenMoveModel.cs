@@ -166,9 +166,6 @@ public class DLDataDrivenMoveModel : DLMoveModel
         }
     }
 
-    /// <summary>
-    /// beats left before the move starts, in its last COUNTDOWN_BEATS beats on deck; else 0
-    /// </summary>
     public int CountdownCount
     {
         get
@@ -205,9 +202,6 @@ public class DLDataDrivenMoveModel : DLMoveModel
         Init();
     }
 
-    /// <summary>
-    /// moves each gesture on to its window for the play time, and scores the iterations that are over
-    /// </summary>
     public void UpdateMove()
     {
         float t = m_beatTime.PlayTime;

@@ -10,13 +10,7 @@ public interface NetworkAccessModel
 
 	bool IsNetworkReachable { get; }
 
-	/// <summary>
-	/// Updates and returns IsNetworkReachable.
-	/// </summary>
 	bool CheckAndUpdateNetworkReachability();
 
-	/// <summary>
-	/// Tells the model that a request could not reach the service.
-	/// </summary>
 	void ReportNetworkUnreachable();
 }

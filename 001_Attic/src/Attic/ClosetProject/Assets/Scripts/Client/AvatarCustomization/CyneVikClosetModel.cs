@@ -5,8 +5,7 @@ using System;
 /// by what the avatar's body can wear, the currencies they cost and the
 /// item selected for the filter's type.
 /// </summary>
-public interface CyneVikClosetModel : Model
-{
+public interface CyneVikClosetModel : Model {
 	event EventHandler ItemFilterUpdated;
 
 	CyneVikModel AvatarModel { get; }
@@ -19,9 +18,6 @@ public interface CyneVikClosetModel : Model
 
 	CyneVikClosetSelectedItemModel SelectedItemModel { get; }
 
-	/// <summary>
-	/// The item type tab to open with instead of the first (0: none).
-	/// </summary>
 	int OverrideDefaultCategory { get; set; }
 
 	CyneVikClosetItemModel GetItem(int itemId);

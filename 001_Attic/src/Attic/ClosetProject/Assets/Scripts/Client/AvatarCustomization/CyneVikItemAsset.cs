@@ -3,8 +3,7 @@ using UnityEngine;
 /// <summary>
 /// The loaded content of an avatar item (a prefab's or a bundle's).
 /// </summary>
-public interface CyneVikItemAsset
-{
+public interface CyneVikItemAsset {
 	Texture2D ItemMainTexture { get; }
 
 	CyneVikItemType ItemType { get; }

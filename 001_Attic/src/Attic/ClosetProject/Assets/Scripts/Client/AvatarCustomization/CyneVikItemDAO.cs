@@ -3,8 +3,7 @@ using UnityEngine;
 /// <summary>
 /// Where avatar items and their thumbnails come from and are kept.
 /// </summary>
-public interface CyneVikItemDAO
-{
+public interface CyneVikItemDAO {
 	CyneVikItemLoader CreateLoader(int itemId);
 
 	TTLoader<Texture2D> CreateThumbnailLoader(int itemId);

@@ -4,8 +4,7 @@ using System.IO;
 /// An item DAO that keeps items in files, beside the items built into
 /// the app as resources.
 /// </summary>
-public interface TTFSAvatarItemDAO : CyneVikItemDAO
-{
+public interface TTFSAvatarItemDAO : CyneVikItemDAO {
 	FileInfo GetItemFile(int itemId);
 
 	FileInfo GetItemThumbnailFile(int itemId);

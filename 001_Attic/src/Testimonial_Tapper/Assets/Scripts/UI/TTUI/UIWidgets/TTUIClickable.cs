@@ -1,6 +1,5 @@
 using System;
 
-public interface TTUIClickable : TTUIHidable
-{
+public interface TTUIClickable : TTUIHidable {
 	event EventHandler Clicked;
 }

@@ -1,10 +1,8 @@
 ///<summary>the label of an EZ button; hiding it hides the button.</summary>
-public class TTUIEZButtonText : TTUIText
-{
+public class TTUIEZButtonText : TTUIText {
 	private UIButton m_button;
 
-	public TTUIEZButtonText(UIButton button)
-	{
+	public TTUIEZButtonText(UIButton button) {
 		m_button = button;
 	}
 
@@ -13,8 +11,7 @@ public class TTUIEZButtonText : TTUIText
 		set { m_button.Text = value; }
 	}
 
-	public void Hide(bool tf)
-	{
+	public void Hide(bool tf) {
 		m_button.Hide(tf);
 	}
 }

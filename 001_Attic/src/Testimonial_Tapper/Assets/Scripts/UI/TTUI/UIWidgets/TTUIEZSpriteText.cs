@@ -1,9 +1,7 @@
-public class TTUIEZSpriteText : TTUIText
-{
+public class TTUIEZSpriteText : TTUIText {
 	private SpriteText m_spriteText;
 
-	public TTUIEZSpriteText(SpriteText spriteText)
-	{
+	public TTUIEZSpriteText(SpriteText spriteText) {
 		m_spriteText = spriteText;
 	}
 
@@ -12,8 +10,7 @@ public class TTUIEZSpriteText : TTUIText
 		set { m_spriteText.Text = value; }
 	}
 
-	public void Hide(bool tf)
-	{
+	public void Hide(bool tf) {
 		m_spriteText.Hide(tf);
 	}
 }

@@ -1,15 +1,13 @@
 using System;
 
 ///<summary>an EZ packed sprite as a toggle: each state is one of its animations; it has no labels and is not tapped.</summary>
-public class TTUIEZToggleSprite : TTUIToggle
-{
+public class TTUIEZToggleSprite : TTUIToggle {
 	private PackedSprite m_sprite;
 	private int m_curStateNum;
 
 	public event EventHandler ValueUpdated { add {} remove {} }
 
-	public TTUIEZToggleSprite(PackedSprite sprite)
-	{
+	public TTUIEZToggleSprite(PackedSprite sprite) {
 		m_sprite = sprite;
 	}
 
@@ -25,18 +23,15 @@ public class TTUIEZToggleSprite : TTUIToggle
 		set {}
 	}
 
-	public void SetStateLabel(int stateNum, string label)
-	{
+	public void SetStateLabel(int stateNum, string label) {
 	}
 
-	public void SetToggleState(int stateNum, bool suppressEvent)
-	{
+	public void SetToggleState(int stateNum, bool suppressEvent) {
 		m_curStateNum = stateNum;
 		m_sprite.PlayAnim(stateNum);
 	}
 
-	public void Hide(bool tf)
-	{
+	public void Hide(bool tf) {
 		m_sprite.Hide(tf);
 	}
 }

@@ -1,4 +1,3 @@
-public interface TTUIHidable
-{
+public interface TTUIHidable {
 	void Hide(bool tf);
 }

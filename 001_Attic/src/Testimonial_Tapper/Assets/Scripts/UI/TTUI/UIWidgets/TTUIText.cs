@@ -1,4 +1,3 @@
-public interface TTUIText : TTUIHidable
-{
+public interface TTUIText : TTUIHidable {
 	string Text { get; set; }
 }

@@ -1,7 +1,6 @@
 using UnityEngine;
 
-public interface TTUITexture : TTUIHidable
-{
+public interface TTUITexture : TTUIHidable {
 	Texture2D UITexture { get; set; }
 
 	void ResetTexture();

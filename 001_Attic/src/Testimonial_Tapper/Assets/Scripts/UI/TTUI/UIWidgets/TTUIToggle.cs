@@ -1,8 +1,7 @@
 using System;
 
 ///<summary>a control showing one of several numbered states, each with a label.</summary>
-public interface TTUIToggle : TTUIHidable
-{
+public interface TTUIToggle : TTUIHidable {
 	event EventHandler ValueUpdated;
 
 	int CurStateNum { get; }

@@ -1,7 +1,6 @@
 /// <summary>
 /// A request that adds to a currency balance and answers the new balance.
 /// </summary>
-public interface AddCurrencyRequest
-{
+public interface AddCurrencyRequest {
 	int Qty { get; }
 }

@@ -1,7 +1,6 @@
 /// <summary>
 /// A request that answers a currency balance.
 /// </summary>
-public interface GetCurrencyRequest
-{
+public interface GetCurrencyRequest {
 	int Qty { get; }
 }

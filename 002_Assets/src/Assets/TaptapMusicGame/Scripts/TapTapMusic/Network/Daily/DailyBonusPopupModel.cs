@@ -8,8 +8,7 @@ using UnityEngine;
 /// silver-star models load their new balances. SetLastVisitedDate (debug) moves the last visit to
 /// yesterday, so the next load is a new day, or with reset forgets the visits.
 /// </summary>
-public class DailyBonusPopupModel : AbstractTWSModel<DailyBonusRequest>
-{
+public class DailyBonusPopupModel : AbstractTWSModel<DailyBonusRequest> {
 	private const string DATE_FORMAT = "yyyy-MM-dd";
 
 	private DailyBonusService m_service;
@@ -19,32 +18,24 @@ public class DailyBonusPopupModel : AbstractTWSModel<DailyBonusRequest>
 
 	public event EventHandler LastVisitedDone;
 
-	public int DayEarned
-	{
+	public int DayEarned {
 		get { return m_dayEarned; }
 	}
 
-	/// <summary>
-	/// The gold notes of a day's reward, day 0..4 (clamped, as the request stores them).
-	/// </summary>
-	public int GetRewardForDay(int day)
-	{
+	public int GetRewardForDay(int day) {
 		return m_goldNotesPerDay[Mathf.Clamp(day, 0, m_goldNotesPerDay.Length - 1)];
 	}
 
-	public void SetLastVisitedDate(bool reset)
-	{
+	public void SetLastVisitedDate(bool reset) {
 		string date = reset ? string.Empty : DateTime.Today.AddDays(-1).ToString(DATE_FORMAT);
 		StartCoroutine(DoSetLastVisitedDate(GetService().SetLastVisitedDate(AccountModel.UUID, date)));
 	}
 
-	protected override DailyBonusRequest CreateLoadRequest()
-	{
+	protected override DailyBonusRequest CreateLoadRequest() {
 		return GetService().GetDailyBonusReward(AccountModel.UUID);
 	}
 
-	protected override void ProcessSuccessResponse(DailyBonusRequest req)
-	{
+	protected override void ProcessSuccessResponse(DailyBonusRequest req) {
 		m_dayEarned = req.DayEarned;
 		m_goldNotesPerDay = req.GetGoldNotesForDays();
 		// the balances changed on the server: load them again (a load sent before this visit is stale)
@@ -56,14 +47,12 @@ public class DailyBonusPopupModel : AbstractTWSModel<DailyBonusRequest>
 		}
 	}
 
-	protected override void DoUnload()
-	{
+	protected override void DoUnload() {
 		m_dayEarned = 0;
 		m_goldNotesPerDay = null;
 	}
 
-	private IEnumerator DoSetLastVisitedDate(DailyBonusRequest req)
-	{
+	private IEnumerator DoSetLastVisitedDate(DailyBonusRequest req) {
 		yield return StartCoroutine(req.Execute(this));
 		if (req.IsError) {
 			Debug.LogError("[" + Time.time + "] " + GetType() + "::SetLastVisitedDate error: " + req.Error);
@@ -72,8 +61,7 @@ public class DailyBonusPopupModel : AbstractTWSModel<DailyBonusRequest>
 		}
 	}
 
-	private DailyBonusService GetService()
-	{
+	private DailyBonusService GetService() {
 		if (m_service == null) {
 			m_service = gameObject.AddComponent<TWDailyBonusService>();
 		}

@@ -2,13 +2,6 @@ using System.Collections.Generic;
 
 public partial class DLServiceLoader
 {
-	/// <summary>
-	/// Registers the avatar model and its item DAO. Items come from
-	/// Resources when built into the app (the default outfits), else from
-	/// the file cache, else from the server (DLAvatarItemDAO over a
-	/// TTFSAndResourceAvatarItemDAO); the avatar model and the closet reach
-	/// that DAO as the TTFSAvatarItemDAO service.
-	/// </summary>
 	void RegisterAvatarModel()
 	{
 		// The default outfits: the free items DLAvatarClosetModel lists as owned for each body.

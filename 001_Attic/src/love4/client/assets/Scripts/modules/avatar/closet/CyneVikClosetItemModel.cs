@@ -14,9 +14,6 @@ public interface CyneVikClosetItemModel : Model
 
 	TTCurrencyQty Price { get; }
 
-	/// <summary>
-	/// The index of the price's currency among the closet's currencies.
-	/// </summary>
 	int CurrencyIndex { get; }
 
 	bool IsOwned { get; set; }
