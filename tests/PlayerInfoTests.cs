@@ -5,25 +5,8 @@ using Xunit;
 // The player info bar's counters and where they lead: the gold notes popup, the gold note store,
 // the silver stars popup and refer a friend. The bar is driven by the screens that show it, so the
 // tests go to the gold note store first.
-public class PlayerInfoTests : IDisposable
+public class PlayerInfoTests : HostTest
 {
-	TwsServer m_server;
-	GameHost m_host;
-
-	public PlayerInfoTests()
-	{
-		string dir = TestSetup.NewRunFolder();
-		m_server = TestSetup.StartServer();
-		m_host = new GameHost(m_server.Url, dir);
-		m_host.Start();
-	}
-
-	public void Dispose()
-	{
-		UnityEngine.PlayerLoop.Stop();
-		m_server.Stop();
-	}
-
 	string GoTo(Place place)
 	{
 		ServiceLocator.Get.GetService<AppController>().GoToPlace(place);
