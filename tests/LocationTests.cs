@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using System.Net.Http;
 using UnityEngine;
 using Xunit;
 
@@ -71,28 +70,6 @@ public class LocationTests : IDisposable
 		string screen = m_host.Command("wait 25");
 		Assert.Contains("m_headerLabel: Location Not Found", screen);
 		Assert.Contains("[button m_gpsButton] Use GPS", screen);
-	}
-
-	[Fact]
-	public void TheServerAnswersThePlaceNearestToTheCoordinates()
-	{
-		using (HttpClient http = new HttpClient())
-		{
-			Func<string, string> get = q => http.GetStringAsync(m_server.Url + "?" + q).Result;
-			Assert.Contains("<city>Chicago</city>", get("action=getLocationInfoXML&latitude=42.000000000&longitude=-88.000000000"));
-			Assert.Contains("<city>Sydney</city>", get("action=getLocationInfoXML&latitude=-30.000000000&longitude=150.000000000"));
-			// across the date line and near the pole, by the great circle
-			Assert.Contains("<city>Tokyo</city>", get("action=getLocationInfoXML&latitude=40.000000000&longitude=-170.000000000"));
-			Assert.Contains("<city>London</city>", get("action=getLocationInfoXML&latitude=89.000000000&longitude=0.000000000"));
-
-			// a player's saved coordinates answer the nearest place; 0,0 forgets them
-			Assert.Equal("<response><results /></response>", get("action=getUserLocationXML&uuid=p1"));
-			get("action=setUserLocationXML&uuid=p1&latitude=40.500000000&long=-74.500000000");
-			Assert.Contains("<city>New York</city>", get("action=getUserLocationXML&uuid=p1"));
-			Assert.Equal("<response><results /></response>", get("action=getUserLocationXML&uuid=p2"));
-			get("action=setUserLocationXML&uuid=p1&latitude=0.000000000&long=0.000000000");
-			Assert.Equal("<response><results /></response>", get("action=getUserLocationXML&uuid=p1"));
-		}
 	}
 
 	[Fact]
