@@ -2,10 +2,6 @@ using System.Collections;
 using QuameVio.Service;
 using UnityEngine;
 
-/// <summary>
-/// A service request over one request content: Execute waits for the
-/// response, then HandleResponse reads it. A failed load is a NETWORK error.
-/// </summary>
 public abstract class AbstractServiceRequest : ServiceRequest {
 	private ServiceRequestContent m_request;
 	private bool m_isError;

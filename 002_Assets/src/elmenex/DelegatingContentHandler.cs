@@ -1,8 +1,5 @@
 using System;
 
-/// <summary>
-/// A content handler that hands each parser callback to a delegate.
-/// </summary>
 public class DelegatingContentHandler : IContentHandler {
 	private Action<SmallXmlParser> m_onStartParsing;
 	private Action<SmallXmlParser> m_onEndParsing;

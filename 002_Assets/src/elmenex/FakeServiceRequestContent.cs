@@ -1,8 +1,5 @@
 using QuameVio.Service;
 
-/// <summary>
-/// Content with a given response text and no load: done at once, without error.
-/// </summary>
 public class FakeServiceRequestContent : ServiceRequestContent {
 	private string m_text;
 

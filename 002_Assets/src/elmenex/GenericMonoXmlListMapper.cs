@@ -1,11 +1,6 @@
 using System.Collections.Generic;
 using UnityEngine;
 
-/// <summary>
-/// Maps a list element (or, with no name, the first element) to a list of
-/// the items that the item mapper maps from the item elements inside it.
-/// Items that fail their check are left out.
-/// </summary>
 public class GenericMonoXmlListMapper<T> : GenericMonoXmlObjectMapper<List<T>> {
 	private GenericMonoXmlObjectMapper<T> m_itemMapper;
 

@@ -1,16 +1,6 @@
 using System;
 using System.Text;
 
-/// <summary>
-/// Maps the xml element named ElemName (or, with no name, the first element
-/// it sees) to a T. Between the start and the end of that element, every
-/// element goes to DoSelfOnStartElement / DoSelfOnEndElement; at its end the
-/// object is checked and MappingSucceeded or MappingFailed is raised.
-/// Parts of the object can be handed to other handlers with
-/// ActivateHandlerWithElement, and taken back with SetSelfActiveHandler.
-/// The owner calls Reset before use; a mapper given to the parser resets
-/// itself when parsing starts.
-/// </summary>
 public class GenericMonoXmlObjectMapper<T> : IContentHandler {
 	public event EventHandler<T> MappingSucceeded;
 	public event EventHandler<string> MappingFailed;

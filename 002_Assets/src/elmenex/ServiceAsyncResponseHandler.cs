@@ -1,9 +1,6 @@
 using System;
 
 namespace QuameVio.Service {
-	/// <summary>
-	/// Hands a finished request to the success or the failure callback.
-	/// </summary>
 	public class ServiceAsyncResponseHandler<R> where R : ServiceRequest {
 		private Action<R> m_onSuccess;
 		private Action<R> m_onFail;

@@ -1,10 +1,6 @@
 using UnityEngine;
 
 namespace QuameVio.Service {
-	/// <summary>
-	/// One exchange with a service: the load of the request url.
-	/// With no load (no service url), it is done at once with an error.
-	/// </summary>
 	public class ServiceRequestContent {
 		private string m_url;
 		private WWW m_www;

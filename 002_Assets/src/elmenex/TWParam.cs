@@ -1,6 +1,3 @@
-/// <summary>
-/// Parameter names of the TWS game server's requests.
-/// </summary>
 public static class TWParam {
 	public const string ALERT = "alert";
 	public const string APP = "app";

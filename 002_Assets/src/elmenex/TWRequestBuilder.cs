@@ -2,11 +2,6 @@ using System.Text;
 using QuameVio.Service;
 using UnityEngine;
 
-/// <summary>
-/// Builds a request to the TWS game server: ServiceUrl?action=method&amp;name=value...,
-/// a GET, or a POST of the post params. The host sets ServiceUrl at start;
-/// without it, requests fail as network errors.
-/// </summary>
 public class TWRequestBuilder {
 	private const string PARAM_ACTION = "action";
 

@@ -3,9 +3,6 @@ using System.Globalization;
 using System.Security.Cryptography;
 using System.Text;
 
-/// <summary>
-/// Parsing of server values, and string helpers.
-/// </summary>
 public static class TWUtils {
 	public static int ParseInt(string s, int defaultValue) {
 		int value;

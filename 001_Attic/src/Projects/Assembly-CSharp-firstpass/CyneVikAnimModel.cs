@@ -1,9 +1,5 @@
 using System;
 
-/// <summary>
-/// What the avatar is animating: the clip asked for and whether it plays
-/// or is paused. The avatar's renderer plays the clip.
-/// </summary>
 public class CyneVikAnimModel
 {
 	public enum AnimState

@@ -1,9 +1,5 @@
 using System.Collections.Generic;
 
-/// <summary>
-/// The player's avatar: its config (body, skin, head, hair, worn items),
-/// the items of its outfit, its customization options and its animation.
-/// </summary>
 public interface CyneVikModel : LoadableModel
 {
 	event CyneVikConfigUpdatedEventHandler ConfigUpdated;

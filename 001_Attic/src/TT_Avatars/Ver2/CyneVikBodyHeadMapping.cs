@@ -1,6 +1,3 @@
-/// <summary>
-/// A head that a body can have.
-/// </summary>
 public interface CyneVikBodyHeadMapping {
     CyneVikBodyType BodyType { get; }
 

@@ -1,6 +1,3 @@
-/// <summary>
-/// A hair style that a head can have.
-/// </summary>
 public interface CyneVikHeadHairMapping {
     CyneVikHeadType HeadType { get; }
 

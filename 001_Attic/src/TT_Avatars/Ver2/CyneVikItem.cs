@@ -1,6 +1,3 @@
-/// <summary>
-/// A loaded avatar item, of one item type.
-/// </summary>
 public interface CyneVikItem {
     int ItemId { get; }
 

@@ -1,6 +1,3 @@
-/// <summary>
-/// The body part that items of a type are worn on.
-/// </summary>
 public interface CyneVikItemPartMapping {
     CyneVikItemType ItemType { get; }
 

@@ -2,9 +2,6 @@ using System.Collections.Generic;
 using System.IO;
 using UnityEngine;
 
-/// <summary>
-/// Helpers of the avatar code: files and components.
-/// </summary>
 public static class CyneVikUtils {
     public static string FileToUrl(FileInfo file) {
         return TTUtils.FileToUrl(file);

@@ -1,6 +1,3 @@
-/// <summary>
-/// The ScreenMenuManager panel indexes of the DL screens that name their panel.
-/// </summary>
 public enum ScreenPanelId
 {
     SONG_SELECTION = ScreenMenuManager.PANEL_SONG_SELECTION,

@@ -1,9 +1,5 @@
 using UnityEngine;
 
-/// <summary>
-/// The content of a list cell. It sits on the cell's GameObject,
-/// with the cell's background (CellViewBkg) and list button.
-/// </summary>
 public abstract class AbstractCellViewContent : MBView
 {
 	CellViewBkg m_cellViewBkg;

@@ -1,8 +1,5 @@
 using UnityEngine;
 
-/// <summary>
-/// The background of a list cell: its list button.
-/// </summary>
 public class CellViewBkg : MonoBehaviour
 {
 	public ContainerClippingUIListButton Button

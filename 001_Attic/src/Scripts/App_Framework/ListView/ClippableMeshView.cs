@@ -1,9 +1,5 @@
 using UnityEngine;
 
-/// <summary>
-/// A textured mesh that a list cell can clip (an album thumbnail,
-/// an ad, an avatar item). It holds its texture.
-/// </summary>
 public class ClippableMeshView : MBView, Clippable, TTUITexture
 {
 	protected Texture2D m_texture;

@@ -1,10 +1,5 @@
 using UnityEngine;
 
-/// <summary>
-/// A list button that contains the labels, sprites, clippables and
-/// controls of its cell, and clips them to the visible part of its
-/// list. Nothing is drawn here, so there is nothing to clip or keep.
-/// </summary>
 public class ContainerClippingUIListButton : UIListButton
 {
 	public SpriteText[] ChildLabels

@@ -1,8 +1,5 @@
 using UnityEngine;
 
-/// <summary>
-/// A list view whose items are cells made by its cell factory.
-/// </summary>
 public class GenericCellListView<CellViewType, FactoryType> : ListView
 	where CellViewType : AbstractCellViewContent
 	where FactoryType : GenericCellViewFactory<CellViewType>

@@ -1,8 +1,5 @@
 using UnityEngine;
 
-/// <summary>
-/// Makes cells from its prefab.
-/// </summary>
 public class GenericCellViewFactory<CellViewType> : MonoBehaviour where CellViewType : Component
 {
 	public CellViewType m_prefab;

@@ -1,11 +1,6 @@
 using System.Collections.Generic;
 using UnityEngine;
 
-/// <summary>
-/// Presents a list of item models in a ListView: one item view
-/// and one item presenter for each item model that passes the
-/// active filter, in the order of the active sort.
-/// </summary>
 public abstract class ListPresenter<ModelType, ListViewType, ItemModelType, ItemViewType, ItemPresenterType> : MBGenericViewComponentPresenter<ModelType, ListViewType>
 	where ModelType : class
 	where ListViewType : class

@@ -1,8 +1,5 @@
 using UnityEngine;
 
-/// <summary>
-/// A view of a list: item views kept in an EZ GUI scroll list.
-/// </summary>
 public abstract class ListView : MBView
 {
 	public UIScrollList m_scrollList;

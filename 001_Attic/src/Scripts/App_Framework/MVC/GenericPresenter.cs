@@ -1,6 +1,3 @@
-/// <summary>
-/// A presenter of a typed model on a typed view.
-/// </summary>
 public interface GenericPresenter<ModelType, ViewType> : Presenter
 	where ModelType : class
 	where ViewType : class

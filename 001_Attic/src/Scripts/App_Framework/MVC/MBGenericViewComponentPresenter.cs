@@ -1,9 +1,5 @@
 using UnityEngine;
 
-/// <summary>
-/// A presenter component whose view is the View component of
-/// the same GameObject.
-/// </summary>
 public abstract class MBGenericViewComponentPresenter<ModelType, ViewType> : MBPresenter, GenericPresenter<ModelType, ViewType>
 	where ModelType : class
 	where ViewType : class

@@ -1,9 +1,5 @@
 using UnityEngine;
 
-/// <summary>
-/// A presenter whose view is the object managed by the
-/// placement on the same GameObject.
-/// </summary>
 public abstract class MBGenericViewPlacementPresenter<ModelType, ViewType, PlacementType> : MBGenericViewComponentPresenter<ModelType, ViewType>
 	where ModelType : class
 	where ViewType : Component

@@ -1,8 +1,5 @@
 using UnityEngine;
 
-/// <summary>
-/// A presenter that is a component of the scene.
-/// </summary>
 public abstract class MBPresenter : MonoBehaviour, Presenter
 {
 	public abstract void Reset();

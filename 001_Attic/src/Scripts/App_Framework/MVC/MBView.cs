@@ -1,10 +1,5 @@
 using UnityEngine;
 
-/// <summary>
-/// A view that is a component of the scene. Its presenter is
-/// the Presenter component on the same GameObject, or on the
-/// parent one where PresenterIsParent.
-/// </summary>
 public abstract class MBView : MonoBehaviour, View
 {
 	protected Presenter m_presenter;

@@ -1,6 +1,3 @@
-/// <summary>
-/// Marks the model of a presenter.
-/// </summary>
 public interface Model
 {
 }

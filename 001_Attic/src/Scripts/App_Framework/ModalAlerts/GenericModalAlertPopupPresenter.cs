@@ -1,14 +1,6 @@
 using System;
 using UnityEngine;
 
-/// <summary>
-/// A popup. Its view is the popup object set as ViewPrefab: it
-/// is hidden until Open shows it and fills it (SetupAlert), and
-/// hidden again by Close. While open, the popup is on the
-/// ModalAlertModel. The view's cancel and confirm buttons call
-/// OnCancelClicked and OnConfirmClicked, which close it unless
-/// a popup does otherwise.
-/// </summary>
 public abstract class GenericModalAlertPopupPresenter<M, V> : MBPresenter, ModalAlertPopupPresenter
 	where M : class
 	where V : class

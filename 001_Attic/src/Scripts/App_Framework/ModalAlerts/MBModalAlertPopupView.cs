@@ -1,8 +1,3 @@
-/// <summary>
-/// A popup view with EZGUI controls: its window, a header and a
-/// message label, a cancel and a confirm button. The *Text
-/// members give the labels and buttons whose Text is set.
-/// </summary>
 public class MBModalAlertPopupView : ModalAlertPopupView
 {
 	public PackedSprite m_window;

@@ -1,6 +1,3 @@
-/// <summary>
-/// The popups open now, the last one opened on top.
-/// </summary>
 public interface ModalAlertModel
 {
 	void AddAlert(ModalAlertPopupPresenter alert);

@@ -1,6 +1,3 @@
-/// <summary>
-/// A popup that opens over the screen until it is closed.
-/// </summary>
 public interface ModalAlertPopupPresenter : Presenter
 {
 	void Open();

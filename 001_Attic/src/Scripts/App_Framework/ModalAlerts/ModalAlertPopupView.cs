@@ -1,6 +1,3 @@
-/// <summary>
-/// The view of a popup.
-/// </summary>
 public abstract class ModalAlertPopupView : MBView
 {
 }

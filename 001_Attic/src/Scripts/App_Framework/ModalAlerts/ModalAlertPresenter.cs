@@ -1,12 +1,6 @@
 using System.Collections;
 using UnityEngine;
 
-/// <summary>
-/// The scene's watch over its popups (the ModalAlertModel, the
-/// service one unless given). While bound, the device back key
-/// closes the top popup: at the end of the frame, once the
-/// scene has seen that a popup was open (AnyActive).
-/// </summary>
 public class ModalAlertPresenter : MBGenericViewComponentPresenter<ModalAlertModel, ModalAlertView>
 {
 	public override ModalAlertModel Model

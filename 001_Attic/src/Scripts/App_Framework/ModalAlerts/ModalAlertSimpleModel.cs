@@ -1,8 +1,5 @@
 using System.Collections.Generic;
 
-/// <summary>
-/// Keeps the open popups in a list, in the order they opened.
-/// </summary>
 public class ModalAlertSimpleModel : ModalAlertModel
 {
 	List<ModalAlertPopupPresenter> m_alerts = new List<ModalAlertPopupPresenter>();

@@ -2,13 +2,6 @@ using UnityEngine;
 using System;
 using System.Collections;
 
-/// <summary>
-/// A loadable model that loads in a coroutine: Load (or a caller's
-/// StartCoroutine(LoadCoroutine())) runs the subclass's DoLoadCoroutine,
-/// which ends the load with LoadSuccess or LoadFail. A load asked for
-/// while one is under way waits for that one. The model is expired when
-/// it is not loaded or was loaded more than TTL seconds ago.
-/// </summary>
 public abstract class AbstractCoLoadableModel : MonoBehaviour, LoadableModel, CoLoadableModel
 {
 	bool m_isLoaded = false;

@@ -1,6 +1,3 @@
-/// <summary>
-/// Why a load or a request failed.
-/// </summary>
 public enum ErrorType
 {
 	NONE,

@@ -1,9 +1,5 @@
 using System;
 
-/// <summary>
-/// A model whose data is loaded (and reloaded, unloaded)
-/// and that tells when a load succeeded or failed.
-/// </summary>
 public interface LoadableModel : Model, CoLoadableModel
 {
 	bool IsLoaded { get; }

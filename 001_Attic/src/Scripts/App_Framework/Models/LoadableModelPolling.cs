@@ -1,9 +1,6 @@
 using UnityEngine;
 using System.Collections;
 
-/// <summary>
-/// Loads its model again every TTL seconds while polling.
-/// </summary>
 public class LoadableModelPolling : MonoBehaviour
 {
 	AbstractCoLoadableModel m_model;

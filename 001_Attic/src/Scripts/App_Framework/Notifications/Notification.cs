@@ -1,8 +1,5 @@
 using System;
 
-/// <summary>
-/// One dispatched notification: its type and body.
-/// </summary>
 public class Notification
 {
 	object m_type;

@@ -1,6 +1,3 @@
-/// <summary>
-/// The application's one notification manager.
-/// </summary>
 public class NotificationBus : NotificationManager
 {
 	static NotificationBus s_instance = new NotificationBus();

@@ -1,9 +1,5 @@
 using System.Collections.Generic;
 
-/// <summary>
-/// Calls the listeners registered for a notification type
-/// (an enum value) when one of that type is dispatched.
-/// </summary>
 public class NotificationManager
 {
 	Dictionary<object, List<NotificationTypeListener>> m_listeners = new Dictionary<object, List<NotificationTypeListener>>();

@@ -1,8 +1,5 @@
 using System.Collections.Generic;
 
-/// <summary>
-/// A place history kept in memory for the run of the app.
-/// </summary>
 public class InMemPlaceHistoryModel : PlaceHistoryModel
 {
 	List<Place> m_history = new List<Place>();

@@ -1,10 +1,6 @@
 using UnityEngine;
 using System.Collections.Generic;
 
-/// <summary>
-/// The scene's place presenter registry: each screen presenter
-/// registers itself when it wakes, and is found by its place.
-/// </summary>
 public class MBPlacePresenterRegistry : MonoBehaviour, PlacePresenterRegistry
 {
 	List<PlacePresenter> m_presenters = new List<PlacePresenter>();

@@ -1,6 +1,3 @@
-/// <summary>
-/// The application's own state.
-/// </summary>
 public class MainAppModel : Model
 {
 	bool m_hasIntroPlayed = false;

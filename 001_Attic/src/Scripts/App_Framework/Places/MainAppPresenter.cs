@@ -1,13 +1,6 @@
 using UnityEngine;
 using System;
 
-/// <summary>
-/// The application's root presenter, on the start-up scene and kept
-/// through scene loads. It starts the services, then goes to the main
-/// menu. Going to a place (unless the ads intercept it) loads the place's scene (SceneForPlace) when
-/// it is not the current one, and hands the place to the scene's
-/// ScenePresenter once that has signed in.
-/// </summary>
 public abstract class MainAppPresenter : MonoBehaviour, AppController
 {
 	public const int NO_SCENE = -1;

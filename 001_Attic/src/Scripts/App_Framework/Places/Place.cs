@@ -1,7 +1,3 @@
-/// <summary>
-/// A place the user can go to in the app: each is a
-/// singleton named after its screen.
-/// </summary>
 public class Place
 {
 	string m_name;

@@ -1,6 +1,3 @@
-/// <summary>
-/// The presenter of a place's screen.
-/// </summary>
 public interface PlacePresenter
 {
 	Place Place { get; }

@@ -1,14 +1,6 @@
 using UnityEngine;
 using System.Collections;
 
-/// <summary>
-/// The root presenter of a scene. Once the scene is up it signs in
-/// with the MainAppPresenter, which hands it the place to go to.
-/// The first time, it sets itself up (Reset, Bind, DoSceneInit) and
-/// goes with its presenters to the place; after that each place is
-/// a change of the active screen presenter, found in the scene's
-/// MBPlacePresenterRegistry.
-/// </summary>
 public abstract class ScenePresenter<ModelType, ViewType> : MBGenericViewComponentPresenter<ModelType, ViewType>, PlaceController
 	where ModelType : class, ScreenSetModel
 	where ViewType : class, View

@@ -1,6 +1,3 @@
-/// <summary>
-/// The model of a scene presenter: the scene's set of screens.
-/// </summary>
 public interface ScreenSetModel
 {
 }

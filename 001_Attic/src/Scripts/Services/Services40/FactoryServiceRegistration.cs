@@ -1,11 +1,6 @@
 using UnityEngine;
 using System;
 
-/// <summary>
-/// Creates the implementation the first time the service is
-/// asked for: with new, or, for a component, on a GameObject
-/// of its own that outlives scene loads.
-/// </summary>
 public class FactoryServiceRegistration<RegistrationInterface, ServiceClass> : ServiceRegistration
 	where RegistrationInterface : class
 	where ServiceClass : class

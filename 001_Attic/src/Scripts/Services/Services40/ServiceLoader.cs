@@ -2,13 +2,6 @@ using UnityEngine;
 using System;
 using System.Collections.Generic;
 
-/// <summary>
-/// Loads a scene's services when it wakes: the MBServiceRegistration
-/// components of the scene, then the factory registrations of
-/// DoSetFactoryServiceRegistrations, registered by group with
-/// the ServiceLocator. A later registration for an interface
-/// replaces an earlier one.
-/// </summary>
 public class ServiceLoader : MonoBehaviour
 {
 	List<Type> m_order = new List<Type>();

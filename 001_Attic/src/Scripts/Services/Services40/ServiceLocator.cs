@@ -1,10 +1,6 @@
 using System;
 using System.Collections.Generic;
 
-/// <summary>
-/// The one place services are looked up, by interface.
-/// GetService returns null for an interface nobody registered.
-/// </summary>
 public class ServiceLocator
 {
 	static ServiceLocator s_instance = new ServiceLocator();

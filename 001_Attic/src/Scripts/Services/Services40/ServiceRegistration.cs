@@ -1,8 +1,3 @@
-/// <summary>
-/// A registration ties a service interface to the way its
-/// implementation is had: created (factory), proxied, or
-/// found on a MonoBehaviour.
-/// </summary>
 public interface ServiceRegistration
 {
 	int RegistrationGroup { get; }

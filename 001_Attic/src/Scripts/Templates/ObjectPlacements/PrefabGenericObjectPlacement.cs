@@ -1,9 +1,5 @@
 using UnityEngine;
 
-/// <summary>
-/// Places one instance of its object as a child of this
-/// GameObject, named after it, and manages it.
-/// </summary>
 public class PrefabGenericObjectPlacement<T> : MonoBehaviour where T : Component
 {
 	T m_managedObject;

@@ -1,10 +1,6 @@
 using System.Collections.Generic;
 using UnityEngine;
 
-/// <summary>
-/// A pool of instances of its prefabs. An instance whose GameObject
-/// has been deactivated is free and is handed out again.
-/// </summary>
 public class GenericObjectPoolComponent<T> : MonoBehaviour where T : Component
 {
 	public T[] m_prefabs;

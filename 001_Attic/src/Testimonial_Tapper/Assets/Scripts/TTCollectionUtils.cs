@@ -1,9 +1,6 @@
 using System;
 using System.Collections.Generic;
 
-/// <summary>
-/// Array helpers: elements are compared with Equals.
-/// </summary>
 public static class TTCollectionUtils {
 	public static int IndexOf<T>(T item, T[] array) {
 		for(int i = 0; i < array.Length; i++){

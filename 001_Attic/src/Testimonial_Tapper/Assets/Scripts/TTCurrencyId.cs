@@ -1,6 +1,3 @@
-/// <summary>
-/// A currency (coins, cred...): ids are equal when their TypeId matches.
-/// </summary>
 public class TTCurrencyId {
 	string m_typeId;
 	string m_displayName;

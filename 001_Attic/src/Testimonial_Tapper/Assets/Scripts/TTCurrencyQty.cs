@@ -1,6 +1,3 @@
-/// <summary>
-/// An amount of a currency: a price.
-/// </summary>
 public class TTCurrencyQty {
 	TTCurrencyId m_currencyId;
 	int m_qty;

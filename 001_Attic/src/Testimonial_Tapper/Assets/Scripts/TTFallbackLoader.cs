@@ -1,7 +1,3 @@
-/// <summary>
-/// Tries its loaders in turn: the object is the first one loaded;
-/// the load fails when all of them fail.
-/// </summary>
 public class TTFallbackLoader<T> : TTLoader<T> {
 	TTLoader<T>[] m_loaders;
 	int m_curLoader;

@@ -1,6 +1,3 @@
-/// <summary>
-/// Says which items to keep.
-/// </summary>
 public interface TTFilter<T> {
 	bool Accept(T item);
 }

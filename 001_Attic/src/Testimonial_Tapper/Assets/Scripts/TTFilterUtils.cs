@@ -1,8 +1,5 @@
 using System.Collections.Generic;
 
-/// <summary>
-/// Applies a TTFilter to a collection.
-/// </summary>
 public static class TTFilterUtils {
 	public static List<T> Filter<T>(IEnumerable<T> items, List<T> into, TTFilter<T> filter) {
 		foreach(T item in items){

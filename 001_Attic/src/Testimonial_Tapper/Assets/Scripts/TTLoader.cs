@@ -1,7 +1,3 @@
-/// <summary>
-/// Loads one object (a texture...) when asked, and tells when it
-/// succeeded or failed.
-/// </summary>
 public interface TTLoader<T> {
 	event TTLoaderEventHandler<T> LoadSucceeded;
 

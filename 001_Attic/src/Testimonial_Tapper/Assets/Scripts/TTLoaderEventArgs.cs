@@ -1,8 +1,5 @@
 using System;
 
-/// <summary>
-/// Says which loader ended its load.
-/// </summary>
 public class TTLoaderEventArgs<T> : EventArgs {
 	TTLoader<T> m_loader;
 

@@ -1,9 +1,5 @@
 using UnityEngine;
 
-/// <summary>
-/// A loader for an asset already at hand: it succeeds with it, or
-/// fails when there is none. The asset is not destroyed on release.
-/// </summary>
 public class TTLocalAssetLoader<T> : TTLoader<T> where T : class {
 	T m_asset;
 	bool m_error;

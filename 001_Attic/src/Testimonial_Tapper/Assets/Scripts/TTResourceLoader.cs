@@ -1,9 +1,5 @@
 using UnityEngine;
 
-/// <summary>
-/// Loads an object from Resources by path. The object is destroyed on
-/// DestroyLoadedObject only when destroyOnRelease is set.
-/// </summary>
 public class TTResourceLoader<T> : TTLoader<T> where T : class {
 	string m_path;
 	bool m_destroyOnRelease;

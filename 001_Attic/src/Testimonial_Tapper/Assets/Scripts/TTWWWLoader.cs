@@ -2,11 +2,6 @@ using System.Collections;
 using System.IO;
 using UnityEngine;
 
-/// <summary>
-/// Loads an object (a texture) from a URL through WWW. With a cache
-/// file, the download is written to it, and when useCache is set and
-/// the file exists the object is read from the file instead.
-/// </summary>
 public class TTWWWLoader<T> : TTLoader<T> where T : class {
 	string m_url;
 	MonoBehaviour m_coroutineMgr;

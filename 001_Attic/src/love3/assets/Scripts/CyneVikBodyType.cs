@@ -1,6 +1,3 @@
-/// <summary>
-/// An avatar body.
-/// </summary>
 public class CyneVikBodyType : CyneVikComponentId
 {
 	public CyneVikBodyType(string componentId) : base(componentId)

@@ -1,7 +1,3 @@
-/// <summary>
-/// The id of an avatar component (body, skin, head, hair, item type, part, bone...):
-/// ids are equal when they are of one kind and their ComponentId matches.
-/// </summary>
 public class CyneVikComponentId
 {
 	string m_componentId;

@@ -1,6 +1,3 @@
-/// <summary>
-/// An avatar hair color.
-/// </summary>
 public class CyneVikHairColorType : CyneVikComponentId
 {
 	public CyneVikHairColorType(string componentId) : base(componentId)

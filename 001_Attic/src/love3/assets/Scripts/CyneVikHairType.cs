@@ -1,6 +1,3 @@
-/// <summary>
-/// An avatar hair style.
-/// </summary>
 public class CyneVikHairType : CyneVikComponentId
 {
 	public CyneVikHairType(string componentId) : base(componentId)

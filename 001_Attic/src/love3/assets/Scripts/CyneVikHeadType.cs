@@ -1,6 +1,3 @@
-/// <summary>
-/// An avatar head.
-/// </summary>
 public class CyneVikHeadType : CyneVikComponentId
 {
 	public CyneVikHeadType(string componentId) : base(componentId)

@@ -1,6 +1,3 @@
-/// <summary>
-/// An avatar item type: what part of the outfit an item is.
-/// </summary>
 public class CyneVikItemType : CyneVikComponentId
 {
 	public CyneVikItemType(string componentId) : base(componentId)

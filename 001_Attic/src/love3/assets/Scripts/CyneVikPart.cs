@@ -1,8 +1,5 @@
 using UnityEngine;
 
-/// <summary>
-/// A part of the avatar's body that items are worn on.
-/// </summary>
 public interface CyneVikPart
 {
 	void Hide(bool hide);

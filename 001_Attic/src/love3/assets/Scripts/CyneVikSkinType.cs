@@ -1,6 +1,3 @@
-/// <summary>
-/// An avatar skin tone.
-/// </summary>
 public class CyneVikSkinType : CyneVikComponentId
 {
 	public CyneVikSkinType(string componentId) : base(componentId)

@@ -1,8 +1,5 @@
 using UnityEngine;
 
-/// <summary>
-/// The player's music volume (0..1, 1 at first), kept on the device in the player prefs.
-/// </summary>
 public class DeviceVolumeModel : VolumeModel
 {
     private const string PREF_VOLUME = "volume";

@@ -1,7 +1,3 @@
-/// <summary>
-/// Reads the transfer code of an exported account: &lt;code&gt;CODE&lt;/code&gt;; an &lt;code error=".."/&gt;
-/// or an empty code is an error.
-/// </summary>
 public class ExportAccountRequest : TWMonoXmlServiceRequest
 {
     private static string ELEM_CODE		= "code";

@@ -1,7 +1,3 @@
-/// <summary>
-/// Reads the answer to importing an account: &lt;success&gt;true&lt;/success&gt;, else an error code in
-/// success (101 = exported from this same device, 102 = no such code).
-/// </summary>
 public class ImportAccountRequest : TWMonoXmlServiceRequest
 {
     private static string ELEM_SUCCESS = "success";

@@ -1,6 +1,3 @@
-/// <summary>
-/// Shows and hides the device's loading indicator.
-/// </summary>
 public interface LoadingIndicatorFacade
 {
     void ShowLoadingIndicator();

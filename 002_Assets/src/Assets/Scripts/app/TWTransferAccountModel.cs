@@ -1,14 +1,6 @@
 using System.Collections;
 using UnityEngine;
 
-/// <summary>
-/// Moves the player's account between devices through the server. ExportAccount asks for a
-/// transfer code (exportAccount: uuid); ImportAccount gives a code to take that account onto
-/// this device (importAccount: uuid, code). The outcome is dispatched as the
-/// LLNotifications.TRANSFER_ACCOUNT_* notifications: the export's body is the code, the import
-/// error's body the server's error code (an int); an import reloads the balances. There is
-/// nothing to load.
-/// </summary>
 public class TWTransferAccountModel : AbstractCoLoadableModel, TransferAccountModel
 {
     public static string EXPORT_ACCOUNT	= "exportAccount";

@@ -1,6 +1,3 @@
-/// <summary>
-/// Shows a song play's stars (0 to 5) on the stars view of its GameObject.
-/// </summary>
 public class SongStarsPresenter : MBGenericViewComponentPresenter<SongStarsModel, SongStarsView>
 {
     public void DisplayStars(SongStarsModel stars)

@@ -1,8 +1,5 @@
 using UnityEngine;
 
-/// <summary>
-/// Shows a song's album art on its ClippableMeshView, as the song's thumbnail loader gets it.
-/// </summary>
 public class SongThumbnailPresenter : MBGenericViewComponentPresenter<SongModel, ClippableMeshView>
 {
 	private TTLoader<Texture2D> m_thumbnailLoader;

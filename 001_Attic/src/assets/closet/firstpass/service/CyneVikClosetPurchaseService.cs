@@ -1,6 +1,3 @@
-/// <summary>
-/// Buys closet items.
-/// </summary>
 public interface CyneVikClosetPurchaseService
 {
     CyneVikClosetPurchaseItemRequest PurchaseItem(CyneVikClosetItemModel item);

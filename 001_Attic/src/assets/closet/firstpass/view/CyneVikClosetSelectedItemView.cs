@@ -1,7 +1,3 @@
-/// <summary>
-/// The item the avatar wears for the closet's item type: its name and
-/// thumbnail, Remove, and its price and Buy while the player doesn't own it.
-/// </summary>
 public interface CyneVikClosetSelectedItemView : View
 {
     Presenter Presenter { get; }

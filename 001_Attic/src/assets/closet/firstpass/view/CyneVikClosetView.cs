@@ -1,7 +1,3 @@
-/// <summary>
-/// The closet: a list of items of the chosen item type and the item
-/// the avatar wears for that type.
-/// </summary>
 public interface CyneVikClosetView : View
 {
     CyneVikClosetPresenter ClosetPresenter { get; }

@@ -1,6 +1,3 @@
-/// <summary>
-/// Reads whether a handle is free: &lt;available&gt;true|false&lt;/available&gt;; anything else is an error.
-/// </summary>
 public class CheckHandleRequest : TWMonoXmlServiceRequest {
 	private static string ELEM_AVAILABLE = "available";
 

@@ -1,6 +1,3 @@
-/// <summary>
-/// Builds the server request that asks whether a handle is free: checkHandle (uuid, handle).
-/// </summary>
 public class CheckHandleService {
 	public static string CHECK_HANDLE	= "checkHandle";
 	public static string PARAM_HANDLE	= "handle";

@@ -1,10 +1,5 @@
 using System.Collections;
 
-/// <summary>
-/// Asks the server whether the handle being typed is free. CheckHandle starts a new check
-/// (CHECKING), dropping the one under way; its end gives HANDLE_AVAILABLE, HANDLE_UNAVAILABLE
-/// or REQUEST_FAILED. Unload forgets the handle (NONE).
-/// </summary>
 public class TWCheckHandleModel : AbstractCoLoadableModel, CheckHandleModel {
 	private string m_handle;
 	private CheckHandleRequestStatus m_status = CheckHandleRequestStatus.NONE;

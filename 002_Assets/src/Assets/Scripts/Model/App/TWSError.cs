@@ -1,6 +1,3 @@
-/// <summary>
-/// An error to show: the model of the error alerts.
-/// </summary>
 public class TWSError : Model {
 	private ErrorType m_errorType;
 	private string m_message;

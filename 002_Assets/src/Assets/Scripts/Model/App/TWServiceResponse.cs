@@ -1,6 +1,3 @@
-/// <summary>
-/// A server response: its payload, and the error the server reported in it.
-/// </summary>
 public class TWServiceResponse<T> : CapturesErrors where T : new() {
 	private T m_payload = new T();
 	private bool m_isError;

@@ -1,7 +1,3 @@
-/// <summary>
-/// The score of one DL song play: its points, the highest Kick It Up level reached (shown from 1),
-/// and at the end the stars and the cred (silver stars) it earns.
-/// </summary>
 public class DLScoreModel : ScoreModel {
 	private static readonly int POINTS_PER_CRED = 100;
 	private static readonly int MAX_STARS = 5;

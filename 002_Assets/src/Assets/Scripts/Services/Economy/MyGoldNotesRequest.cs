@@ -1,6 +1,3 @@
-/// <summary>
-/// Reads the gold-note balance the server answers: &lt;goldnotes error="optional"&gt;TOTAL&lt;/goldnotes&gt;.
-/// </summary>
 public class MyGoldNotesRequest : TWMonoXmlServiceRequest, GetCurrencyRequest, AddCurrencyRequest
 {
 	private static string ELEM_GOLDNOTES	= "goldnotes";

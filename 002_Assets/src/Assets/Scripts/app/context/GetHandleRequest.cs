@@ -1,6 +1,3 @@
-/// <summary>
-/// Reads the player's handle: &lt;handle temp="true|false"&gt;NAME&lt;/handle&gt;, empty when the player has none.
-/// </summary>
 public class GetHandleRequest : TWMonoXmlServiceRequest
 {
     private static string ELEM_HANDLE	= "handle";

@@ -1,7 +1,3 @@
-/// <summary>
-/// Reads the answer to setting the player's handle: &lt;success&gt;true&lt;/success&gt;; anything
-/// else in success (an error code or text, e.g. the handle is taken) is the error.
-/// </summary>
 public class SetHandleRequest : TWMonoXmlServiceRequest
 {
     private static string ELEM_SUCCESS = "success";

@@ -1,8 +1,5 @@
 using System.Collections.Generic;
 
-/// <summary>
-/// Reads the handles the server suggests: one &lt;handle&gt;NAME&lt;/handle&gt; each.
-/// </summary>
 public class SuggestedHandlesRequest : TWMonoXmlServiceRequest
 {
     private static string ELEM_HANDLE = "handle";

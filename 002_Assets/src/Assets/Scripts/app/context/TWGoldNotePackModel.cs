@@ -1,6 +1,3 @@
-/// <summary>
-/// A pack of gold notes and its billing product ids.
-/// </summary>
 public class TWGoldNotePackModel : GoldNotePackModel
 {
     private int m_goldNoteQty;

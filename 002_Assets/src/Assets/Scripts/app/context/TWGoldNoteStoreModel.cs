@@ -1,9 +1,6 @@
 using System.Collections;
 using System.Collections.Generic;
 
-/// <summary>
-/// The gold note packs sold through billing (PurchaseService), and whether billing is supported.
-/// </summary>
 public class TWGoldNoteStoreModel : AbstractCoLoadableModel, GoldNoteStoreModel
 {
     private const string PRODUCT_PREFIX = "com.quavovel.games.android.dancelegend.goldnotes";

@@ -1,7 +1,3 @@
-/// <summary>
-/// The player's handle, loaded from the server (getHandle); HasHandle is false until the
-/// player has chosen one.
-/// </summary>
 public class TWHandleModel : AbstractTWSModel<GetHandleRequest>, HandleModel
 {
     private string m_handle;

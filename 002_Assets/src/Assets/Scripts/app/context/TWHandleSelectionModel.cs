@@ -1,10 +1,6 @@
 using System.Collections;
 using System.Collections.Generic;
 
-/// <summary>
-/// The handle selection screen: loads the handles the server suggests (near SelectedHandle, if
-/// any) and sets the player's handle, which then goes to the HandleModel.
-/// </summary>
 public class TWHandleSelectionModel : AbstractTWSModel<SuggestedHandlesRequest>, HandleSelectionModel
 {
     private string m_selectedHandle;

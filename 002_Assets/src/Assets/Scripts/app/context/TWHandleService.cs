@@ -1,7 +1,3 @@
-/// <summary>
-/// Builds the server requests for the player's handle (the name on the leader boards):
-/// getHandle (uuid), setHandle (uuid, handle), suggestHandles (uuid, handle = the one wanted).
-/// </summary>
 public class TWHandleService : HandleService
 {
     public static string GET_HANDLE			= "getHandle";

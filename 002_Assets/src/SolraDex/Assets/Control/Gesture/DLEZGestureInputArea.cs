@@ -1,10 +1,6 @@
 using System.Collections.Generic;
 using UnityEngine;
 
-/// <summary>
-/// An EZ GUI control over a move board that turns its pointers into gestures: a press starts a
-/// DLEZGesture, each later input of that pointer updates it, and a release completes it.
-/// </summary>
 public class DLEZGestureInputArea : MonoBehaviour, IUIObject, DLGestureInputArea
 {
     Dictionary<int, DLEZGesture> m_gestures = new Dictionary<int, DLEZGesture>();

@@ -1,6 +1,3 @@
-/// <summary>
-/// A pool of sprites all of one size.
-/// </summary>
 public class SpritePool : GenericObjectPoolComponent<PoolableSprite>
 {
 	public float SpriteWidth

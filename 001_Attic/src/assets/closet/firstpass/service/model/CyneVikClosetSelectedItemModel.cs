@@ -1,9 +1,5 @@
 using System;
 
-/// <summary>
-/// The item the avatar wears for the closet's item type, with what can
-/// be done with it: remove it, buy it.
-/// </summary>
 public interface CyneVikClosetSelectedItemModel : Model
 {
     event EventHandler ItemUpdated;

@@ -1,10 +1,5 @@
 using LitJson;
 
-/// <summary>
-/// A move definition in a song's game-play data (an element of MoveDefinitions).
-/// The choreography's moves name it by MoveId. Its gestures are numbered by their index;
-/// its beat bindings say on which beats of one iteration they are expected.
-/// </summary>
 public class DLDataDrivenMoveDTO : JsonWriteable
 {
 	public string MoveId { get; set; }

@@ -1,9 +1,5 @@
 using LitJson;
 
-/// <summary>
-/// When a move's gestures are expected: the perfect beat within one iteration (from 1), the window's
-/// length in beats, and whether a swipe goes in reverse. Read into a DLGestureBeatBinding.
-/// </summary>
 public class DLGestureBeatBindingDTO : JsonWriteable
 {
 	public int[] GestureIds { get; set; }

@@ -1,8 +1,5 @@
 using LitJson;
 
-/// <summary>
-/// A gesture of a move definition: its type, TAP or SWIPE (a DLGestureType name).
-/// </summary>
 public class DLGestureDTO : JsonWriteable
 {
 	public string GestureType { get; set; }

@@ -1,9 +1,6 @@
 using System.Collections;
 using LitJson;
 
-/// <summary>
-/// Writes json values: strings, numbers, bools, JsonWriteables and lists of them.
-/// </summary>
 public static class JsonUtil
 {
 	public static string ToJsonObj(JsonWriteable obj)

@@ -1,12 +1,6 @@
 using System;
 using System.Collections.Generic;
 
-/// <summary>
-/// A move made from its definition in the song data: its gestures (taps and swipes) and the beats of
-/// one iteration they are expected on, repeated for each iteration by a DLMoveGestureGenerator.
-/// Gestures score only while the move is active; each iteration's result is the mean of its gestures'
-/// (a gesture without a result counts as a miss).
-/// </summary>
 public class DLDataDrivenMoveModel : DLMoveModel
 {
     static readonly int COUNTDOWN_BEATS = 4;

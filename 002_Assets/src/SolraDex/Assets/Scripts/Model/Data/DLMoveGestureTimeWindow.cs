@@ -1,8 +1,5 @@
 using System;
 
-/// <summary>
-/// The time window of one beat binding's gestures in one iteration of a move
-/// </summary>
 public class DLMoveGestureTimeWindow
 {
     public static readonly Comparison<DLMoveGestureTimeWindow> SORT_BY_START_TIME =

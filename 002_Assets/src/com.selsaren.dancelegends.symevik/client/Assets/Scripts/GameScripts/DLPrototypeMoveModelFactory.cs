@@ -1,8 +1,5 @@
 using System.Collections.Generic;
 
-/// <summary>
-/// makes the moves of a choreography as new instances of the prototype set for their move id
-/// </summary>
 public class DLPrototypeMoveModelFactory : DLMoveModelFactory
 {
     private Dictionary<string, DLMoveModel> m_prototypes = new Dictionary<string, DLMoveModel>();

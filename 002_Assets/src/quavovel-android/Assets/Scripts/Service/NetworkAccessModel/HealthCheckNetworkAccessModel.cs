@@ -2,12 +2,6 @@ using System;
 using System.Collections;
 using UnityEngine;
 
-/// <summary>
-/// Network access that trusts the device until a request reports the service
-/// unreachable; from then on it is unreachable until a health check request
-/// gets an answer. A check starts when reachability is asked for while the
-/// device has a network.
-/// </summary>
 public abstract class HealthCheckNetworkAccessModel : MonoBehaviour, NetworkAccessModel
 {
 	public event Action<NetworkAccessModel, EventArgs> NetworkReachabilityUpdate;

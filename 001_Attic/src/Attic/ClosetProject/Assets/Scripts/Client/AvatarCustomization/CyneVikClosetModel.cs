@@ -1,10 +1,5 @@
 using System;
 
-/// <summary>
-/// The avatar's closet: the items on offer, filtered by item type and
-/// by what the avatar's body can wear, the currencies they cost and the
-/// item selected for the filter's type.
-/// </summary>
 public interface CyneVikClosetModel : Model {
 	event EventHandler ItemFilterUpdated;
 

@@ -1,7 +1,3 @@
-/// <summary>
-/// How the avatar looks: body, skin tone, head, hair, hair color and the
-/// ids of the items it wears. Saved as JSON.
-/// </summary>
 public interface CyneVikConfig : JsonWriteable {
 	CyneVikBodyType BodyType { get; set; }
 

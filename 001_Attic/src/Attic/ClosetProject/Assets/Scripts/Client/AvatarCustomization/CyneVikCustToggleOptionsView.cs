@@ -1,6 +1,3 @@
-/// <summary>
-/// One customization option: its label and a toggle over its choices.
-/// </summary>
 public interface CyneVikCustToggleOptionsView : View {
 	TTUIToggle ToggleButton { get; }
 

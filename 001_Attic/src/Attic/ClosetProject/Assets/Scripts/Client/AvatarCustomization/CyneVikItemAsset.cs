@@ -1,8 +1,5 @@
 using UnityEngine;
 
-/// <summary>
-/// The loaded content of an avatar item (a prefab's or a bundle's).
-/// </summary>
 public interface CyneVikItemAsset {
 	Texture2D ItemMainTexture { get; }
 

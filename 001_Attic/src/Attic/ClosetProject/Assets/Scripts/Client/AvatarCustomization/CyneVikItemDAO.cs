@@ -1,8 +1,5 @@
 using UnityEngine;
 
-/// <summary>
-/// Where avatar items and their thumbnails come from and are kept.
-/// </summary>
 public interface CyneVikItemDAO {
 	CyneVikItemLoader CreateLoader(int itemId);
 

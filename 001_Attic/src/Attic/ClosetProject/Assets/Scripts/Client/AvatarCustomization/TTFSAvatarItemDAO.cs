@@ -1,9 +1,5 @@
 using System.IO;
 
-/// <summary>
-/// An item DAO that keeps items in files, beside the items built into
-/// the app as resources.
-/// </summary>
 public interface TTFSAvatarItemDAO : CyneVikItemDAO {
 	FileInfo GetItemFile(int itemId);
 

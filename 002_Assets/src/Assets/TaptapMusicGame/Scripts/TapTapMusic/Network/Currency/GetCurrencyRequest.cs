@@ -1,6 +1,3 @@
-/// <summary>
-/// A request that answers a currency balance.
-/// </summary>
 public interface GetCurrencyRequest {
 	int Qty { get; }
 }

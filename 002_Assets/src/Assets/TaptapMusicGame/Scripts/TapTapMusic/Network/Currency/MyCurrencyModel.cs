@@ -1,7 +1,3 @@
-/// <summary>
-/// The player's balance of one currency on the server: loaded, polled, added to,
-/// and the part of a rise not yet shown to the player (the award).
-/// </summary>
 public interface MyCurrencyModel {
 	int Qty { get; }
 

@@ -2,12 +2,6 @@ using System;
 using System.Collections;
 using UnityEngine;
 
-/// <summary>
-/// The daily bonus. A load tells the server of today's visit (homeScreen): the first visit of a
-/// day earns that day's reward (DayEarned 1..5, 0 when nothing new) and the gold-note and
-/// silver-star models load their new balances. SetLastVisitedDate (debug) moves the last visit to
-/// yesterday, so the next load is a new day, or with reset forgets the visits.
-/// </summary>
 public class DailyBonusPopupModel : AbstractTWSModel<DailyBonusRequest> {
 	private const string DATE_FORMAT = "yyyy-MM-dd";
 

@@ -1,9 +1,5 @@
 using UnityEngine;
 
-/// <summary>
-/// An item of the closet: what it is, what it costs, whether the player
-/// owns it and which bodies can wear it.
-/// </summary>
 public interface CyneVikClosetItemModel : Model
 {
 	int ItemId { get; }
