@@ -7,7 +7,7 @@ public class TWAccountModel : AbstractTWSModel<GetNewAccountRequest>, AccountMod
 
 	private string m_udid;
 
-	private string m_editorUDID 		= SystemInfo.deviceUniqueIdentifier;
+	private string m_editorUDID 		= "a1000000000000000000000";
 
 	const string PROP_TW_UUID 			= "twUUID";
 	
@@ -59,7 +59,7 @@ public class TWAccountModel : AbstractTWSModel<GetNewAccountRequest>, AccountMod
 		get {
 			if (m_udid == null) {
 				if (Application.isEditor) {
-					m_udid = m_editorUDID;
+					m_udid = SystemInfo.deviceUniqueIdentifier;
 				} else {
 					m_udid = SystemInfo.deviceUniqueIdentifier.ToLower();
 				}
