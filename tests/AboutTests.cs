@@ -1,25 +1,11 @@
-using System;
 using UnityEngine;
 using Xunit;
 
-public class AboutTests : IDisposable
+public class AboutTests : HostTest
 {
-	TwsServer m_server;
-	GameHost m_host;
-
 	public AboutTests()
 	{
-		string dir = TestSetup.NewRunFolder();
-		m_server = TestSetup.StartServer();
-		m_host = new GameHost(m_server.Url, dir);
-		m_host.Start();
 		m_host.Command("tap m_optionsButton");
-	}
-
-	public void Dispose()
-	{
-		PlayerLoop.Stop();
-		m_server.Stop();
 	}
 
 	[Fact]
