@@ -82,6 +82,14 @@ public class GameHost
 				field.Text = words.Length > 2 ? words[2] : "";
 				PlayerLoop.Run(FRAME, FRAME);
 				break;
+			case "slide":
+				// a drag of the slider's thumb to that value
+				AutoSpriteControlBase slider = FindControl(words.Length > 1 ? words[1] : "", 1);
+				float value;
+				if (!(slider is UISlider) || words.Length < 3 || !float.TryParse(words[2], System.Globalization.NumberStyles.Float, System.Globalization.CultureInfo.InvariantCulture, out value)) return "no slider '" + (words.Length > 1 ? words[1] : "") + "' on screen, or no value\n" + Describe();
+				Safely(() => ((UISlider)slider).Value = value);
+				PlayerLoop.Run(FRAME, FRAME);
+				break;
 			case "push":
 				// the device delivers a push notification's command, as the native plugin would
 				Safely(() => ServiceLocator.Get.GetService<PushNotificationReceiverService>().PushNotificationEventReceived(line.Substring(4).Trim()));
@@ -92,7 +100,7 @@ public class GameHost
 				PlayerLoop.Run(words.Length > 1 && float.TryParse(words[1], System.Globalization.NumberStyles.Float, System.Globalization.CultureInfo.InvariantCulture, out seconds) ? seconds : 1f, FRAME);
 				break;
 			default:
-				return "commands: tap NAME [N], swipe NAME, type NAME TEXT, wait SECONDS, push TEXT, quit";
+				return "commands: tap NAME [N], swipe NAME, type NAME TEXT, slide NAME VALUE, wait SECONDS, push TEXT, quit";
 		}
 		return Describe();
 	}
@@ -709,6 +717,7 @@ public class GameHost
 		foreach (AutoSpriteControlBase control in Shown<AutoSpriteControlBase>())
 		{
 			if (control is UIProgressBar) sb.Append("  [meter ").Append(control.name).Append("] ").Append(Mathf.RoundToInt(((UIProgressBar)control).Value * 100f)).Append("%\n");
+			else if (control is UISlider) sb.Append("  [slider ").Append(control.name).Append("] ").Append(((UISlider)control).Value.ToString(System.Globalization.CultureInfo.InvariantCulture)).Append('\n');
 			else sb.Append("  [").Append(control is UITextField ? "field" : "button").Append(' ').Append(control.name).Append("] ").Append(control.Text).Append('\n');
 		}
 		// the feedback rings of the active move's gesture results, by the result their colour shows

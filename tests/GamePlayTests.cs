@@ -119,14 +119,16 @@ public class GamePlayTests : HostTest
 
 		m_host.Command("tap PauseButton");
 		Assert.Contains("m_headerLabel: Volume", m_host.Command("tap m_volumeButton"));
-		((UISlider)UnityEngine.Object.FindObjectOfType(typeof(UISlider))).Value = 0.3f;
+		Assert.Contains("[slider m_slider] 0.3", m_host.Command("slide m_slider 0.3"));
 		Assert.Contains("m_resumeButton] Resume", m_host.Command("tap m_cancelButton"));
 		Assert.Equal(0.3f, ServiceLocator.Get.GetService<VolumeModel>().Volume);
 
 		Game.HandleMoveResult("tap_step", 0, new DLResult(0f, 0f));
+		Game.KickItUpModel.AcceptKickItUpChallenge();
 		string restarted = m_host.Command("tap m_restartButton");
 		Assert.True(Game.PlayTime < 1.1f);
 		Assert.Equal(0, Game.Score);
+		Assert.Equal(1, Game.ScoreModel.HighestLevel);
 		Assert.Contains("[move on deck] Tap Step", restarted);
 		Assert.DoesNotContain("m_tutorialLabel", restarted);
 
@@ -141,10 +143,13 @@ public class GamePlayTests : HostTest
 	}
 
 	[Fact]
-	public void FortyFiveSecondsWithoutATouchAskIfThePlayerIsStillThere()
+	public void FortyFiveSecondsWithoutATouchAskIfThePlayerIsStillThereCountedFromARestart()
 	{
 		TestSong.Play(m_host, TestSong.LONG_XML);
-		Assert.DoesNotContain("Are You Still There?", m_host.Command("wait 44"));
+		m_host.Command("wait 10");
+		m_host.Command("tap PauseButton");
+		m_host.Command("tap m_restartButton");
+		Assert.DoesNotContain("Are You Still There?", m_host.Command("wait 43"));
 		string asked = m_host.Command("wait 2");
 		Assert.Contains("Are You Still There?", asked);
 		Assert.True(Game.IsPaused);

@@ -61,14 +61,11 @@ public class SongResultsTests : HostTest
 		Assert.Contains("m_regionNameLabel: World\n  m_rankLabel: 2\n", screen);
 		Assert.Equal("Alice", ServiceLocator.Get.GetService<HandleModel>().Handle);
 
-		// without a location (forgotten), a rank box of a region leads to the location screen
-		m_host.Command("tap HomeButton");
-		m_host.Command("tap m_optionsButton");
-		m_host.Command("tap m_setLocationButton");
-		m_host.Command("tap m_forgetButton");
-		screen = FinishSong(1000, 2);
+		// a player who never set a location: a rank box of a region leads to the location screen
 		Assert.Contains("m_regionNameLabel: No Country\n  m_rankLabel: Click to set\n", screen);
-		Assert.Contains("[place] location", m_host.Command("tap m_button 2"));
+		screen = m_host.Command("tap m_button 2");
+		Assert.Contains("[place] location", screen);
+		Assert.Contains("m_currentLocationLabel: No location set", screen);
 	}
 
 	[Fact]

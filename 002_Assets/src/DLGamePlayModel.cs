@@ -151,8 +151,8 @@ public class DLGamePlayModel : Model
 
 	public void Restart() 
 	{
-		ResetGame(); 
 		m_audioPlayer.RestartAudio(); 
+		ResetGame(); 
 		if ( Restarted != null )
 		{	
 			Restarted( this, EventArgs.Empty );
@@ -185,6 +185,7 @@ public class DLGamePlayModel : Model
 		m_choreography.InitAll();
 
 		m_scoreModel.Points = 0;
+		m_scoreModel.HighestLevel = 1;
 		m_onDeckMove = null;
 		m_activeMove = null;
 		m_firstActiveLevelIndex = -1;

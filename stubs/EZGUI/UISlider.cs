@@ -1,4 +1,5 @@
-// Stand-in for EZ GUI's UISlider: holds its value, from 0 to 1.
+// Stand-in for EZ GUI's UISlider: holds its value, from 0 to 1; a drag sets it and calls the
+// value-changed delegate.
 using UnityEngine;
 
 public class UISlider : AutoSpriteControlBase
@@ -8,6 +9,11 @@ public class UISlider : AutoSpriteControlBase
 	public float Value
 	{
 		get{ return m_value; }
-		set{ m_value = Mathf.Clamp01(value); }
+		set{
+			m_value = Mathf.Clamp01(value);
+			if(changeDelegate != null){
+				changeDelegate(this);
+			}
+		}
 	}
 }

@@ -4,7 +4,7 @@
 //     (the game's guess, which names no player) the first place.
 //   setUserLocationXML (uuid, latitude, long) keeps the uuid's coordinates; 0,0 (or none) forgets them.
 //   getUserLocationXML (uuid) answers <results><country/><region/><city/></results>, the place
-//     nearest to the uuid's coordinates, or an empty <results/> when it has none.
+//     nearest to the uuid's coordinates, or <results error=".."/> when it has none.
 using System;
 using System.Collections.Generic;
 using System.Globalization;
@@ -47,7 +47,7 @@ public class LocationActions
 	{
 		TwsPlayer player = m_players.Get(req.Get("uuid"));
 		if (player.Latitude == 0 && player.Longitude == 0) {
-			return TwsXml.Response(new XElement("results"));
+			return TwsXml.Response(new XElement("results", new XAttribute("error", "no location set")));
 		}
 		return TwsXml.Response(new XElement("results", Fields(Nearest(player.Latitude, player.Longitude))));
 	}

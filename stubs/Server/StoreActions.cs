@@ -10,9 +10,11 @@
 //     status 1 and false, an unknown pack status 2 and false (an owned pack is not charged again).
 //   getDownloadUrlXML (uuid, song_id): <item><song_id/><title/><artist/><mp3_url/><xml_url/>
 //     <image_url/></item> for a song of a pack the uuid owns; else <error error_message=".."/>.
-// The URLs are on this server: GET /songs/ID.xml answers the song's timeline XML (its fields and the
-// game play JSON of data/songs/gameplay.json), /songs/song.wav the audio (a silent WAV), and
-// /songs/sample.wav and /songs/thumbnail.png its sample and thumbnail (and /songs/ad.png the ads' image).
+// The URLs are on this server: GET /songs/ID.xml answers the song's timeline XML (its fields, its
+// length from the audio's WAV header, and the game play JSON of data/songs/gameplay.json),
+// /songs/song.wav the audio (a silent WAV), and /songs/sample.wav and /songs/thumbnail.png its
+// sample and thumbnail (and /songs/ad.png the ads' image).
+using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Net;
@@ -142,9 +144,17 @@ public class StoreActions
 		return new XElement("song", new XAttribute("songid", (string)song.Attribute("id")),
 			new XAttribute("title", (string)song.Attribute("title")),
 			new XAttribute("artist", (string)song.Attribute("artist")),
-			new XAttribute("album", ""), new XAttribute("length", "36"), new XAttribute("difficulty", "1"),
-			new XAttribute("credits", "Blank placeholder audio"),
+			new XAttribute("album", ""), new XAttribute("length", SongLength()),
+			new XAttribute("difficulty", (string)song.Attribute("difficulty")),
+			new XAttribute("credits", (string)song.Attribute("credits")),
 			new XElement("gameplayData", File.ReadAllText(Path.Combine(m_songsDir, "gameplay.json")))).ToString();
+	}
+
+	// the seconds of the served audio, its WAV header's data length over its bytes per second
+	private int SongLength()
+	{
+		byte[] wav = File.ReadAllBytes(Path.Combine(m_songsDir, "song.wav"));
+		return BitConverter.ToInt32(wav, 40) / BitConverter.ToInt32(wav, 28);
 	}
 
 	private XElement SongItem(string name, XElement song, bool owned, int rank)

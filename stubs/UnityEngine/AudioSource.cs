@@ -32,6 +32,7 @@ namespace UnityEngine
 			Advance();
 			if (m_clip == null) return;
 			m_playing = true;
+			Debug.Log("AudioSource.Play " + m_clip.name + " at volume " + volume);
 			if (m_clip.length > 0f && m_time >= m_clip.length) m_time = 0f;
 		}
 

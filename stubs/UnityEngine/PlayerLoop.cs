@@ -43,13 +43,13 @@ namespace UnityEngine
 			}
 		}
 
-		/** Runs frames for this much game time, then on until no load has been out for ten frames. A frame
-		 * that leaves a load out waits for it (at most 10 s real time), so that a load takes the same game
-		 * time on any machine, however busy. */
+		/** Runs frames for this much game time, then, if a load was out, on until none has been for ten
+		 * frames. A frame that leaves a load out waits for it (at most 10 s real time), so that a load takes
+		 * the same game time on any machine, however busy. */
 		public static void Run(float seconds, float deltaTime = 1f / 30f)
 		{
 			System.Diagnostics.Stopwatch real = System.Diagnostics.Stopwatch.StartNew();
-			int idle = 0;
+			int idle = 10;
 			for (float t = 0; t < seconds || (idle < 10 && real.ElapsedMilliseconds < 10000); t += deltaTime)
 			{
 				RunFrame(deltaTime);
