@@ -193,7 +193,7 @@ public class GameHost
 		env.m_sittingNpcs = new[] { Npc(env, "Sitting1"), Npc(env, "Sitting2") };
 		EditorWiring.Declare("KickItUp", typeof(DLKickItUpPresenter), typeof(DLKickItUpView), typeof(AudioSource));
 		EditorWiring.Declare("KickItUpButton", typeof(DLKickItUpButtonPresenter), typeof(DLKickItUpButtonView));
-		GameObject gamePlay = EditorWiring.Declare("GamePlay", typeof(DLGamePlayPresenter), typeof(DLGamePlayView), typeof(DLDataDrivenMoveViewFactory), typeof(SpritePool));
+		GameObject gamePlay = EditorWiring.Declare("GamePlay", typeof(DLDataDrivenMoveViewFactory), typeof(DLGamePlayPresenter), typeof(DLGamePlayView), typeof(SpritePool));
 		gamePlay.GetComponent<SpritePool>().m_prefabs = new[] { SpritePrefab() };
 		gamePlay.GetComponent<DLDataDrivenMoveViewFactory>().m_moveBoardPrefab = MoveBoardPrefab();
 		EditorWiring.Declare("PauseMenu", typeof(DLPauseMenuPresenter), typeof(DLPauseMenuView));
@@ -646,7 +646,6 @@ public class GameHost
 		Child(menus, EditorWiring.Declare("TransAccountImport", typeof(UIPanel), typeof(DLTransAccountImportPresenter), typeof(TransAccountImportView)));
 
 		GameObject about = Child(menus, EditorWiring.Declare("About", typeof(UIPanel), typeof(AboutPresenter), typeof(AboutView)));
-		about.GetComponent<AboutPresenter>().m_NoEmailPopup = Child(about, EditorWiring.Declare("NoEmailAlert", typeof(NoEmailAlertPresenter))).GetComponent<NoEmailAlertPresenter>();
 		Child(menus, EditorWiring.Declare("FreeMusicPlayer", typeof(UIPanel), typeof(FreeMusicPlayerPresenter), typeof(FreeMusicPlayerView)));
 		GameObject gameCredits = Child(menus, EditorWiring.Declare("GameCredits", typeof(UIPanel), typeof(GameCreditsPresenter), typeof(GameCreditsView)));
 		// the credits label rolls with its scroll animation

@@ -9,15 +9,6 @@ public class AboutTests : HostTest
 	}
 
 	[Fact]
-	public void AboutShowsTheVersionAndContactUsTellsThereIsNoEmail()
-	{
-		Assert.Contains("m_versionLabel: Version 1.0 (1)", m_host.Command("tap m_aboutButton"));
-		string screen = m_host.Command("tap m_contactUsButton");
-		Assert.Contains("m_headerLabel: No E-mail", screen);
-		Assert.Contains("[place] about", screen);
-	}
-
-	[Fact]
 	public void SongCreditsListTheLibrarySongsAndShowTheChosenOnesCredits()
 	{
 		m_host.Command("tap m_aboutButton");

@@ -382,7 +382,6 @@ public class TWDownloadModel : MonoBehaviour, DownloadModel
                 if (m_downloadQueue.Count == 0)
                 {
                     complete = true;
-                    m_lastActiveDownloadFrame = Time.frameCount - 3;  // no longer active: a song queued next starts a new process
                     break;
                 }
             }

@@ -57,7 +57,6 @@ public class TWSongSamplePlayerModel : AbstractCoLoadableModel, SongSamplePlayer
 		}
 
 			string url = m_song.StreamingSampleUrl;
-			Debug.Log("[" + Time.time + "] " + GetType() + "::DoLoadCoroutine loading sample " + url);
 
 			WWW www = new WWW(url);
 

@@ -8,7 +8,6 @@ public class DLGoldNoteStorePresenter : GoldNoteStorePresenter
 
 	protected override void ScreenGoSetup()
 	{
-		m_playerInfoBar.Reset();
 		m_playerInfoBar.GoWith(NoModel.INSTANCE);
 	}
 

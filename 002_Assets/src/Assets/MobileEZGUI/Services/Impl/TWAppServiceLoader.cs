@@ -60,10 +60,6 @@ public class TWAppServiceLoader : ServiceLoader
         {
             new FactoryServiceRegistration<LoadingIndicatorFacade, EtcAndroidLoadingIndicatorFacade>().SetServiceRegistration(this);
         }
-        else
-        {
-            new FactoryServiceRegistration<EmailService, PlaceholderEmailService>().SetServiceRegistration(this);
-        }
     }
 
     #endregion

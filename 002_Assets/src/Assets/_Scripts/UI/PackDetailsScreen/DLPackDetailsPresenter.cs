@@ -64,7 +64,6 @@ public class DLPackDetailsPresenter : SongMgmtScreenPresenter<SongPackModel, DLP
         m_purchaseSongPackDialogSequencePresenter.Bind();
         m_purchaseSongPackDialogSequencePresenter.Go();
         
-        m_playerInfoPresenter.Reset();
         m_playerInfoPresenter.GoWith(NoModel.INSTANCE);
 
         m_songPackIAPPresenter.GoWith(new SongPackIAPModel(model, this));

@@ -2,7 +2,7 @@ using System;
 using UnityEngine;
 
 
-[RequireComponent(typeof(DLDataDrivenMoveViewFactory))]
+[RequireComponent(typeof(DLMoveViewFactory))]
 public class DLGamePlayPresenter : ScreenPresenter<DLGamePlayModel,DLGamePlayView>
 {
     // --------------------------------------------------
