@@ -1,4 +1,5 @@
-// Mono's SmallXmlParser is a class with nested IContentHandler and IAttrList: the files that say
-// `using Mono.Xml.SmallXmlParser;` or `using Mono.Xml;` reach them through these.
+// The game files name Mono.Xml's SmallXmlParser and its nested IContentHandler and IAttrList bare,
+// and the TicToc framework's Model, View, Presenter and PlacePresenter bare.
 global using Mono.Xml;
 global using static Mono.Xml.SmallXmlParser;
+global using TicToc;

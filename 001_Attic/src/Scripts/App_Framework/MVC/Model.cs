@@ -1,3 +1,6 @@
-public interface Model
+namespace TicToc
 {
+	public interface Model
+	{
+	}
 }

@@ -1,10 +1,13 @@
-public interface Presenter
+namespace TicToc
 {
-	void Reset();
+	public interface Presenter
+	{
+		void Reset();
 
-	void Bind();
+		void Bind();
 
-	void Go();
+		void Go();
 
-	void Unbind();
+		void Unbind();
+	}
 }

@@ -1,4 +1,7 @@
-public interface View
+namespace TicToc
 {
-	void Release();
+	public interface View
+	{
+		void Release();
+	}
 }

@@ -1,4 +1,7 @@
-public interface PlacePresenter
+namespace TicToc
 {
-	Place Place { get; }
+	public interface PlacePresenter
+	{
+		Place Place { get; }
+	}
 }

@@ -1,5 +1,5 @@
 public interface MyGoldNotesModel
-    : LoadableModel, MyCurrencyModel, CoLoadableModel, Model
+    : LoadableModel, MyCurrencyModel, CoLoadableModel, TicToc.Model
 {
     bool NavEnabledEarnFree
     {

@@ -1,5 +1,5 @@
 using System.Collections.Generic;
-public interface RecentLocationsModel : LoadableModel, CoLoadableModel, Model
+public interface RecentLocationsModel : LoadableModel, CoLoadableModel, TicToc.Model
 {
     List<TWLocationInfo> RecentLocations { get; }
 

@@ -1,7 +1,7 @@
 using UnityEngine;
 using TicToc;
 
-public interface ScreenPanelPresenter : Presenter, PlacePresenter
+public interface ScreenPanelPresenter : TicToc.Presenter, TicToc.PlacePresenter
 {
     UIPanel UIPanel { get; }
 }

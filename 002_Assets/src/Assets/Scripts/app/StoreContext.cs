@@ -17,7 +17,7 @@ public enum StoreSubviewSortType {
     BY_NAME
 };
 
-public interface StoreModel : LoadableModel, CoLoadableModel, Model
+public interface StoreModel : LoadableModel, CoLoadableModel, TicToc.Model
 {
     string ActiveFilter { get; set; }
     StoreSubViewType ActiveSubview { get; set; }

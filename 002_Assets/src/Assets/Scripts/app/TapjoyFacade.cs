@@ -1,7 +1,7 @@
 using System;
 using UnityEngine;
 
-public interface TapjoyFacade : Model
+public interface TapjoyFacade : TicToc.Model
 {
     event EventHandler TapJoyViewClosed;
     void Init();

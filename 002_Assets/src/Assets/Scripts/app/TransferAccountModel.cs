@@ -1,5 +1,5 @@
 public interface TransferAccountModel
-    : LoadableModel, CoLoadableModel, Model
+    : LoadableModel, CoLoadableModel, TicToc.Model
 {
     void ExportAccount();
     void ImportAccount(string code);

@@ -1,4 +1,4 @@
-public interface VolumeModel : Model
+public interface VolumeModel : TicToc.Model
 {
     void AdjustVolumeToSaved(UnityEngine.AudioSource s);
     void AdjustVolumeAndSave(UnityEngine.AudioSource s, float v);

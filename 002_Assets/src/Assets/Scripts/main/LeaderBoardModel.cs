@@ -1,7 +1,7 @@
 using System.Collections;
 using System.Collections.Generic;
 
-public interface LeaderBoardModel : LoadableModel, CoLoadableModel, Model
+public interface LeaderBoardModel : LoadableModel, CoLoadableModel, TicToc.Model
 {
     string[] RegionTypes { get; }
     string CurRegionType { get; }

@@ -1,7 +1,7 @@
 using System.Collections;
 using System.IO;
 
-public interface LibrarySongModel : Model, SongModel
+public interface LibrarySongModel : TicToc.Model, SongModel
 {
     FSSongScores SongScores { get; set;}
     int TotalStars { get; }

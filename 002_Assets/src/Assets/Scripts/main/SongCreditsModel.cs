@@ -1,4 +1,4 @@
-public interface SongCreditsModel : Model
+public interface SongCreditsModel : TicToc.Model
 {
     SongModel Song { get; set; }
 }

@@ -1,7 +1,7 @@
 using System.Collections.Generic;
 using UnityEngine;
 
-public interface SongLibraryModel : LoadableModel, CoLoadableModel, Model
+public interface SongLibraryModel : LoadableModel, CoLoadableModel, TicToc.Model
 {
     List<LibrarySongModel> PreloadedSongs { get; }
     List<LibrarySongModel> LibrarySongs { get; }

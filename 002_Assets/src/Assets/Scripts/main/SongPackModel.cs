@@ -2,7 +2,7 @@ using System;
 using TicToc;
 using System.Collections.Generic;
 
-public interface SongPackModel : Model
+public interface SongPackModel : TicToc.Model
 {
     string Id { get; }
     string PackName { get; } 

@@ -1,4 +1,4 @@
-public interface SongStarsView : View
+public interface SongStarsView : TicToc.View
 {
     void ShowStars(int nStars);
 }

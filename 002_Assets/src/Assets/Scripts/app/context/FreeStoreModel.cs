@@ -1,5 +1,5 @@
 using System.Collections.Generic;
-public interface FreeStoreModel : LoadableModel, CoLoadableModel, Model
+public interface FreeStoreModel : LoadableModel, CoLoadableModel, TicToc.Model
 {
     List<SongModel> Songs { get; }
     bool HasSong(SongModel song);

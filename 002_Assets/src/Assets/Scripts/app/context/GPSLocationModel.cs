@@ -1,5 +1,5 @@
 using UnityEngine;
-public interface GPSLocationModel : LoadableModel, CoLoadableModel, Model
+public interface GPSLocationModel : LoadableModel, CoLoadableModel, TicToc.Model
 {
     TWLocationInfo LocationInfo
     {

@@ -1,6 +1,6 @@
 using System;
 using UnityEngine;
-public interface GamePlayModel : LoadableModel, CoLoadableModel, Model
+public interface GamePlayModel : LoadableModel, CoLoadableModel, TicToc.Model
 {
     event EventHandler PrepareToPlayBegin;
     bool IsPausedForInactivity{ get; }

@@ -1,5 +1,5 @@
 using System.Collections.Generic;
-public interface GoldNotePackModel : Model
+public interface GoldNotePackModel : TicToc.Model
 {
     int GoldNoteQty { get; }
     string Message { get; }
@@ -8,7 +8,7 @@ public interface GoldNotePackModel : Model
     string PackItemIdIOS { get; } 
 }
 
-public interface GoldNoteStoreModel : LoadableModel, CoLoadableModel, Model
+public interface GoldNoteStoreModel : LoadableModel, CoLoadableModel, TicToc.Model
 {
     bool IsBillingSupported
     {

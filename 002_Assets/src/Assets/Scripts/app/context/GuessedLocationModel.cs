@@ -1,5 +1,5 @@
 using UnityEngine;
-public interface GuessedLocationModel : LoadableModel, CoLoadableModel, Model
+public interface GuessedLocationModel : LoadableModel, CoLoadableModel, TicToc.Model
 {
     TWLocationInfo LocationInfo {get;}
     bool IsLocationSet { get; }

@@ -1,5 +1,5 @@
 public interface HandleModel 
-    : LoadableModel, CoLoadableModel, Model
+    : LoadableModel, CoLoadableModel, TicToc.Model
 {
     bool HasHandle { get; }
     bool IsHandleTemp { get; }

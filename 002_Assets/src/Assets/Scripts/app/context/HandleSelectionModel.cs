@@ -2,7 +2,7 @@ using System;
 using System.Collections.Generic;
 
 public interface HandleSelectionModel
-    : LoadableModel, CoLoadableModel, Model
+    : LoadableModel, CoLoadableModel, TicToc.Model
 {
     String SelectedHandle { get; set; }
     List<String> SuggestedHandles { get; }

@@ -1,5 +1,5 @@
 using System.Collections.Generic;
-public interface PaidStoreModel : LoadableModel, CoLoadableModel, Model
+public interface PaidStoreModel : LoadableModel, CoLoadableModel, TicToc.Model
 {
     SongPackModel SelectedSongPack { get; set; }
     List<SongPackModel> SongPacks { get; } 

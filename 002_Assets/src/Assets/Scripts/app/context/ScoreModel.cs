@@ -1,4 +1,4 @@
-public interface ScoreModel : SongStarsModel, Model
+public interface ScoreModel : SongStarsModel, TicToc.Model
 {
     int Points { get; set; }
 }

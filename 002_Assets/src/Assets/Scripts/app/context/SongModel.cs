@@ -1,6 +1,6 @@
 using UnityEngine;
 
-public interface SongModel : Model
+public interface SongModel : TicToc.Model
 {
     NotificationManager NotificationManager{ get; }
     string Id { get; set; }

@@ -1,5 +1,5 @@
 public interface SongResultsModel
-    : LoadableModel, CoLoadableModel, Model
+    : LoadableModel, CoLoadableModel, TicToc.Model
 {
     bool PlayerNeedsHandle { get; }
     RegionRankModel RankForRegion(string regionType);

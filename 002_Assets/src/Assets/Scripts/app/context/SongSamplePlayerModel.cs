@@ -11,7 +11,7 @@ public enum SongSamplePlayState
 
 public delegate void SongSamplePlayStateEventHandler( object sender, SongSamplePlayStateUpdatedEventArgs args);
 
-public interface SongSamplePlayerModel : LoadableModel, CoLoadableModel, Model
+public interface SongSamplePlayerModel : LoadableModel, CoLoadableModel, TicToc.Model
 {
     event SongSamplePlayStateEventHandler PlayStateUpdated;
     SongSamplePlayState PlayState { get;}

@@ -1,4 +1,4 @@
-public interface SongStarsModel : Model
+public interface SongStarsModel : TicToc.Model
 {
     int Stars { get; set; }
 }
