@@ -597,20 +597,9 @@ public class GameHost
 		scoreList.m_footerCellPrefab.m_moreButton = Button(footer, "MoreBelowButton");
 		GameObject tabs = Child(board, EditorWiring.Declare("RegionTabs", typeof(RegionTabBarPresenter), typeof(RegionTabBarView)));
 		boardPresenter.m_regionTabBarPresenter = tabs.GetComponent<RegionTabBarPresenter>();
-		tabs.GetComponent<RegionTabBarView>().m_regionTabs = Children<RegionTabPlacement>(tabs, "GlobalTab", "CountryTab", "RegionTab", "CityTab");
-	}
-
-	/// <summary>
-	/// A leader board region tab, as its prefab is set: one group of radio buttons, though each sits
-	/// under its own placement.
-	/// </summary>
-	class RegionTabPlacement : LLRadioButtonPlacement
-	{
-		protected override void ConfigureObject(object o)
-		{
-			((UIRadioBtn)o).useParentForGrouping = false;
-			((UIRadioBtn)o).radioGroup = ScreenMenuManager.PANEL_LEADER_BOARD;
-		}
+		HostRadioButtonPlacement[] regionTabs = Children<HostRadioButtonPlacement>(tabs, "GlobalTab", "CountryTab", "RegionTab", "CityTab");
+		foreach (HostRadioButtonPlacement tab in regionTabs) tab.m_radioGroup = ScreenMenuManager.PANEL_LEADER_BOARD;
+		tabs.GetComponent<RegionTabBarView>().m_regionTabs = regionTabs;
 	}
 
 	static T[] Children<T>(GameObject parent, params string[] names) where T : Component

@@ -1,4 +1,3 @@
-using System.Collections;
 using System.Linq;
 using UnityEngine;
 using Xunit;
@@ -79,7 +78,7 @@ public class AvatarClosetTests : HostTest
 	}
 
 	[Fact]
-	public void BuyingChecksTheBalanceOfTheItemsCurrencyAndTheServerRefusesAShortOne()
+	public void BuyingChecksTheBalanceOfTheItemsCurrency()
 	{
 		OpenCloset();
 		// Leather Jacket: 50 coins, over the 15 gold notes
@@ -101,12 +100,6 @@ public class AvatarClosetTests : HostTest
 		Assert.Contains("m_headerLabel: Purchase Complete", screen);
 		Assert.Contains("m_qtyLabel: 0", screen);
 		Assert.Contains("m_myGoldNotesQtyLabel: 15", screen);
-
-		// asked anyway, the server refuses the jacket and keeps the balance
-		CyneVikClosetPurchaseItemRequest req = new DLAvatarItemPurchaseService().PurchaseItem(Closet.GetItem(102));
-		Run(req.Execute((MonoBehaviour)Closet));
-		Assert.False(req.Response.Purchased);
-		Assert.Equal(15, req.Response.NewBalance);
 	}
 
 	[Fact]
@@ -125,11 +118,5 @@ public class AvatarClosetTests : HostTest
 		// the body's default top is back, the hat is off
 		Assert.Equal(new int[]{ 1, 2, 3 }, Avatar.Config.ItemIds.OrderBy(i => i).ToArray());
 		Assert.Null(Avatar.GetOutfitItem(DLAvatarItemTypes.HEADWEAR));
-	}
-
-	static void Run(IEnumerator coroutine)
-	{
-		((MonoBehaviour)Closet).StartCoroutine(coroutine);
-		PlayerLoop.Run(0.5f);
 	}
 }

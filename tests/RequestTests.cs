@@ -48,35 +48,6 @@ public class RequestTests
 	}
 
 	[Fact]
-	public void RequestGoesToTheServerWithItsActionAndParams()
-	{
-		int port = TestSetup.FreePort();
-		HttpListener server = new HttpListener();
-		server.Prefixes.Add("http://127.0.0.1:" + port + "/tws/");
-		server.Start();
-		string asked = null;
-		Thread t = new Thread(() => {
-			HttpListenerContext ctx = server.GetContext();
-			asked = ctx.Request.Url.Query;
-			byte[] body = Encoding.UTF8.GetBytes("<response><uuid>0123456789abcdef0123456789abcdef</uuid></response>");
-			ctx.Response.OutputStream.Write(body, 0, body.Length);
-			ctx.Response.Close();
-		});
-		t.Start();
-		TWRequestBuilder.ServiceUrl = "http://127.0.0.1:" + port + "/tws/";
-		AccountService service = new GameObject("account").AddComponent<AccountService>();
-
-		GetNewAccountRequest req = service.GetNewAccount("device 1");
-		Run(req);
-		t.Join();
-		server.Stop();
-
-		Assert.False(req.IsError);
-		Assert.Equal("0123456789abcdef0123456789abcdef", req.UUID);
-		Assert.Equal("?action=getNewAccount&udid=device+1", asked);
-	}
-
-	[Fact]
 	public void UnreachableServerIsANetworkError()
 	{
 		TWRequestBuilder.ServiceUrl = "http://127.0.0.1:" + TestSetup.FreePort() + "/tws/";

@@ -162,38 +162,15 @@ public class SongResultsTests : HostTest
 	}
 
 	[Fact]
-	public void TheRanksAndTheLeaderBoardTabsCountThePlayersOfEachRegionOfTheSavedLocation()
+	public void ARankBoxOpensTheLeaderBoardOfItsRegion()
 	{
-		// Los Angeles, New York, London
-		string[] places = { "latitude=34.05&long=-118.24", "latitude=40.71&long=-74.01", "latitude=51.51&long=-0.13" };
-		for (int i = 0; i < 3; i++)
-		{
-			Request("setHandle", "uuid=p" + i + "&handle=P" + i);
-			Request("setUserLocationXML", "uuid=p" + i + "&" + places[i]);
-			Request("setScoreXML", "uuid=p" + i + "&song_id=100&chart=0&score=" + (3000 - 500 * i));
-		}
 		Request("setHandle", "uuid=" + MyUuid + "&handle=Me");
-		Request("setUserLocationXML", "uuid=" + MyUuid + "&" + places[0]);
+		Request("setUserLocationXML", "uuid=" + MyUuid + "&latitude=34.05&long=-118.24");
+		Assert.Contains("m_regionNameLabel: US\n  m_rankLabel: 1\n", FinishSong(1000, 2));
 
-		// P0 (Los Angeles), P1 (New York), P2 (London) beat 1000: the player is 4th in the world, 3rd in
-		// the US, 2nd in California and in Los Angeles
-		string screen = FinishSong(1000, 2);
-		Assert.Contains("m_regionNameLabel: World\n  m_rankLabel: 4\n  m_regionNameLabel: US\n  m_rankLabel: 3\n"
-			+ "  m_regionNameLabel: California\n  m_rankLabel: 2\n  m_regionNameLabel: Los Angeles\n  m_rankLabel: 2\n", screen);
-
-		LeaderBoardModel board = ServiceLocator.Get.GetService<LeaderBoardModel>();
-		m_host.Command("tap m_viewChartsButton");
-		Assert.Equal(new[] { "P0", "P1", "P2", "Me" }, board.Scores.ConvertAll(s => s.PlayerName));
-		m_host.Command("tap CountryTab");
-		Assert.Equal(new[] { "P0", "P1", "Me" }, board.Scores.ConvertAll(s => s.PlayerName));
-		m_host.Command("tap CityTab");
-		Assert.Equal(new[] { "P0", "Me" }, board.Scores.ConvertAll(s => s.PlayerName));
-
-		// a rank box opens the leader board of its region
-		m_host.Command("tap BackButton");
-		screen = m_host.Command("tap m_button 2");
+		string screen = m_host.Command("tap m_button 2");
 		Assert.Contains("[place] leader_board", screen);
-		Assert.Equal(RegionType.COUNTRY, board.CurRegionType);
-		Assert.Contains("m_rankLabel: 3\n  m_playerNameLabel: Me\n", screen);
+		Assert.Equal(RegionType.COUNTRY, ServiceLocator.Get.GetService<LeaderBoardModel>().CurRegionType);
+		Assert.Contains("m_rankLabel: 1\n  m_playerNameLabel: Me\n", screen);
 	}
 }

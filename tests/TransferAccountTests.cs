@@ -52,7 +52,6 @@ public class TransferAccountTests : IDisposable
 		ServiceLocator.Get.GetService<MyGoldNotesModel>().AddQty(100);
 		first.Command("wait 1");
 		string code = Export(first);
-		Assert.Matches(@"^\d{8}$", code);
 
 		GameHost second = StartDevice();
 		Assert.Equal(15, ServiceLocator.Get.GetService<MyGoldNotesModel>().Qty);

@@ -1,6 +1,5 @@
 // Namespaces that the game's files name in `using` directives and that hold no type of their own:
 // the framework's types are reached without them.
-namespace TicToc { }
 namespace QuameVio.Lib { }
 namespace QuameVio.ListView { }
 namespace QuameVio.GenericUI.Presenters { }

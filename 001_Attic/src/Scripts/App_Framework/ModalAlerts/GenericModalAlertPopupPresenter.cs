@@ -11,13 +11,6 @@ public abstract class GenericModalAlertPopupPresenter<M, V> : MBPresenter, Modal
 	ModalAlertModel m_modalAlertModel;
 	bool m_isOpen;
 
-	public V ViewPrefab
-	{
-		set{
-			m_viewPrefab = value;
-		}
-	}
-
 	public ModalAlertModel ModalAlertModel
 	{
 		get{

@@ -19,12 +19,6 @@ public class FactoryServiceRegistration<RegistrationInterface, ServiceClass> : S
 		}
 	}
 
-	public ServiceRegistration SetRegistrationGroup(int registrationGroup)
-	{
-		m_registrationGroup = registrationGroup;
-		return this;
-	}
-
 	public void SetServiceRegistration(ServiceLoader loader)
 	{
 		loader.SetServiceRegistration<RegistrationInterface>(this);
@@ -33,11 +27,6 @@ public class FactoryServiceRegistration<RegistrationInterface, ServiceClass> : S
 	public void RegisterService(ServiceLocator toLocator)
 	{
 		toLocator.RegisterService<RegistrationInterface>(this);
-	}
-
-	public bool UnregisterService(ServiceLocator toLocator)
-	{
-		return toLocator.UnregisterService<RegistrationInterface>();
 	}
 
 	public ServiceType GetService<ServiceType>(ServiceLocator serviceLocator)

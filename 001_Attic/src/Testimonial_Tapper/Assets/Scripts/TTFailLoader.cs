@@ -1,12 +1,8 @@
 using System.Collections;
 using UnityEngine;
 
-/// <summary>
-/// A loader for an object that can't be had: its load fails.
-/// </summary>
 public class TTFailLoader<T> : TTLoader<T> {
 	MonoBehaviour m_coroutineMgr;
-	bool m_error;
 
 	public event TTLoaderEventHandler<T> LoadSucceeded;
 
@@ -14,12 +10,6 @@ public class TTFailLoader<T> : TTLoader<T> {
 
 	public TTFailLoader(MonoBehaviour coroutineMgr) {
 		m_coroutineMgr = coroutineMgr;
-	}
-
-	public bool IsError {
-		get{
-			return m_error;
-		}
 	}
 
 	public T LoadedObject {
@@ -37,7 +27,6 @@ public class TTFailLoader<T> : TTLoader<T> {
 
 	IEnumerator DoLoadObject() {
 		yield return null;
-		m_error = true;
 		if(LoadFailed != null){
 			LoadFailed(this, new TTLoaderEventArgs<T>(this));
 		}

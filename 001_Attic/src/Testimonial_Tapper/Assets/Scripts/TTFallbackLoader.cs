@@ -2,7 +2,6 @@ public class TTFallbackLoader<T> : TTLoader<T> {
 	TTLoader<T>[] m_loaders;
 	int m_curLoader;
 	TTLoader<T> m_succeededLoader;
-	bool m_error;
 
 	public event TTLoaderEventHandler<T> LoadSucceeded;
 
@@ -10,12 +9,6 @@ public class TTFallbackLoader<T> : TTLoader<T> {
 
 	public TTFallbackLoader(TTLoader<T>[] loaders) {
 		m_loaders = loaders;
-	}
-
-	public bool IsError {
-		get{
-			return m_error;
-		}
 	}
 
 	public T LoadedObject {
@@ -38,7 +31,6 @@ public class TTFallbackLoader<T> : TTLoader<T> {
 	void LoadNext() {
 		m_curLoader++;
 		if(m_curLoader >= m_loaders.Length){
-			m_error = true;
 			if(LoadFailed != null){
 				LoadFailed(this, new TTLoaderEventArgs<T>(this));
 			}

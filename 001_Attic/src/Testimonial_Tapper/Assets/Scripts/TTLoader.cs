@@ -3,8 +3,6 @@ public interface TTLoader<T> {
 
 	event TTLoaderEventHandler<T> LoadFailed;
 
-	bool IsError { get; }
-
 	T LoadedObject { get; }
 
 	void LoadObject();

@@ -2,7 +2,6 @@ using UnityEngine;
 
 public class TTLocalAssetLoader<T> : TTLoader<T> where T : class {
 	T m_asset;
-	bool m_error;
 	T m_loadedObject;
 
 	public event TTLoaderEventHandler<T> LoadSucceeded;
@@ -13,12 +12,6 @@ public class TTLocalAssetLoader<T> : TTLoader<T> where T : class {
 		m_asset = asset;
 	}
 
-	public bool IsError {
-		get{
-			return m_error;
-		}
-	}
-
 	public T LoadedObject {
 		get{
 			return m_loadedObject;
@@ -27,8 +20,7 @@ public class TTLocalAssetLoader<T> : TTLoader<T> where T : class {
 
 	public void LoadObject() {
 		m_loadedObject = m_asset;
-		m_error = m_asset == null;
-		if(m_error){
+		if(m_asset == null){
 			if(LoadFailed != null){
 				LoadFailed(this, new TTLoaderEventArgs<T>(this));
 			}

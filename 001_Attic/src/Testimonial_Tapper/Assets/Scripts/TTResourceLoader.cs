@@ -3,7 +3,6 @@ using UnityEngine;
 public class TTResourceLoader<T> : TTLoader<T> where T : class {
 	string m_path;
 	bool m_destroyOnRelease;
-	bool m_error;
 	T m_loadedObject;
 
 	public event TTLoaderEventHandler<T> LoadSucceeded;
@@ -13,12 +12,6 @@ public class TTResourceLoader<T> : TTLoader<T> where T : class {
 	public TTResourceLoader(string path, bool destroyOnRelease) {
 		m_path = path;
 		m_destroyOnRelease = destroyOnRelease;
-	}
-
-	public bool IsError {
-		get{
-			return m_error;
-		}
 	}
 
 	public T LoadedObject {
@@ -31,7 +24,6 @@ public class TTResourceLoader<T> : TTLoader<T> where T : class {
 		m_loadedObject = Resources.Load(m_path, typeof(T)) as T;
 		if(m_loadedObject == null){
 			Debug.LogWarning("[" + Time.time + "] " + GetType() + "::LoadObject no resource at '" + m_path + "'");
-			m_error = true;
 			if(LoadFailed != null){
 				LoadFailed(this, new TTLoaderEventArgs<T>(this));
 			}

@@ -7,7 +7,6 @@ public class TTWWWLoader<T> : TTLoader<T> where T : class {
 	MonoBehaviour m_coroutineMgr;
 	FileInfo m_cacheFile;
 	bool m_useCache;
-	bool m_error;
 	T m_loadedObject;
 
 	public event TTLoaderEventHandler<T> LoadSucceeded;
@@ -22,12 +21,6 @@ public class TTWWWLoader<T> : TTLoader<T> where T : class {
 		m_coroutineMgr = coroutineMgr;
 		m_cacheFile = cacheFile;
 		m_useCache = useCache;
-	}
-
-	public bool IsError {
-		get{
-			return m_error;
-		}
 	}
 
 	public T LoadedObject {
@@ -54,7 +47,6 @@ public class TTWWWLoader<T> : TTLoader<T> where T : class {
 
 		if(www.error != null){
 			Debug.LogWarning("[" + Time.time + "] " + GetType() + "::DoLoadObject error loading '" + www.url + "': " + www.error);
-			m_error = true;
 			if(LoadFailed != null){
 				LoadFailed(this, new TTLoaderEventArgs<T>(this));
 			}

@@ -1,7 +1,3 @@
-/// <summary>
-/// The loading indicator on Android: Prime31 Etcetera's native
-/// progress dialog.
-/// </summary>
 public class EtcAndroidLoadingIndicatorFacade : LoadingIndicatorFacade
 {
     public void ShowLoadingIndicator()

@@ -3,13 +3,6 @@ using System.Collections.Generic;
 using LitJson;
 using UnityEngine;
 
-/// <summary>
-/// Receives the native billing plugin's callbacks (Market Billing: the answer to a purchase
-/// request, then the signed purchase state change). A paid state change is verified and
-/// credited by the server: gold notes (purchaseCreditAndroid) and song packs
-/// (fulfillPurchaseAndroid), each committed back to the market, with GOLD_NOTES_UPDATING_*
-/// around it.
-/// </summary>
 public class LLPurchaseObserver : MonoBehaviour, PurchaseObserver
 {
     private GoldNoteStoreService m_goldNoteStoreService;
@@ -20,14 +13,12 @@ public class LLPurchaseObserver : MonoBehaviour, PurchaseObserver
         ServiceLocator.Get.GetService<GoldNoteStoreModel>().IsBillingSupported = TWUtils.ParseBool(trueFalse, false);
     }
 
-    // {"signedData": "...", "signature": "..."}
     public void OnPurchaseStateChange(string purchaseStateChangeJsonMsg)
     {
         Dictionary<string, string> msg = JsonMapper.ToObject<Dictionary<string, string>>(purchaseStateChangeJsonMsg);
         StartCoroutine(CreditPurchases(msg["signedData"], msg["signature"]));
     }
 
-    // {"productId": "...", "responseCode": RequestPurchaseResponseCode}
     public void OnRequestPurchaseResponse(string requestPurchaseResponseJsonMsg)
     {
         Debug.Log("[" + Time.time + "] " + GetType() + "::OnRequestPurchaseResponse(" + requestPurchaseResponseJsonMsg + ")");
