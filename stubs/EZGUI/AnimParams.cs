@@ -15,14 +15,14 @@ public class AnimParams
 		m_type = type;
 	}
 
-	// Puts the subject where the animation leaves it: at vec2 (FromTo), vec (To) or moved by vec (By).
+	// Puts the subject where the animation leaves it: at vec2 (FromTo).
 	internal void End(Transform subject)
 	{
 		if(m_type == EZAnimation.ANIM_TYPE.Translate){
-			subject.localPosition = mode == EZAnimation.ANIM_MODE.FromTo ? vec2 : mode == EZAnimation.ANIM_MODE.To ? vec : subject.localPosition + vec;
+			subject.localPosition = vec2;
 		}
 		else if(m_type == EZAnimation.ANIM_TYPE.Rotate){
-			subject.localEulerAngles = mode == EZAnimation.ANIM_MODE.FromTo ? vec2 : mode == EZAnimation.ANIM_MODE.To ? vec : subject.localEulerAngles + vec;
+			subject.localEulerAngles = vec2;
 		}
 	}
 }

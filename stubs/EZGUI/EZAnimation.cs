@@ -9,14 +9,11 @@ public class EZAnimation
 
 	public enum ANIM_MODE
 	{
-		By,
-		To,
 		FromTo
 	}
 
 	public enum EASING_TYPE
 	{
-		Linear,
 		SinusoidalInOut
 	}
 }

@@ -10,7 +10,5 @@ namespace LitJson
 		public static T ToObject<T>(string json) { return JsonConvert.DeserializeObject<T>(json); }
 
 		public static T ToObject<T>(TextReader reader) { return ToObject<T>(reader.ReadToEnd()); }
-
-		public static string ToJson(object obj) { return JsonConvert.SerializeObject(obj); }
 	}
 }

@@ -1,6 +1,5 @@
 // Stand-in for LitJson's JsonWriter, handing on to Newtonsoft.Json's JsonTextWriter.
 using System.IO;
-using System.Text;
 using Newtonsoft.Json;
 
 namespace LitJson
@@ -11,8 +10,6 @@ namespace LitJson
 		private readonly JsonTextWriter m_writer;
 
 		public JsonWriter() : this(new StringWriter()) { }
-
-		public JsonWriter(StringBuilder sb) : this(new StringWriter(sb)) { }
 
 		public JsonWriter(TextWriter writer)
 		{
@@ -30,7 +27,6 @@ namespace LitJson
 		public void Write(int value) { m_writer.WriteValue(value); }
 		public void Write(long value) { m_writer.WriteValue(value); }
 		public void Write(double value) { m_writer.WriteValue(value); }
-		public void Write(decimal value) { m_writer.WriteValue(value); }
 
 		public override string ToString()
 		{

@@ -20,7 +20,6 @@ namespace UnityEngine
 
 	public enum QueueMode
 	{
-		CompleteOthers,
 		PlayNow
 	}
 }

@@ -21,7 +21,6 @@ namespace UnityEngine
 		public static bool isEditor { get { return true; } }
 		public static RuntimePlatform platform { get { return RuntimePlatform.LinuxEditor; } }
 		public static bool runInBackground { get; set; }
-		public static bool isPlaying { get { return true; } }
 		public static NetworkReachability internetReachability = NetworkReachability.ReachableViaLocalAreaNetwork;
 		public static int loadedLevel { get; internal set; }
 

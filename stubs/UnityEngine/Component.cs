@@ -19,15 +19,9 @@ namespace UnityEngine
 
 		public Renderer renderer { get { return GetComponent<Renderer>(); } }
 
-		public Collider collider { get { return GetComponent<Collider>(); } }
-
-		public string tag { get { return m_gameObject.tag; } set { m_gameObject.tag = value; } }
-
 		public T GetComponent<T>() { return m_gameObject.GetComponent<T>(); }
 
 		public Component GetComponent(Type type) { return m_gameObject.GetComponent(type); }
-
-		public Component GetComponent(string type) { return m_gameObject.GetComponent(type); }
 
 		public Component[] GetComponents(Type type) { return m_gameObject.GetComponents(type); }
 
@@ -36,8 +30,6 @@ namespace UnityEngine
 		public T GetComponentInChildren<T>() { return m_gameObject.GetComponentInChildren<T>(); }
 
 		public Component GetComponentInChildren(Type type) { return m_gameObject.GetComponentInChildren(type); }
-
-		public T[] GetComponentsInChildren<T>(bool includeInactive = false) { return m_gameObject.GetComponentsInChildren<T>(includeInactive); }
 
 
 		internal override void OnDestroyed()

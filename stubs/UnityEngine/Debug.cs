@@ -8,13 +8,9 @@ namespace UnityEngine
 		public static void Log(object message) { Write("", message); }
 		public static void Log(object message, Object context) { Log(message); }
 		public static void LogWarning(object message) { Write("warning: ", message); }
-		public static void LogWarning(object message, Object context) { LogWarning(message); }
 		public static void LogError(object message) { Write("error: ", message); }
-		public static void LogError(object message, Object context) { LogError(message); }
 		public static void LogException(Exception e) { Write("exception: ", e); }
 		public static void DrawLine(Vector3 start, Vector3 end) { }
-
-		public static void DrawLine(Vector3 start, Vector3 end, Color color) { }
 
 		private static void Write(string level, object message)
 		{

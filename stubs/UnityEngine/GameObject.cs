@@ -31,8 +31,6 @@ namespace UnityEngine
 
 		public Transform transform { get { return (Transform)m_components[0]; } }
 
-		public GameObject gameObject { get { return this; } }
-
 		public Collider collider { get { return GetComponent<Collider>(); } }
 
 		public bool activeSelf { get { return m_activeSelf; } }
@@ -90,13 +88,6 @@ namespace UnityEngine
 		{
 			foreach (Component c in m_components)
 				if (type.IsInstanceOfType(c) && !c.m_destroyed) return c;
-			return null;
-		}
-
-		public Component GetComponent(string type)
-		{
-			foreach (Component c in m_components)
-				if (c.GetType().Name == type && !c.m_destroyed) return c;
 			return null;
 		}
 

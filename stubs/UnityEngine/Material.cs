@@ -8,8 +8,6 @@ namespace UnityEngine
 		private readonly Dictionary<string, Color> m_colors = new Dictionary<string, Color>();
 		private readonly Dictionary<string, Texture> m_textures = new Dictionary<string, Texture>();
 
-		public Color color { get { return GetColor("_Color"); } set { SetColor("_Color", value); } }
-
 		public Texture mainTexture { get { return GetTexture("_MainTex"); } set { SetTexture("_MainTex", value); } }
 
 		public Color GetColor(string name) { Color c; return m_colors.TryGetValue(name, out c) ? c : Color.white; }

@@ -81,29 +81,12 @@ namespace UnityEngine
 			return c;
 		}
 
-		public Coroutine StartCoroutine(string methodName)
-		{
-			MethodInfo m = Find(GetType(), methodName);
-			return StartCoroutine((IEnumerator)m.Invoke(this, null));
-		}
-
 		public void StopCoroutine(Coroutine routine) { if (routine != null) routine.Stop(); }
 
 		public void StopAllCoroutines()
 		{
 			foreach (Coroutine c in PlayerLoop.Coroutines.ToArray())
 				if (c.Owner == this) c.Stop();
-		}
-
-		public void Invoke(string methodName, float time)
-		{
-			StartCoroutine(InvokeLater(methodName, time));
-		}
-
-		private IEnumerator InvokeLater(string methodName, float time)
-		{
-			yield return new WaitForSeconds(time);
-			Call(methodName);
 		}
 
 		internal override void OnDestroyed()

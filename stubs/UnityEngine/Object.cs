@@ -16,8 +16,6 @@ namespace UnityEngine
 			if (obj != null) obj.OnDestroyed();
 		}
 
-		public static void Destroy(Object obj, float t) { Destroy(obj); }
-
 		public static void DestroyImmediate(Object obj) { Destroy(obj); }
 
 		public static void DontDestroyOnLoad(Object obj)
@@ -33,15 +31,6 @@ namespace UnityEngine
 			Component c = original as Component;
 			if (c != null) return c.gameObject.Clone().GetComponent(c.GetType());
 			return original;
-		}
-
-		public static Object Instantiate(Object original, Vector3 position, Quaternion rotation)
-		{
-			Object o = Instantiate(original);
-			GameObject go = o as GameObject ?? ((Component)o).gameObject;
-			go.transform.position = position;
-			go.transform.rotation = rotation;
-			return o;
 		}
 
 		public static Object FindObjectOfType(Type type)
@@ -63,8 +52,6 @@ namespace UnityEngine
 		}
 
 		internal virtual void OnDestroyed() { m_destroyed = true; }
-
-		public static implicit operator bool(Object o) { return !ReferenceEquals(o, null) && !o.m_destroyed; }
 
 		public static bool operator ==(Object a, Object b)
 		{

@@ -41,7 +41,6 @@ namespace UnityEngine
 		public static int GetInt(string key, int defaultValue) { int i; return int.TryParse(GetString(key, null), out i) ? i : defaultValue; }
 		public static void SetInt(string key, int value) { SetString(key, value.ToString()); }
 
-		public static float GetFloat(string key) { return GetFloat(key, 0f); }
 		public static float GetFloat(string key, float defaultValue)
 		{
 			float f;

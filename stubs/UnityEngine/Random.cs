@@ -7,8 +7,6 @@ namespace UnityEngine
 
 		public static float value { get { return (float)s_random.NextDouble(); } }
 
-		public static float Range(float min, float max) { return min + (float)s_random.NextDouble() * (max - min); }
-
 		public static int Range(int min, int max) { return max <= min ? min : s_random.Next(min, max); }
 	}
 }

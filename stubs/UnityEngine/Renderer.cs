@@ -15,7 +15,5 @@ namespace UnityEngine
 		public Material sharedMaterial { get { return m_materials[0]; } set { m_materials[0] = value; } }
 
 		public Material[] sharedMaterials { get { return m_materials; } set { m_materials = value; } }
-
-		public Material[] materials { get { return m_materials; } set { m_materials = value; } }
 	}
 }

@@ -10,6 +10,5 @@ namespace UnityEngine
 		public TextAsset(byte[] bytes) { m_bytes = bytes; }
 
 		public string text { get { return Encoding.UTF8.GetString(m_bytes); } }
-		public byte[] bytes { get { return m_bytes; } }
 	}
 }

@@ -13,8 +13,6 @@ namespace UnityEngine
 			m_body.Append(WWW.EscapeURL(fieldName)).Append('=').Append(WWW.EscapeURL(value));
 		}
 
-		public void AddField(string fieldName, int i) { AddField(fieldName, i.ToString()); }
-
 		public byte[] data { get { return Encoding.UTF8.GetBytes(m_body.ToString()); } }
 	}
 }

@@ -3,6 +3,6 @@ namespace UnityEngine
 {
 	public enum iPhoneMovieControlMode
 	{
-		Full, Minimal, CancelOnTouch, Hidden
+		CancelOnTouch, Hidden
 	}
 }

@@ -3,6 +3,6 @@ namespace UnityEngine
 {
 	public enum iPhoneMovieScalingMode
 	{
-		None, AspectFit, AspectFill, Fill
+		Fill
 	}
 }
