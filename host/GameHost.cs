@@ -611,7 +611,7 @@ public class GameHost
 
 	/// <summary>
 	/// The screens the options lead to: location and recent locations, transfer account (export,
-	/// import), About and its credits, free music player and no-e-mail popup.
+	/// import), About, its credits and free music player.
 	/// </summary>
 	static void DeclareOptionsScreens(GameObject menus)
 	{
