@@ -5,7 +5,6 @@ public class FactoryServiceRegistration<RegistrationInterface, ServiceClass> : S
 	where RegistrationInterface : class
 	where ServiceClass : class
 {
-	int m_registrationGroup = 0;
 	object m_service;
 
 	public FactoryServiceRegistration()
@@ -15,7 +14,7 @@ public class FactoryServiceRegistration<RegistrationInterface, ServiceClass> : S
 	public int RegistrationGroup
 	{
 		get{
-			return m_registrationGroup;
+			return 0;
 		}
 	}
 
