@@ -12,6 +12,7 @@ public class CyneVikMeshItemComponent : MonoBehaviour, CyneVikItemComponent{
 	public void AttachItemComponent(CyneVikBody body, CyneVikBones bones) {
 		if (m_mesh == null) {
 			Debug.LogWarning("[" + Time.time + "] " + this.GetType() + "][" + name + "]::AttachInstance mesh is null");
+			return;
 		}
 		if (m_boneId == null) {
 			Debug.LogWarning("[" + Time.time + "] " + this.GetType() + "][" + name + "]::AttachInstance boneId is null");
@@ -26,6 +27,7 @@ public class CyneVikMeshItemComponent : MonoBehaviour, CyneVikItemComponent{
 		Transform bone = bones.GetBone(new CyneVikBoneId(m_boneId), body);
 		if (bone == null) {
 			Debug.LogWarning("[" + Time.time + "] " + this.GetType() + "][" + name + "]::AttachInstance no bone for bone Id '" + m_boneId + "'");
+			GameObject.DestroyImmediate(dup.gameObject);
 			return;
 		}
 		dup.transform.parent = bone;
