@@ -11,6 +11,7 @@ public class CyneVikMonoTintablePart : MonoBehaviour, CyneVikTintablePart
 	
 	private CyneVikTint m_tint;
 	private Texture2D m_workingTexture;
+	private Texture2D m_appliedTexture;
 	private List<CyneVikItemComponent> m_attachedItemComponents = new List<CyneVikItemComponent>();
 	protected CyneVikPartId m_partIdObj;
 	
@@ -110,13 +111,18 @@ public class CyneVikMonoTintablePart : MonoBehaviour, CyneVikTintablePart
 			return;
 		}
 		Material[] materials = m_renderer.materials;
-		m_workingTexture.Apply(true, true);
+		m_workingTexture.Apply(true, false);
 		if (finalize)
 		{
 			m_workingTexture.Compress(true);
 		}
 		SetMaterialTexture(materials[m_materialIx], m_workingTexture);
 		m_renderer.materials = materials;
+		if (m_appliedTexture != null)
+		{
+			Destroy(m_appliedTexture);
+		}
+		m_appliedTexture = m_workingTexture;
 		m_workingTexture = null;
 	}
     
