@@ -348,6 +348,7 @@ public class TTTestAvatarCloset : TTPlayModeTest
 			result.Success = TTPlayModeTest.Fail("The clicked closet item should be in the avatar's outfit");
 			yield break;
 		}
+		result.Success = success;
 	}
 	
 	private IEnumerator DisplaysAThumbnailForEachItem(TTAsyncTestResult result)
