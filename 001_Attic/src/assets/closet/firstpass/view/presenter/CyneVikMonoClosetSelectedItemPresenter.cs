@@ -143,7 +143,7 @@ public class CyneVikMonoClosetSelectedItemPresenter : MBGenericViewComponentPres
             View.CurrencySymbol.Hide(true);
             View.PriceText.Text = string.Empty;
             View.PriceText.Hide(true);
-            View.Thumbnail.Hide(true);
+            DestroyThumbnail();
         }
     }
 
