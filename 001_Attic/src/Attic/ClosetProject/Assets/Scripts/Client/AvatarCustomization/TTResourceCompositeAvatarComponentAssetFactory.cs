@@ -30,6 +30,7 @@ public class TTResourceCompositeAvatarComponentAssetFactory<ComponentIdType, Com
 		}
 		if (val == null) {
 			Debug.LogWarning("[" + Time.time + "] " + this.GetType() + "::CreateComponentAsset unable to extract " + typeof(ComponentAssetType).Name + " component for " + id + " from resource at path '" + path + "'");
+			GameObject.Destroy(dup);
 			return null;
 		}
 		return val;
