@@ -27,9 +27,11 @@ public class CyneVikAssetBundleItemLoader : CyneVikItemLoader {
             yield break; // Bail
         }
 
+        AssetBundle bundle = null;
+
         try {
 
-            AssetBundle bundle = www.assetBundle;
+            bundle = www.assetBundle;
 
             if(bundle != null) {
 
@@ -47,6 +49,10 @@ public class CyneVikAssetBundleItemLoader : CyneVikItemLoader {
             IsError = true;
             
             Debug.LogError("[" + Time.time + "] " + GetType() + "::LoadItem - Error loading asset id=" + ItemId + ", url=" + www.url + ", error=" + e.Message);
+
+            if(bundle != null) {
+                bundle.Unload(true);
+            }
         }
     }
 
