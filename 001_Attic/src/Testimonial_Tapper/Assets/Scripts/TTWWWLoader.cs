@@ -50,6 +50,7 @@ public class TTWWWLoader<T> : TTLoader<T> where T : class {
 			if(LoadFailed != null){
 				LoadFailed(this, new TTLoaderEventArgs<T>(this));
 			}
+			www.Dispose();
 			yield break;
 		}
 
@@ -58,6 +59,7 @@ public class TTWWWLoader<T> : TTLoader<T> where T : class {
 			File.WriteAllBytes(m_cacheFile.FullName, www.bytes);
 		}
 		m_loadedObject = www.texture as T;
+		www.Dispose();
 		if(LoadSucceeded != null){
 			LoadSucceeded(this, new TTLoaderEventArgs<T>(this));
 		}
