@@ -173,4 +173,19 @@ public class SongResultsTests : HostTest
 		Assert.Equal(RegionType.COUNTRY, ServiceLocator.Get.GetService<LeaderBoardModel>().CurRegionType);
 		Assert.Contains("m_rankLabel: 1\n  m_playerNameLabel: Me\n", screen);
 	}
+
+	[Fact]
+	public void ARankBoxOpensTheBoardOfItsRegionAfterTheBoardOfAnotherSong()
+	{
+		Request("setHandle", "uuid=" + MyUuid + "&handle=Me");
+		Request("setUserLocationXML", "uuid=" + MyUuid + "&latitude=34.05&long=-118.24");
+		m_host.Command("tap m_optionsButton");
+		m_host.Command("tap m_highScoresButton");
+		m_host.Command("tap SongCell");
+		Assert.Contains("m_songArtistDifficultyLevelLabel: Boombox", m_host.Command("tap m_unlockedButton"));
+
+		FinishSong(1000, 2);
+		m_host.Command("tap m_button 2");
+		Assert.Equal(RegionType.COUNTRY, ServiceLocator.Get.GetService<LeaderBoardModel>().CurRegionType);
+	}
 }

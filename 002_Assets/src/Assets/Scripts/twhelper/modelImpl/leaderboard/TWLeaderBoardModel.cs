@@ -232,7 +232,6 @@ public class TWLeaderBoardModel : AbstractTWSModel<GetLeaderBoardRequest>, Leade
 		m_scores = null;
 		m_loadTop = false;
 		m_scrollToItemIx = 0;
-		m_curRegionIx = 0;
 		Unloaded();
 	}
 	
