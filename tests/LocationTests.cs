@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using UnityEngine;
 using Xunit;
 
@@ -70,6 +71,23 @@ public class LocationTests : IDisposable
 		string screen = m_host.Command("wait 25");
 		Assert.Contains("m_headerLabel: Location Not Found", screen);
 		Assert.Contains("[button m_gpsButton] Use GPS", screen);
+	}
+
+	[Fact]
+	public void GpsFindsTheLocationWhenTheDeviceWritesNumbersWithADecimalComma()
+	{
+		CultureInfo culture = CultureInfo.CurrentCulture;
+		CultureInfo.CurrentCulture = new CultureInfo("de-DE");
+		try
+		{
+			iPhoneSettings.Location = Fix(48.9f, 2.4f);
+			OpenLocationScreen();
+			Assert.Contains("m_currentLocationLabel: Paris / France", m_host.Command("tap m_gpsButton"));
+		}
+		finally
+		{
+			CultureInfo.CurrentCulture = culture;
+		}
 	}
 
 	[Fact]

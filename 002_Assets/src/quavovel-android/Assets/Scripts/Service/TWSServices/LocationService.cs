@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using QuameVio.Service;
 using UnityEngine;
 
@@ -44,7 +45,7 @@ public class LocationService : MonoBehaviour
 
 	private string FormatCoord(double coord)
 	{
-		return String.Format("{0:0.000000000}", coord); 		
+		return String.Format(CultureInfo.InvariantCulture, "{0:0.000000000}", coord); 		
 	}
 
 	
