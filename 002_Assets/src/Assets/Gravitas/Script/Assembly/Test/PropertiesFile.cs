@@ -133,7 +133,7 @@ public class PropertiesFile // the purpose of this class is to be able to take i
             {
                 continue;
             }
-            string[] parts = line.Split(DELIM);
+            string[] parts = line.Split(DELIM, 2);
             if (parts == null || parts.Length < 2)
             {
                 Debug.Log("PropertiesPersistanceHelper::ReadProperties() Invalid keyval: '" + line + "'");
