@@ -75,6 +75,9 @@ public class HandleSelectionView : SongMgmtScreenViewBase
     m_saveButton.Delete();
     m_checkingLabel.Delete();
     m_checkingCircle.Delete();
-    m_bkg.Delete();
+    if ( m_bkg != null )
+    {
+      m_bkg.Delete();
+    }
   }
 }
