@@ -12,7 +12,9 @@ public class TWCurrentLocationModel : AbstractTWSModel<GetUserLocationInfoReques
 
     public void UpdateLocation(TWLocationInfo location, bool save) {
         m_locationInfo = location;
-        StartCoroutine(SaveUserLocation(location));
+        if (save) {
+            StartCoroutine(SaveUserLocation(location));
+        }
         NotificationBus.Get.Dispatch<LLNotifications>(LLNotifications.CURRENT_LOCATION_UPDATED);
     }
 
