@@ -54,7 +54,7 @@ public class SongResultsPresenter : SongMgmtScreenPresenter<SongResultsModel, So
 		m_view.TitleLabel.Text = song.Title;
 		
 		string difficultyAndArtist = song.Artist;
-		if (song.Album != null)
+		if (Model.GamePlayModel.Difficulty != null)
 		{
 			difficultyAndArtist = difficultyAndArtist + " - " + Model.GamePlayModel.Difficulty.LevelDisplayName;
 		}
