@@ -100,6 +100,39 @@ public class SongResultsTests : HostTest
 	}
 
 	[Fact]
+	public void ASongDownloadedAgainKeepsItsFolderAndItsSavedScores()
+	{
+		Request("setHandle", "uuid=" + MyUuid + "&handle=Me");
+		GamePlayModel game = ServiceLocator.Get.GetService<GamePlayModel>();
+		TestSong.Play(m_host);
+		m_host.Command("wait 20");
+		game.Score.Points = 1200;
+		game.Score.Stars = 3;
+		m_host.Command("tap m_continueButton");
+		Assert.Contains("New Personal Best - 1200", m_host.Command("wait 2"));
+
+		// the song's files come again, as an update's download brings them
+		TestSong.Play(m_host);
+		string songDir = Path.Combine(UnityEngine.Application.temporaryCachePath, "SongLib", "900");
+		Assert.True(File.Exists(Path.Combine(songDir, "audio.mp3e")));
+		Assert.Contains("l_0.hs=1200", File.ReadAllText(Path.Combine(songDir, "scoring.properties")));
+	}
+
+	[Fact]
+	public void WithAnOldLibraryFolderTheShippedSongKeepsTheScoresSavedInItsFolder()
+	{
+		Request("setHandle", "uuid=" + MyUuid + "&handle=Me");
+		FinishSong(1200, 3);
+		// a library folder of an older version, without the shipped song: the next start reads the scores
+		Directory.CreateDirectory(Path.Combine(UnityEngine.Application.persistentDataPath, "SongLib"));
+		SongLibraryModel library = ServiceLocator.Get.GetService<SongLibraryModel>();
+		library.Unload();
+		library.Load();
+		m_host.Command("wait 1");
+		Assert.Equal(1200, library.GetSongById("100").SongScores.GetHighScoreForLevel(0));
+	}
+
+	[Fact]
 	public void TheLeaderBoardOpensOnThePlayersPageAndPagesAboveBelowAndFromTheTop()
 	{
 		// 120 other players, 2000 down to 810: 70 of them beat 1305

@@ -170,8 +170,11 @@ public class FSSongLibraryModel : AbstractCoLoadableModel, SongLibraryModel {
 		DirectoryInfo songDir = GetSongDir(song.Id, false);
 		ReadSongScoring(songDir, fssm);
 		if (songDir.Exists) { 
+			if (fssm.SongScores.File.Exists) {
+				File.Move(fssm.SongScores.File.FullName, tmpSongDir.FullName + "/" + SCORING_FILE_NAME);
+			}
 			DirectoryInfo bckupSongDir = new DirectoryInfo(tmpSongDir + "-d");
-			songDir.MoveTo(bckupSongDir.FullName);
+			Directory.Move(songDir.FullName, bckupSongDir.FullName);
 			bckupSongDir.Delete(true);
 		}
 		
@@ -350,7 +353,7 @@ public class FSSongLibraryModel : AbstractCoLoadableModel, SongLibraryModel {
 			if (song.Init(this) && !songsById.ContainsKey(song.Id)) {
 				songsById[song.Id] = song;
 				DirectoryInfo preloadsongDirOld = new DirectoryInfo(SongLibDirectoryPathOld + "/" + song.Id);
-				if (songDirOld.Exists) {
+				if (preloadsongDirOld.Exists) {
 					ReadSongScoring(preloadsongDirOld, song);
 				} else {
 					DirectoryInfo songDir = GetSongDir(song.Id, true);
@@ -466,8 +469,11 @@ public class FSSongLibraryModel : AbstractCoLoadableModel, SongLibraryModel {
 	private void ReadSongData(DirectoryInfo songDir, FSSongModel songModel) {
 		FileInfo dataFile = ReqSongDataFile(songDir);
 		StreamReader reader = new StreamReader(new FileStream(dataFile.FullName, FileMode.Open, FileAccess.Read));
-		ReadSongData(songModel, reader);
-		reader.Close();
+		try {
+			ReadSongData(songModel, reader);
+		} finally {
+			reader.Close();
+		}
 	}
 
 	private DirectoryInfo GetSongLibDir(bool create) {
