@@ -59,6 +59,51 @@ public class StoreTests : HostTest
 		Assert.True(SongDir("203").Exists);
 	}
 
+	/** Buys Parking Lot Pop and waits for its songs, then deletes them: both to download again. */
+	SongModel[] BuyThenDeleteParkingLotPop()
+	{
+		OpenPackOfGenre(3);
+		m_host.Command("tap m_buyWithCoinsButton");
+		m_host.Command("tap m_confirmButton");
+		m_host.Command("wait 3");
+		SongModel[] songs = { ServiceLocator.Get.GetService<StoreModel>().GetSongById("202"), ServiceLocator.Get.GetService<StoreModel>().GetSongById("203") };
+		foreach (SongModel song in songs)
+		{
+			ServiceLocator.Get.GetService<SongLibraryModel>().DeleteSong(song);
+		}
+		return songs;
+	}
+
+	[Fact]
+	public void ASongAskedForAsTheLastDownloadEndsIsDownloadedToo()
+	{
+		SongModel[] songs = BuyThenDeleteParkingLotPop();
+		songs[0].NotificationManager.RegisterListener<SongNotifications>(SongNotifications.SONG_DOWNLOAD_STATUS_UPDATE, n => {
+			if (songs[0].DownloadState == DownloadState.DOWNLOADED)
+			{
+				songs[1].DownloadSong();
+			}
+		});
+		songs[0].DownloadSong();
+		m_host.Command("wait 3");
+		Assert.Equal(DownloadState.DOWNLOADED, songs[1].DownloadState);
+		Assert.True(SongDir("203").Exists);
+	}
+
+	[Fact]
+	public void ASongVerifyingWhenTheMenusAreLeftIsDownloadedWhenTheyAreBack()
+	{
+		SongModel song = BuyThenDeleteParkingLotPop()[0];
+		song.DownloadSong();
+		Assert.Equal(DownloadState.VERIFYING, song.DownloadState);
+		// the menus are left for game play, then come back
+		ServiceLocator.Get.GetService<DownloadModel>().CancelDownloadsInProgress();
+		m_host.Command("tap HomeButton");
+		m_host.Command("wait 3");
+		Assert.Equal(DownloadState.DOWNLOADED, song.DownloadState);
+		Assert.True(SongDir("202").Exists);
+	}
+
 	[Fact]
 	public void HotNewArtistsFreeAndGenreSortAndFilterThePacks()
 	{

@@ -35,6 +35,13 @@ public class TWDownloadModel : MonoBehaviour, DownloadModel
     /// </summary>
     private List<DownloadJob> m_downloadQueue = new List<DownloadJob>();
 
+    /// <summary>
+    /// Songs whose URLs are being requested or that are being purchased, and those of them that a
+    /// cancel stopped, to request again on resume.
+    /// </summary>
+    private List<SongModel> m_verifyingSongs = new List<SongModel>();
+    private List<SongModel> m_cancelledVerifyingSongs = new List<SongModel>();
+
     public List<SongModel> VerifyingQueuedAndDownloadingSongs
     {
         get
@@ -93,6 +100,7 @@ public class TWDownloadModel : MonoBehaviour, DownloadModel
     /// <param name="songModel">The song to download.</param>
     public void DownloadAssets(SongModel songModel)
     {
+        m_verifyingSongs.Add(songModel);
         StartCoroutine(DownloadUrlsThenQueue(songModel, false));
     }
 
@@ -112,12 +120,15 @@ public class TWDownloadModel : MonoBehaviour, DownloadModel
     public void PurchaseAndDownloadFreeSong(SongModel songModel)
     {
         Debug.Log("[" + Time.time + "] - " + this.GetType() + "::PurchaseAndDownloadFreeSong() ID:"+songModel.Id);
+        m_verifyingSongs.Add(songModel);
         StartCoroutine(PurchaseSongThenDownload(songModel));
     }
 
     public void CancelDownloadsInProgress()
     {
         StopAllCoroutines();
+        m_cancelledVerifyingSongs.AddRange(m_verifyingSongs.FindAll(s => s.DownloadState == DownloadState.VERIFYING));
+        m_verifyingSongs.Clear();
         lock (m_downloadQueue)
         {
             // Cancel the active WWW request so that we can queue up the songModel for download again.
@@ -133,6 +144,11 @@ public class TWDownloadModel : MonoBehaviour, DownloadModel
 
     public void ResumeDownloadsInProgress()
     {
+        foreach (SongModel song in m_cancelledVerifyingSongs)
+        {
+            song.DownloadSong();
+        }
+        m_cancelledVerifyingSongs.Clear();
         NextDownload();
     }
     #endregion
@@ -382,6 +398,7 @@ public class TWDownloadModel : MonoBehaviour, DownloadModel
                 if (m_downloadQueue.Count == 0)
                 {
                     complete = true;
+                    m_lastActiveDownloadFrame = Time.frameCount - 3;
                     break;
                 }
             }
@@ -437,7 +454,7 @@ public class TWDownloadModel : MonoBehaviour, DownloadModel
         if (!songParser.ReadTo(songModel, new StringReader(job.TimelineDownloadWWW.text)))
         {
             Debug.Log("TWDownloadModel::Download: error parsing song data from url '" + timelineXmlUrl + "': " + songParser.Error + ", xml='" + job.TimelineDownloadWWW.text + "'");
-            job.SongModel.HandleDownloadError(new SongDownloadError(ErrorType.NO_NETWORK, "Downloaded song data is invalid"));
+            job.SongModel.HandleDownloadError(new SongDownloadError(ErrorType.DATA, "Downloaded song data is invalid"));
             job.Cancel();
             m_activeDownload = null;
             yield break;
