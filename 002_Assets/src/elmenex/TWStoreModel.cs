@@ -328,7 +328,7 @@ public class TWStoreModel : AbstractCoLoadableModel, StoreModel
         SongPackModel result = null;
         foreach (SongPackModel pack in SongPacks)
         {
-            if (!pack.IsFree)
+            if (!pack.IsFree && pack != thisSongPack)
             {
                 foreach (SongModel song in pack.Songs)
                 {

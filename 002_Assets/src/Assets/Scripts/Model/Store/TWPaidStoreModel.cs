@@ -36,6 +36,9 @@ public class TWPaidStoreModel : AbstractTWSModel<LoadPaidStoreRequest>, PaidStor
 	{
 		string songId = song.Id;
 
+		if (SongPacks == null) {
+			return false;
+		}
 		foreach (SongPackModel songPack in SongPacks) {
 			foreach (SongModel ps in songPack.Songs) {
 				if (ps.Id == songId) {
