@@ -111,7 +111,7 @@ public class DownloadControlsPresenter : MBGenericViewComponentPresenter<SongMod
 				if (networkReachable)
 				{
 					View.VerifyingLabel.SetColor(View.UnreachableButtonColor);
-					View.VerifyingAnim.SetColor(View.ReachableButtonColor);
+					View.VerifyingAnim.SetColor(View.UnreachableButtonColor);
 					View.VerifyingAnim.StopAnim();
 				}            
 				else

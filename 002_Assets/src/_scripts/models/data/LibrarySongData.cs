@@ -49,6 +49,7 @@ public class LibrarySongData : JsonWriteable {
 		song.Id = this.Id;
 		song.Title = this.Title;
 		song.Artist = this.Artist;
+		song.Album = this.Album;
 		song.Length = (float) this.Length;
 		song.Credits = this.Credits;
 		song.Rank = this.Rank;

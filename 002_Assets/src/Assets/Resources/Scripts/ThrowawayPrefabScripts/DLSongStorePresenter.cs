@@ -61,8 +61,8 @@ public class DLSongStorePresenter :
 	
 	protected override void ScreenUnbind()
 	{
-		m_view.SongPacksTab.SetValueChangedDelegate( OnSongPacksTabClicked );
-		m_view.SongLibraryTab.SetValueChangedDelegate( OnSongLibraryTabClicked );
+		m_view.SongPacksTab.SetValueChangedDelegate( null );
+		m_view.SongLibraryTab.SetValueChangedDelegate( null );
 		
 		ClearActiveSubview();
 		m_playerInfoPresenter.Unbind();

@@ -20,8 +20,8 @@ public class TestParsing : MonoBehaviour
 		string xml = @"<response> 
 							<success>true</success>
 							<songPacks>
-								<songPack packID='1234' error='abc'>true</songPack>
-								<songPack packID='5676' error='abc'>false</songPack>
+								<songPack packId='1234' error='abc'>true</songPack>
+								<songPack packId='5676' error='abc'>false</songPack>
 							</songPacks>
 						</response>
 		";
