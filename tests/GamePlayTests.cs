@@ -143,6 +143,15 @@ public class GamePlayTests : HostTest
 	}
 
 	[Fact]
+	public void ARestartAfterTheGameEndedPlaysTheSongAgain()
+	{
+		TestSong.Play(m_host);
+		Assert.Contains("m_scoreLabel: Score:", m_host.Command("wait 17"));
+		Game.Restart();
+		Assert.Contains("[move active] Tap Step", m_host.Command("wait 3"));
+	}
+
+	[Fact]
 	public void FortyFiveSecondsWithoutATouchAskIfThePlayerIsStillThereCountedFromARestart()
 	{
 		TestSong.Play(m_host, TestSong.LONG_XML);

@@ -148,6 +148,7 @@ public class DLGamePlayPresenter : ScreenPresenter<DLGamePlayModel,DLGamePlayVie
         ResetGame();
         StartMove("idle"); // must re-start so that it returns to idle if restarted from game over.
         m_wipeScreenEffect.WipeScreen(0.3f);
+        m_active = true;
     }
 
     private void ResetGame()
