@@ -190,8 +190,8 @@ public class DLChoreographyLevel
     /// replaces the first move that starts after onDeckStartBeat with the new move; the new move takes over
     /// the replaced move's start beat and on deck start beat
     /// 
-    /// if the new move covers a different number of beats than the replaced move, a new instance of the
-    /// replaced move is inserted after it to cover the remaining beats
+    /// if the new move covers a different number of beats than the replaced move, the moves it covers are
+    /// dropped and a new instance of the move it ends in is inserted after it to cover the remaining beats
     /// </summary>
     /// <param name='newMove'>
     /// Move description
@@ -235,8 +235,18 @@ public class DLChoreographyLevel
             else
             {
                 // newmove takes up different amount of beats/time than the move it is replacing; insert
-                // it and dupe a new move of our replacing move to cover the beats not covered by the new move
+                // it, drop the moves it covers, and dupe a new move of the move it ends in to cover the
+                // beats not covered by the new move
                 newMoves.Insert(i, new DLTimelineMoveHolder(newMove));
+                while (i + 1 < newMoves.Count && newMoves[i + 1].Move.MoveEndsOnBeat <= newMove.MoveEndsOnBeat)
+                {
+                    newMoves.RemoveAt(i + 1);
+                }
+                if (i + 1 == newMoves.Count)
+                {
+                    break;
+                }
+                oldMove = newMoves[i + 1].Move;
                 DLMoveModel filler = oldMove.NewInstance();
                 filler.OnDeckStartBeat = newMove.MoveStartsOnBeat;
                 filler.MoveStartsOnBeat = newMove.MoveEndsOnBeat + 1;
