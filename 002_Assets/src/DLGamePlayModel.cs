@@ -221,7 +221,7 @@ public class DLGamePlayModel : Model
 
 	private void UpdateOnDeckMove( DLMoveRef onDeckMoveRef )
 	{
-		bool didSetOnDeckMove = onDeckMoveRef != null && ( m_onDeckMove == null || onDeckMoveRef.Equals( m_onDeckMove ) );
+		bool didSetOnDeckMove = onDeckMoveRef != null && ( m_onDeckMove == null || !onDeckMoveRef.Equals( m_onDeckMove ) );
 		m_onDeckMove = onDeckMoveRef;
 		if ( OnDeckMove != null && AfterLastPlayableBeat( OnDeckMove.MoveStartsOnBeat ) ) { m_onDeckMove = null; }
 		if ( didSetOnDeckMove ) { Dispatch( NewMoveOnDeck ); }
