@@ -81,7 +81,7 @@ public class DLTapGesturePresenter : MBGenericViewComponentPresenter<DLTapGestur
             GameObject cobj = new GameObject();
             cobj.transform.parent = transform;
             cobj.transform.localPosition = Vector3.zero;
-            cobj.transform.localScale = transform.localScale;
+            cobj.transform.localScale = Vector3.one;
             cobj.name = name + "-collider";
             cobj.layer = GestureLayer;
             BoxCollider c = cobj.AddComponent<BoxCollider>();
