@@ -93,6 +93,10 @@ public class DLSwipeGestureView : MBView, View, DLGestureView {
         }
         combinedMesh.CombineMeshes(ci, true, true);
         
+        if (m_colliderObj != null) {
+            Destroy(m_colliderObj.GetComponent<MeshCollider>().sharedMesh);
+            Destroy(m_colliderObj);
+        }
         GameObject cobj = new GameObject();
         cobj.transform.parent = transform;
         cobj.transform.localPosition = Vector3.zero;
@@ -336,7 +340,7 @@ public class DLSwipeGestureView : MBView, View, DLGestureView {
             prevPos = m_swipeSpline[ix - 1].localPosition;
         }
         if (m_swipeSpline.Length > (ix+1) && m_swipeSpline[ix+1] != null) {
-            newOffset = m_swipeSpline[ix+1].localPosition - m_swipeSpline[ix-1].localPosition;
+            newOffset = m_swipeSpline[ix+1].localPosition - prevPos;
         }
         newControlPoint.transform.localPosition = prevPos + newOffset;
         m_swipeSpline[ix] = newControlPoint.transform;
