@@ -159,6 +159,7 @@ public class DLGamePlayPresenter : ScreenPresenter<DLGamePlayModel,DLGamePlayVie
         m_scoreTallyPresenter.GoWith(Model);
         m_scoreTallyPresenter.ShowScreen(false);
         m_failUntilBeat = -1;
+        m_nextPossibleCamChangeTime = 0f;
         m_view.PauseButton.Hide(false);
         m_scorePresenter.Hide(false);
         m_cameraController.GoToPos(0);
