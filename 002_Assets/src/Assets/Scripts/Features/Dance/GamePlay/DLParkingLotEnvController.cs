@@ -99,6 +99,7 @@ public class DLParkingLotEnvController : MonoBehaviour
     
     public void Kickup(int level)
     {
+        m_kickedUp = true;
         if (level == 2)
         {
             StartCoroutine(DoLevel2());
@@ -239,7 +240,7 @@ public class DLParkingLotEnvController : MonoBehaviour
             yield return new WaitForEndOfFrame();
         }
         m_glowEffect.enabled = false;
-        ShowLevels(level);
+        ShowLevels(level - 1);
         m_skyBox.SkyBoxTintColor = Color.black;
         m_lightsPresenter.m_minIntensity = 0.1f;
         m_lightsPresenter.m_intensityRange = 0.85f;
