@@ -68,6 +68,7 @@ public class DLDataDrivenMovePresenter : MBGenericViewComponentPresenter<DLMoveM
 	public override void Unbind() {
 		View.GestureInputArea.GestureStarted -= OnGestureStarted;
 		View.GestureInputArea.GestureCompleted -= OnGestureCompleted;
+		View.GestureInputArea.InputEnabled = false;
 		foreach (DLGestureView g in View.Gestures) {
 			g.GesturePresenter.Unbind();
 		}
