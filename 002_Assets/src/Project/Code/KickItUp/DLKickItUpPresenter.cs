@@ -121,7 +121,6 @@ public class DLKickItUpPresenter : MBGenericViewComponentPresenter<DLKickItUpMod
     {
         StopAllCoroutines();
         SlideOutChallenge();
-        m_audioSource.PlayOneShot(m_view.AudioKickItUpChallengeDeclined);
     }
 
     private void OnChallengeIssued(object sender, EventArgs args)
