@@ -107,7 +107,7 @@ public class DLLightSequencer : MonoBehaviour
             }
             else
             {
-                m_scaleVector = m_lightMesh.transform.InverseTransformDirection(Vector3.up).normalized;
+                m_scaleVector = m_lightMesh.transform.InverseTransformDirection(m_scaleType == ScaleType.HORIZONTAL ? Vector3.right : Vector3.up).normalized;
             }
         }
         return m_scaleVector.Value;
