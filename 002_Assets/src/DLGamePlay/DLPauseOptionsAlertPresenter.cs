@@ -53,6 +53,7 @@ public class DLPauseOptionsAlertPresenter : GenericModalAlertPopupPresenter<DLGa
 			View.ResumeButton.SetValueChangedDelegate(null);
 			View.RestartButton.SetValueChangedDelegate(null);
 			View.TutorialButton.SetValueChangedDelegate(null);
+			View.VolumeButton.SetValueChangedDelegate(null);
 			View.ExitButton.SetValueChangedDelegate(null);
 			View.Release();
 		}

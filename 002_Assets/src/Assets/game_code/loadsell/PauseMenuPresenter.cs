@@ -72,6 +72,7 @@ public class PauseMenuPresenter : ScreenPresenter<GamePlayModel, PauseMenuView>
 
         m_view.ResumeButton.SetValueChangedDelegate(null);
         m_view.RestartButton.SetValueChangedDelegate(null);
+        m_view.VolumeButton.SetValueChangedDelegate(null);
         m_view.ExitButton.SetValueChangedDelegate(null);
 
         ServiceLocator.Get.GetService<GamePlayModel>().Pause(false);
