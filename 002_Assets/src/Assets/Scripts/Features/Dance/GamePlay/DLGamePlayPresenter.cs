@@ -148,6 +148,7 @@ public class DLGamePlayPresenter : ScreenPresenter<DLGamePlayModel,DLGamePlayVie
         ResetGame();
         StartMove("idle"); // must re-start so that it returns to idle if restarted from game over.
         m_wipeScreenEffect.WipeScreen(0.3f);
+        m_active = true;
     }
 
     private void ResetGame()
@@ -158,6 +159,7 @@ public class DLGamePlayPresenter : ScreenPresenter<DLGamePlayModel,DLGamePlayVie
         m_scoreTallyPresenter.GoWith(Model);
         m_scoreTallyPresenter.ShowScreen(false);
         m_failUntilBeat = -1;
+        m_nextPossibleCamChangeTime = 0f;
         m_view.PauseButton.Hide(false);
         m_scorePresenter.Hide(false);
         m_cameraController.GoToPos(0);
