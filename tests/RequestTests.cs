@@ -1,5 +1,6 @@
 using System;
 using System.Collections;
+using System.Globalization;
 using System.Net;
 using System.Text;
 using System.Threading;
@@ -45,6 +46,17 @@ public class RequestTests
 		Assert.True(req.IsError);
 		Assert.Equal("Unknown user", req.Error);
 		Assert.Equal(ErrorType.GAME, req.ErrorType);
+	}
+
+	[Fact]
+	public void AdShowPercentIsReadTheSameInACommaDecimalLocale()
+	{
+		CultureInfo.CurrentCulture = new CultureInfo("de-DE");
+		AdManagerRequest req = new AdManagerRequest(new FakeServiceRequestContent("fake",
+			"<response><ad><id>1</id><show_percent>12.5</show_percent></ad></response>"));
+		Run(req);
+
+		Assert.Equal(12.5f, Assert.Single(req.BannerAdsList).ShowPercent);
 	}
 
 	[Fact]

@@ -65,7 +65,7 @@ public class AdManagerRequest : TWMonoXmlObjectServiceRequest<System.Collections
             else if (name == ELEM_SHOW_PERCENT)
             {
                 float showPercent = 0.0f;
-                if (float.TryParse(GetElementContent(), out showPercent))
+                if (float.TryParse(GetElementContent(), System.Globalization.NumberStyles.Float, System.Globalization.CultureInfo.InvariantCulture, out showPercent))
                 {
                     CurMappedObject.ShowPercent = showPercent;
                 }
