@@ -42,7 +42,7 @@ public class AndroidMopubService : MonoBehaviour, MopubService
 		}
 
 		m_AdDidFail = false;
-		m_AdLoaded = true;
+		m_AdLoaded = false;
 		Debug.Log("[" + Time.time + "] - " + GetType() + "::RequestInterstitalAd() - Loading Mopub ad!");
 		MoPubAndroid.setBannerKeywords(GetMoPubKeywords());
 		MoPubAndroid.requestInterstitalAd(m_APID);
