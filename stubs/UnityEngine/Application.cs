@@ -43,6 +43,13 @@ namespace UnityEngine
 			s_pendingLevel = index;
 		}
 
+		/** A level by its name in the build settings: the host names none of its scenes, so, as Unity does
+		 * for a name the build settings don't list, nothing loads and the error is logged. */
+		public static void LoadLevel(string name)
+		{
+			Debug.LogError("Level '" + name + "' couldn't be loaded because it has not been added to the build settings.");
+		}
+
 		internal static void LoadPendingLevel()
 		{
 			int index = s_pendingLevel;

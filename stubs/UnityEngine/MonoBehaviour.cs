@@ -1,5 +1,6 @@
 // Stand-in for the Unity engine's MonoBehaviour: calls Awake/OnEnable/Start/Update/LateUpdate/
-// OnDisable/OnDestroy/OnApplicationPause as Unity does (driven by PlayerLoop), and runs coroutines.
+// OnDisable/OnDestroy/OnApplicationPause as Unity does (driven by PlayerLoop), and runs coroutines
+// and repeated invokes.
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -79,6 +80,22 @@ namespace UnityEngine
 			PlayerLoop.Coroutines.Add(c);
 			c.Step();
 			return c;
+		}
+
+		/** Calls the method after time seconds, then every repeatRate seconds, while the behaviour lives. */
+		public void InvokeRepeating(string methodName, float time, float repeatRate)
+		{
+			StartCoroutine(Repeat(methodName, time, repeatRate));
+		}
+
+		private IEnumerator Repeat(string methodName, float time, float repeatRate)
+		{
+			yield return new WaitForSeconds(time);
+			while (true)
+			{
+				Call(methodName);
+				yield return new WaitForSeconds(repeatRate);
+			}
 		}
 
 		public void StopCoroutine(Coroutine routine) { if (routine != null) routine.Stop(); }

@@ -15,6 +15,7 @@ public class DLSplashScreenManager : MonoBehaviour
 	{
 		currentLogo = -1;
 		NextLogo(); 
+		InvokeRepeating("NextLogo", logoDisplayTime, logoDisplayTime);
 	}
     
 		
@@ -37,6 +38,10 @@ public class DLSplashScreenManager : MonoBehaviour
 			float width = camera.pixelWidth;
             float height = camera.pixelHeight;
 			displayRect = new Rect((camera.pixelWidth - width)/2, (camera.pixelHeight - height)/2, width, height);
+		}
+		else
+		{
+			Application.LoadLevel(nextSceneName);
 		}
 	}
 }
