@@ -34,6 +34,7 @@ public class DLAdManager : MonoBehaviour, AdManager
 		{
 			DoStopService();
 			m_serviceInit = false;
+			ServiceLocator.Get.GetService<AppController>().ApplicationUnpause -= OnApplicationUnpause;
 		}
 	}
 
