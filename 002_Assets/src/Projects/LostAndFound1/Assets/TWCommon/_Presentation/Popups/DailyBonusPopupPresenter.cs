@@ -199,7 +199,7 @@ public class DailyBonusPopupPresenter : GenericModalAlertPopupPresenter<
             
             do
             {
-                curScale = Vector3.Lerp(startScale, endScale, Time.time - StartTime);
+                curScale = Vector3.Lerp(startScale, endScale, (Time.time - StartTime) / ScaleTime);
                 iconToScale.gameObject.transform.localScale = curScale;
                 curLoc.y = startLoc.y  - (iconToScale.renderer.bounds.extents.y - startExtend.y);
                 iconToScale.transform.position = curLoc;
@@ -212,7 +212,7 @@ public class DailyBonusPopupPresenter : GenericModalAlertPopupPresenter<
             ScaleTime = 0.2f;
             do
             {
-                curScale = Vector3.Lerp(startScale, endScale, ScaleTime - (Time.time - StartTime));
+                curScale = Vector3.Lerp(startScale, endScale, (ScaleTime - (Time.time - StartTime)) / ScaleTime);
                 iconToScale.gameObject.transform.localScale = curScale;
                 curLoc.y = startLoc.y  - (iconToScale.renderer.bounds.extents.y - startExtend.y);
                 iconToScale.transform.position = curLoc;
