@@ -28,6 +28,7 @@ public class TWFullCellAdCellPresenter : MBGenericViewComponentPresenter<AdManag
 
 	private void DisplayAd()
 	{
+		CleanupImageLoader();
 		AdDataModel bannerAd = base.Model.GetBannerAd();
 		if (bannerAd != null)
 		{
