@@ -30,7 +30,7 @@ public class MyGoldNotesRequest : TWMonoXmlServiceRequest, GetCurrencyRequest, A
 			{
 				if (Error == null)
 				{
-					SetError("Unable to parse gold notes qty from response: " + Request.text, ErrorType.EXPIRED_RESULTS);
+					SetError("Unable to parse gold notes qty from response: " + Request.text, ErrorType.PARSE_ERROR);
 				}
 			}
 		}

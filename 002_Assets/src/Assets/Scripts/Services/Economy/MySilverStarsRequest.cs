@@ -32,7 +32,7 @@ public class MySilverStarsRequest : TWMonoXmlServiceRequest, GetCurrencyRequest,
             {
                 if (Error == null)
                 {
-                    SetError("nable to parse silver stars qty from response: " + Request.text, ErrorType.EXPIRED_RESULTS);
+                    SetError("nable to parse silver stars qty from response: " + Request.text, ErrorType.PARSE_ERROR);
                 }
             }
         }
