@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using System.Globalization;
 using UnityEngine;
 using Xunit;
 
@@ -76,18 +75,11 @@ public class LocationTests : IDisposable
 	[Fact]
 	public void GpsFindsTheLocationWhenTheDeviceWritesNumbersWithADecimalComma()
 	{
-		CultureInfo culture = CultureInfo.CurrentCulture;
-		CultureInfo.CurrentCulture = new CultureInfo("de-DE");
-		try
-		{
+		TestSetup.InCulture("de-DE", () => {
 			iPhoneSettings.Location = Fix(48.9f, 2.4f);
 			OpenLocationScreen();
 			Assert.Contains("m_currentLocationLabel: Paris / France", m_host.Command("tap m_gpsButton"));
-		}
-		finally
-		{
-			CultureInfo.CurrentCulture = culture;
-		}
+		});
 	}
 
 	[Fact]

@@ -1,6 +1,5 @@
 using System;
 using System.Collections;
-using System.Globalization;
 using System.Net;
 using System.Text;
 using System.Threading;
@@ -51,10 +50,9 @@ public class RequestTests
 	[Fact]
 	public void AdShowPercentIsReadTheSameInACommaDecimalLocale()
 	{
-		CultureInfo.CurrentCulture = new CultureInfo("de-DE");
 		AdManagerRequest req = new AdManagerRequest(new FakeServiceRequestContent("fake",
 			"<response><ad><id>1</id><show_percent>12.5</show_percent></ad></response>"));
-		Run(req);
+		TestSetup.InCulture("de-DE", () => Run(req));
 
 		Assert.Equal(12.5f, Assert.Single(req.BannerAdsList).ShowPercent);
 	}

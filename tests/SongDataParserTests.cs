@@ -54,4 +54,12 @@ public class SongDataParserTests
 		Assert.Equal("Unable to parse gameplay data", parser.Error);
 		Assert.Null(song.Title);
 	}
+
+	[Fact]
+	public void ASongsLengthIsReadTheSameInACommaDecimalLocale()
+	{
+		SongDataParser parser = new DLSongDataParserFactory().NewParserInstance();
+		TestSetup.InCulture("de-DE", () => Assert.True(parser.ReadTo(new TWSongModel(), new StringReader(SONG_XML))));
+		Assert.Equal(182.5f, parser.SongLength);
+	}
 }
