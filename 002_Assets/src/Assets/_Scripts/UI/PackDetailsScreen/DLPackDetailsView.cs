@@ -23,5 +23,6 @@ public class DLPackDetailsView : SongMgmtScreenViewBase
         m_packNameLabel.Delete();
         m_youOwnThisPackLabel.Delete();
         m_purchaseBkg.Delete();
+        base.Release();
     }
 }
