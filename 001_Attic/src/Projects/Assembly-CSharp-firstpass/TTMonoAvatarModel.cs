@@ -166,14 +166,14 @@ public class TTMonoAvatarModel : AbstractCoLoadableModel, CyneVikModel
 			return new CyneVikPocoConfig(this.m_avatarConfig);
 		}
 		set {
-			bool flag = false;
+			bool lockedHere = false;
 			lock (this) {
 				if (!this.m_configLocked) {
 					this.m_configLocked = true;
-					flag = true;
+					lockedHere = true;
 				}
 			}
-			if (flag) {
+			if (lockedHere) {
 				if (this.ConfigUpdating != null) {
 					this.ConfigUpdating(this, EventArgs.Empty);
 				}
@@ -210,20 +210,20 @@ public class TTMonoAvatarModel : AbstractCoLoadableModel, CyneVikModel
 			{
 				if (!TTCollectionUtils.Contains(item.ItemId, c.ItemIds))
 				{
-					int num = -1;
-					if (!defaultOutfit.TryGetValue(item.ItemType, out num) || num != item.ItemId)
+					int defaultItemId = -1;
+					if (!defaultOutfit.TryGetValue(item.ItemType, out defaultItemId) || defaultItemId != item.ItemId)
 					{
 						this.m_outfitItemsByType.Remove(item.ItemType);
 						item.DestroyItem();
 					}
 				}
 			}
-			foreach (KeyValuePair<CyneVikItemType, int> current2 in defaultOutfit)
+			foreach (KeyValuePair<CyneVikItemType, int> defaultItem in defaultOutfit)
 			{
 				CyneVikItem outfitItem = null;
-				if (!this.m_outfitItemsByType.TryGetValue(current2.Key, out outfitItem))
+				if (!this.m_outfitItemsByType.TryGetValue(defaultItem.Key, out outfitItem))
 				{
-					yield return base.StartCoroutine(this.AddItemToOutfit(current2.Value, this.m_outfitItemsByType));
+					yield return base.StartCoroutine(this.AddItemToOutfit(defaultItem.Value, this.m_outfitItemsByType));
 				}
 			}
 			c.ItemIds = this.ToItemIds(this.m_outfitItemsByType.Values);
@@ -311,21 +311,21 @@ public class TTMonoAvatarModel : AbstractCoLoadableModel, CyneVikModel
 	{
 		lock(this)
 		{
-			Dictionary<CyneVikItemType, CyneVikItem> dictionary = new Dictionary<CyneVikItemType, CyneVikItem>(this.m_outfitItemsByType);
-			Dictionary<CyneVikItemType, int> dictionary2 = this.DefaultOutfitForBody(this.Config.BodyType);
-			CyneVikItem cyneVikItem = null;
+			Dictionary<CyneVikItemType, CyneVikItem> newOutfit = new Dictionary<CyneVikItemType, CyneVikItem>(this.m_outfitItemsByType);
+			Dictionary<CyneVikItemType, int> defaultOutfit = this.DefaultOutfitForBody(this.Config.BodyType);
+			CyneVikItem outfitItem = null;
 			foreach (CyneVikItemType current in itemTypes)
 			{
-				if (dictionary.TryGetValue(current, out cyneVikItem))
+				if (newOutfit.TryGetValue(current, out outfitItem))
 				{
-					int num = 0;
-					if (!dictionary2.TryGetValue(current, out num) || cyneVikItem.ItemId != num)
+					int defaultItemId = 0;
+					if (!defaultOutfit.TryGetValue(current, out defaultItemId) || outfitItem.ItemId != defaultItemId)
 					{
-						dictionary.Remove(current);
+						newOutfit.Remove(current);
 					}
 				}
 			}
-			this.UpdateOutfit(dictionary);
+			this.UpdateOutfit(newOutfit);
 		}
 	}
 	private int[] ToItemIds(IEnumerable<CyneVikItem> items)
@@ -488,10 +488,10 @@ public class TTMonoAvatarModel : AbstractCoLoadableModel, CyneVikModel
 			else
 			{
 				CyneVikItem item = itemLoader.Item;
-				CyneVikItem item2 = null;
-				if (outfitItemsByType.TryGetValue(item.ItemType, out item2))
+				CyneVikItem replacedItem = null;
+				if (outfitItemsByType.TryGetValue(item.ItemType, out replacedItem))
 				{
-					item2.DestroyItem();
+					replacedItem.DestroyItem();
 				}
 				outfitItemsByType[item.ItemType] = item;
 			}
