@@ -98,10 +98,9 @@ public class TTMonoAvatarModel : AbstractCoLoadableModel, CyneVikModel
 				CyneVikBodyHeadMapping[] bodyHeadMappings = this.m_config.BodyHeadMappings;
 				if (bodyHeadMappings != null)
 				{
-					CyneVikBodyHeadMapping[] array = bodyHeadMappings;
-					for (int i = 0; i < array.Length; i++)
+					for (int i = 0; i < bodyHeadMappings.Length; i++)
 					{
-						CyneVikBodyHeadMapping cyneVikBodyHeadMapping = array[i];
+						CyneVikBodyHeadMapping cyneVikBodyHeadMapping = bodyHeadMappings[i];
 						if (cyneVikBodyHeadMapping != null)
 						{
 							List<CyneVikHeadType> list = null;
@@ -129,10 +128,9 @@ public class TTMonoAvatarModel : AbstractCoLoadableModel, CyneVikModel
 				CyneVikHeadHairMapping[] headHairMappings = this.m_config.HeadHairMappings;
 				if (headHairMappings != null)
 				{
-					CyneVikHeadHairMapping[] array = headHairMappings;
-					for (int i = 0; i < array.Length; i++)
+					for (int i = 0; i < headHairMappings.Length; i++)
 					{
-						CyneVikHeadHairMapping cyneVikHeadHairMapping = array[i];
+						CyneVikHeadHairMapping cyneVikHeadHairMapping = headHairMappings[i];
 						if (cyneVikHeadHairMapping != null)
 						{
 							List<CyneVikHairType> list = null;
@@ -367,10 +365,9 @@ public class TTMonoAvatarModel : AbstractCoLoadableModel, CyneVikModel
 			CyneVikItemPartMapping[] itemPartMappings = this.m_config.ItemPartMappings;
 			if (itemPartMappings != null)
 			{
-				CyneVikItemPartMapping[] array = itemPartMappings;
-				for (int i = 0; i < array.Length; i++)
+				for (int i = 0; i < itemPartMappings.Length; i++)
 				{
-					CyneVikItemPartMapping cyneVikItemPartMapping = array[i];
+					CyneVikItemPartMapping cyneVikItemPartMapping = itemPartMappings[i];
 					if (cyneVikItemPartMapping != null)
 					{
 						dictionary[cyneVikItemPartMapping.ItemType] = cyneVikItemPartMapping.PartId;
@@ -403,10 +400,9 @@ public class TTMonoAvatarModel : AbstractCoLoadableModel, CyneVikModel
 			CyneVikBonePathMapping[] bonePathMappings = this.m_config.BonePathMappings;
 			if (bonePathMappings != null)
 			{
-				CyneVikBonePathMapping[] array = bonePathMappings;
-				for (int i = 0; i < array.Length; i++)
+				for (int i = 0; i < bonePathMappings.Length; i++)
 				{
-					CyneVikBonePathMapping cyneVikBonePathMapping = array[i];
+					CyneVikBonePathMapping cyneVikBonePathMapping = bonePathMappings[i];
 					if (cyneVikBonePathMapping != null)
 					{
 						dictionary[cyneVikBonePathMapping.BoneId] = cyneVikBonePathMapping.BonePath;
@@ -637,10 +633,9 @@ public class TTMonoAvatarModel : AbstractCoLoadableModel, CyneVikModel
 		if (val == null) {
 			return options[0];
 		}
-		T[] array = options;
-		for (int i = 0; i < array.Length; i++)
+		for (int i = 0; i < options.Length; i++)
 		{
-			T option = array[i];
+			T option = options[i];
 			if (val.Equals(option)) {
 				return val;
 			}
