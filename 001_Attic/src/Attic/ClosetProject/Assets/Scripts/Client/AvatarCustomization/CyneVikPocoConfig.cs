@@ -76,8 +76,7 @@ public class CyneVikPocoConfig : CyneVikConfig, JsonWriteable
 	#region Object overrides
 
 	public override string ToString() {
-		string str = string.Format("[AvatarConfig: BodyType={0}, SkinType={1}, HeadType={2}, HairType={3}, HairColor={4}, ItemIds={5}]", BodyType, SkinTone, HeadType, HairType, HairColor, ItemIds);
-		return str;
+		return string.Format("[AvatarConfig: BodyType={0}, SkinType={1}, HeadType={2}, HairType={3}, HairColor={4}, ItemIds={5}]", BodyType, SkinTone, HeadType, HairType, HairColor, ItemIds);
 	}
 	#endregion
 }
