@@ -13,8 +13,8 @@ public class CyneVikEZClosetSelectedItemView : MBView, CyneVikClosetSelectedItem
     private TTUIText m_uiPriceText;
     private TTUIText m_uiDisplayName;
     private TTUIToggle m_uiCurrencySymbolToggle;
-    private TTUIClickable m_uiBuyClickable;
     private TTUIClickable m_uiRemoveClickable;
+    private TTUIClickable m_uiBuyClickable;
 
 
 	public CyneVikEZClosetSelectedItemView() {}
@@ -86,12 +86,12 @@ public class CyneVikEZClosetSelectedItemView : MBView, CyneVikClosetSelectedItem
     public TTUIClickable RemoveClickable
     {
         get { 
-            if (m_uiBuyClickable == null)
+            if (m_uiRemoveClickable == null)
             {
-                m_uiBuyClickable = new TTUIEZClickable(m_removeButton.ManagedObject);
+                m_uiRemoveClickable = new TTUIEZClickable(m_removeButton.ManagedObject);
             }
 
-            return m_uiBuyClickable;
+            return m_uiRemoveClickable;
         }
     }
 
@@ -110,12 +110,12 @@ public class CyneVikEZClosetSelectedItemView : MBView, CyneVikClosetSelectedItem
     public TTUIClickable BuyClickable
     {
         get { 
-            if (m_uiRemoveClickable == null)
+            if (m_uiBuyClickable == null)
             {
-                m_uiRemoveClickable = new TTUIEZClickable(m_buyButton.ManagedObject);
+                m_uiBuyClickable = new TTUIEZClickable(m_buyButton.ManagedObject);
             }
 
-            return m_uiRemoveClickable;
+            return m_uiBuyClickable;
         }
     }
 
@@ -131,8 +131,8 @@ public class CyneVikEZClosetSelectedItemView : MBView, CyneVikClosetSelectedItem
 		m_uiPriceText = null;
 		m_uiDisplayName = null;
 		m_uiCurrencySymbolToggle = null;
-		m_uiBuyClickable = null;
 		m_uiRemoveClickable = null;
+		m_uiBuyClickable = null;
 		m_uiBkg = null;
 	}
 }
