@@ -59,17 +59,17 @@ public class TTCompositeAvatarItem : CyneVikItem {
         m_itemAsset.DestroyAndUnload();
     }
 
-    public void WearOn(CyneVikPart s, CyneVikBody body, CyneVikBones bones) {
+    public void WearOn(CyneVikPart part, CyneVikBody body, CyneVikBones bones) {
 
         // Apply main texture:
         if(ItemMainTexture != null) {
-            s.ApplyTexture(ItemMainTexture);
+            part.ApplyTexture(ItemMainTexture);
         }
 
         // Attach item components:
         if(m_itemComponents != null) {
             foreach(CyneVikItemComponent itemComponent in m_itemComponents) {
-                s.AttachItemComponent(itemComponent, body, bones);
+                part.AttachItemComponent(itemComponent, body, bones);
             }
         }
 
