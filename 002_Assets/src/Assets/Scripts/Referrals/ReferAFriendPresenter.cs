@@ -68,7 +68,7 @@ public class ReferAFriendPresenter : SongMgmtScreenPresenter<DefaultModel, Refer
     protected override void ScreenBind()
     {
         // Send Button
-        ((AutoSpriteControlBase)m_view.SendButton).SetValueChangedDelegate(OnSendEmailClicked);
+        m_view.SendButton.SetValueChangedDelegate(OnSendEmailClicked);
         
         // Email Fields
         m_view.MyEmailTextField.SetFocusDelegate(OnMyEmailTextFocus);
@@ -78,7 +78,7 @@ public class ReferAFriendPresenter : SongMgmtScreenPresenter<DefaultModel, Refer
     // Screen Unbinding
     protected override void ScreenUnbind()
     {
-        ((AutoSpriteControlBase)m_view.SendButton).SetValueChangedDelegate(null);
+        m_view.SendButton.SetValueChangedDelegate(null);
 
         m_view.MyEmailTextField.SetFocusDelegate(null);
         m_view.FriendEmailTextField.SetFocusDelegate(null);
