@@ -13,8 +13,7 @@ public class LeaderBoardService : MonoBehaviour {
         if (loadTop) {
             b.AddParam(TWParam.TOP, "true");
         }
-        var req = new GetLeaderBoardRequest(b.Execute());
-        return req;
+        return new GetLeaderBoardRequest(b.Execute());
     }
 
     public GetLeaderBoardRequest LoadLeaaderBoardSection(string uuid, string songId, int difficultyLevel, string regionType, int start, int limit) 
@@ -27,7 +26,6 @@ public class LeaderBoardService : MonoBehaviour {
             .AddParam(TWParam.SONG_ID, songId)
             .AddParam(TWParam.CHART, difficultyLevel)
             .AddParam(TWParam.LOCALE, regionType);
-        var req = new GetLeaderBoardRequest(b.Execute());
-        return req;
+        return new GetLeaderBoardRequest(b.Execute());
     }	
 }
