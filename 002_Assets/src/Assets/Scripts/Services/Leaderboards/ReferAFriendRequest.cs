@@ -18,10 +18,10 @@ public class ReferAFriendRequest: TWMonoXmlServiceRequest
         base.ReqOnEndElement(name);
         if (name == ELEM_SUCCESS)
         {
-            bool secondTry = false;
+            bool success = false;
             int errorCode = 0;
             string elemContent = GetElementContent();
-            if (bool.TryParse(elemContent, out secondTry) && secondTry)
+            if (bool.TryParse(elemContent, out success) && success)
             {
                 errorCode = 0;
             }
