@@ -37,9 +37,8 @@ public class ReferAFriendRequest: TWMonoXmlServiceRequest
 		else if(name == ELEM_REFERRALS)
 		{
 			int referrals = 0;
-			string elem = GetElementContent();
 			
-			if(int.TryParse(elem, out referrals))
+			if(int.TryParse(GetElementContent(), out referrals))
 			{
 				Referrals = referrals;
 			}
