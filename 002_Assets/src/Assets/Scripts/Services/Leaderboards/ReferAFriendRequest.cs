@@ -18,10 +18,10 @@ public class ReferAFriendRequest: TWMonoXmlServiceRequest
         base.ReqOnEndElement(name);
         if (name == ELEM_SUCCESS)
         {
-            bool secondTry = false;
+            bool success = false;
             int errorCode = 0;
             string elemContent = GetElementContent();
-            if (bool.TryParse(elemContent, out secondTry) && secondTry)
+            if (bool.TryParse(elemContent, out success) && success)
             {
                 errorCode = 0;
             }
@@ -37,9 +37,8 @@ public class ReferAFriendRequest: TWMonoXmlServiceRequest
 		else if(name == ELEM_REFERRALS)
 		{
 			int referrals = 0;
-			string elem = GetElementContent();
 			
-			if(int.TryParse(elem, out referrals))
+			if(int.TryParse(GetElementContent(), out referrals))
 			{
 				Referrals = referrals;
 			}
