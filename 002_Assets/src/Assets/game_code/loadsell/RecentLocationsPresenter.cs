@@ -27,7 +27,7 @@ public class RecentLocationsPresenter : SongMgmtScreenPresenter<RecentLocationsM
     {
         get
         {
-            return 18;
+            return ScreenMenuManager.PANEL_RECENT_LOCATIONS;
         }
     }
 

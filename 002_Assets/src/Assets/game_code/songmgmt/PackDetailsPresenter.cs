@@ -29,7 +29,7 @@ public class PackDetailsPresenter : SongMgmtScreenPresenter<SongPackModel, PackD
     {
         get
         {
-            return 7;
+            return ScreenMenuManager.PANEL_PACK_DETAILS;
         }
     }
 

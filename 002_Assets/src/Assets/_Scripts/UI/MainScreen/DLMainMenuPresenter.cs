@@ -16,7 +16,7 @@ public class DLMainMenuPresenter : SongMgmtScreenPresenter<NoModel, DLMainMenuVi
 		
     protected override int ScreenPanelIndex
     {
-        get { return 1; }
+        get { return ScreenMenuManager.PANEL_MAIN_MENU; }
     }
 
     protected override void ScreenGoSetup() 

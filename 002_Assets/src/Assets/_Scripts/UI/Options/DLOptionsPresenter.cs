@@ -19,7 +19,7 @@ public class DLOptionsPresenter : SongMgmtScreenPresenter<NoModel, DLOptionsView
     
     protected override int ScreenPanelIndex
     {
-        get { return 3; }
+        get { return ScreenMenuManager.PANEL_OPTIONS; }
     }
 
     protected override bool DisplaysLogo 

@@ -19,7 +19,7 @@ public class DLPackDetailsPresenter : SongMgmtScreenPresenter<SongPackModel, DLP
     
     protected override int ScreenPanelIndex
     {
-        get { return 7; }
+        get { return ScreenMenuManager.PANEL_PACK_DETAILS; }
     }
                 
     protected override bool DisplaysLogo 

@@ -4,7 +4,7 @@ public class FreeMusicPlayerPresenter : SongMgmtScreenPresenter<DefaultModel, Fr
     //subclasses can override this to implement a different scene
 	public override Place Place { get { return FreeMusicPlayerScreen.PLACE; } }
 	
-	protected override int ScreenPanelIndex { get { return 14; } }	
+	protected override int ScreenPanelIndex { get { return ScreenMenuManager.PANEL_FREE_MUSIC_PLAYER; } }	
 
 	static string LS_TITLE = "TWMFreeMPTitle";
 	static string LS_DESC = "TWMDescLabel";

@@ -5,7 +5,7 @@ public class GameCreditsPresenter : SongMgmtScreenPresenter<DefaultModel, GameCr
 	
 	protected override bool DisplaysLogo { get { return false; } }
 	
-	protected override int ScreenPanelIndex { get { return 19; } }
+	protected override int ScreenPanelIndex { get { return ScreenMenuManager.PANEL_GAME_CREDITS; } }
 
 	static string LS_HEADER = "CSGameCreditsTitle";
 	static string LS_CREDITS = "CSGameCredits";

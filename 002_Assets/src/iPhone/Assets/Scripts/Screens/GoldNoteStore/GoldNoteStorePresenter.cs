@@ -16,7 +16,7 @@ public class GoldNoteStorePresenter : SongMgmtScreenPresenter<GoldNoteStoreModel
 		get { return ServiceLocator.Get.GetService<GoldNoteStoreModel>(); }
 	}
 	
-	protected override int ScreenPanelIndex { get { return 8; } }
+	protected override int ScreenPanelIndex { get { return ScreenMenuManager.PANEL_GOLD_NOTE_STORE; } }
 	
 	protected override bool DisplaysLogo {
 		get { return false; }

@@ -67,7 +67,7 @@ public class DifficultySelectionPresenter : SongMgmtScreenPresenter<LibrarySongM
 		}
 	}
 
-	protected override int ScreenPanelIndex { get { return 10; } }
+	protected override int ScreenPanelIndex { get { return ScreenMenuManager.PANEL_DIFFICULTY_SELECTION; } }
 
 	void OnDifficultyLockedPopupOpen(Notification n) {
 		DifficultyLevelModel model = n.Body as DifficultyLevelModel;

@@ -24,7 +24,7 @@ public class TransAccountImportPresenter : SongMgmtScreenPresenter<DefaultModel,
         }
     }
 
-    override protected int ScreenPanelIndex { get { return 23; } }
+    override protected int ScreenPanelIndex { get { return ScreenMenuManager.PANEL_TRANSFER_ACCOUNT_IMPORT; } }
 
     override protected bool DisplaysLogo { get { return false; } }
 

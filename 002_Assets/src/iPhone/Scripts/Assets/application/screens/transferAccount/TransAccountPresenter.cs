@@ -22,7 +22,7 @@ public class TransAccountPresenter : SongMgmtScreenPresenter<DefaultModel, Trans
         }
     }
 
-    override protected int ScreenPanelIndex { get { return 22; } }
+    override protected int ScreenPanelIndex { get { return ScreenMenuManager.PANEL_TRANSFER_ACCOUNT; } }
 
     override protected bool DisplaysLogo { get { return false; } }
 
