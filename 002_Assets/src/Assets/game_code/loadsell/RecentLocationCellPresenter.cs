@@ -28,6 +28,6 @@ public class RecentLocationCellPresenter : MBGenericViewComponentPresenter<TWLoc
     private void OnCellClick(IUIObject obj)
     {
         ServiceLocator.Get.GetService<CurrentLocationModel>().UpdateLocation(Model, true);
-        ((PlaceController)ServiceLocator.Get.GetService<AppController>()).GoToPlace(LocationScreen.PLACE);
+        ServiceLocator.Get.GetService<AppController>().GoToPlace(LocationScreen.PLACE);
     }
 }

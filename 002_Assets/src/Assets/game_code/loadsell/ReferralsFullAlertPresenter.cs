@@ -11,7 +11,7 @@ public class ReferralsFullAlertPresenter : TWSErrorAlertPopupPresenter
 
     protected override void OnCancelClicked(object sender, System.EventArgs args)
     {
-        ((PlaceController)ServiceLocator.Get.GetService<AppController>())
+        ServiceLocator.Get.GetService<AppController>()
             .GoToPlace(MainMenuScreen.PLACE);
 
         Close();

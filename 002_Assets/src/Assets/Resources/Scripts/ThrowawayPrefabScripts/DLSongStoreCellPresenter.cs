@@ -36,7 +36,7 @@ public class DLSongStoreCellPresenter :
 	private void OnClick( IUIObject obj )
 	{
 		ServiceLocator.Get.GetService< StoreModel >().SelectedSongPack = Model;
-		(ServiceLocator.Get.GetService<AppController>() as PlaceController).GoToPlace( PackDetailsScreen.PLACE );
+		ServiceLocator.Get.GetService<AppController>().GoToPlace( PackDetailsScreen.PLACE );
 	}
 	#endregion
 }

@@ -103,7 +103,7 @@ public class DLSongStorePresenter :
 		
 		//Unbind the active subview, and bind the new subview.
 		ClearActiveSubview();
-		m_activeSubviewPresenter = (PresenterWithId)p;
+		m_activeSubviewPresenter = p;
 		p.Reset();
 		p.Bind();
 		p.Go();

@@ -71,7 +71,7 @@ public class DLAvatarClosetColListView : ListView, CyneVikClosetListView
             IUIListObject listObject = m_scrollList.GetItem(iItem);
             if (listObject != null)
             {                                   
-                Activatable act = ((UnityEngine.Component)listObject.transform).GetComponent(typeof(Activatable)) as Activatable;
+                Activatable act = listObject.transform.GetComponent(typeof(Activatable)) as Activatable;
                 if (act != null)
                 {
                     act.Delete();
@@ -106,12 +106,12 @@ public class DLAvatarClosetColListView : ListView, CyneVikClosetListView
 
     private DLAvatarClosetColView GetCol(int col)
     {
-        return ((IUIObject)ScrollList.GetItem(col)).transform.GetComponent<DLAvatarClosetColView>();
+        return ScrollList.GetItem(col).transform.GetComponent<DLAvatarClosetColView>();
     }
 
     private int ItemNumToColNum(int itemNum)
     {
-        return (int)UnityEngine.Mathf.FloorToInt((float)itemNum / (float)NumItemsPerCol);
+        return UnityEngine.Mathf.FloorToInt((float)itemNum / (float)NumItemsPerCol);
     }
 
     private int NumItemsPerCol

@@ -48,7 +48,7 @@ public class DifficultySelectionPresenter : SongMgmtScreenPresenter<LibrarySongM
 		LibrarySongModel songModel = this.Model;
 		m_view.Bkg.Hide(false);
 		m_view.TitleLabel.Text = songModel.Title;
-		m_view.AlbumAndTimeLabel.Text = songModel.Artist + " - " + ToLengthStr((int) Mathf.FloorToInt(songModel.Length));
+		m_view.AlbumAndTimeLabel.Text = songModel.Artist + " - " + ToLengthStr(Mathf.FloorToInt(songModel.Length));
 		m_view.HighScoreLabel.Text = LStr.Get(LS_HIGH_SCORE);
 		m_view.StarsLabel.Text = LStr.Get(LS_STARS);
 	}

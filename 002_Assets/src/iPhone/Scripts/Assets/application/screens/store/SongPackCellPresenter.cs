@@ -6,8 +6,7 @@ public class SongPackCellPresenter : MBGenericViewComponentPresenter<SongPackMod
 
     override public void Bind()
     {
-        SongPackModel model = Model as SongPackModel;
-        model.NotificationManager.RegisterListener<LLNotifications>(LLNotifications.PACK_OWNERSHIP_UPDATE, new NotificationTypeListener(OnPackOwnershipUpdate));
+        Model.NotificationManager.RegisterListener<LLNotifications>(LLNotifications.PACK_OWNERSHIP_UPDATE, new NotificationTypeListener(OnPackOwnershipUpdate));
 
         m_view.Button.SetValueChangedDelegate(OnClick);
         m_view.BuyButton.SetValueChangedDelegate(OnBuyButtonClicked);
@@ -15,7 +14,7 @@ public class SongPackCellPresenter : MBGenericViewComponentPresenter<SongPackMod
 	
     override public void Go()
     {
-        SongPackModel model = Model as SongPackModel;
+        SongPackModel model = Model;
 		m_view.PackNameLabel.Text = model.PackName;
 		m_view.SongQtyLabel.Text = model.SongQty.ToString() + " Songs -";
         if (model.SongQty > 0 && model.Songs[0] != null)
@@ -30,8 +29,7 @@ public class SongPackCellPresenter : MBGenericViewComponentPresenter<SongPackMod
 
     override public void Unbind()
     {
-        SongPackModel model = Model as SongPackModel;
-        model.NotificationManager.RemoveListener<LLNotifications>(LLNotifications.PACK_OWNERSHIP_UPDATE, new NotificationTypeListener(OnPackOwnershipUpdate));
+        Model.NotificationManager.RemoveListener<LLNotifications>(LLNotifications.PACK_OWNERSHIP_UPDATE, new NotificationTypeListener(OnPackOwnershipUpdate));
         
         m_songThumbnailPresenter.Unbind();
         

@@ -86,7 +86,7 @@ public abstract class StoreSubviewPresenter<ModelType, ViewType, ItemModelType, 
 
     virtual protected void OnModelLoadFail( object sender, EventArgs args )
     {
-        LoadableModel lModel = Model as LoadableModel;
+        LoadableModel lModel = Model;
         Debug.Log(this.GetType().ToString() + "::OnModelLoadFail: errortype=" + lModel.ErrorType + ", error=" + lModel.ErrorMessage);
         if (m_loadFailedAlertPresenter != null)
         {
