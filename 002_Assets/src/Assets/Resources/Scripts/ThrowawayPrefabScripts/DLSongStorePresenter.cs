@@ -78,8 +78,7 @@ public class DLSongStorePresenter :
     	switch( Model.ActiveSubview )
     	{
     		case StoreSubViewType.LIBRARY:
-    			PresenterWithId presenter = m_view.NewLibraryView().Presenter as PresenterWithId;
-    			ChangeSubviewPresenter( presenter as PresenterWithId );
+    			ChangeSubviewPresenter( m_view.NewLibraryView().Presenter as PresenterWithId );
     			break;
     		case StoreSubViewType.FREE:
     			ChangeSubviewPresenter( m_view.NewStorePaidView().Presenter as PresenterWithId );

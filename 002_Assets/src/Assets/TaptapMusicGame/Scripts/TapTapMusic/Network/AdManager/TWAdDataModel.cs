@@ -32,10 +32,9 @@ public class TWAdDataModel : AdDataModel
     /// </returns>
     public override string ToString()
     {
-        string message = "AdInfo: Id - " + IdNum + ", SongId - " + SongId + ", Show Percent - " + ShowPercent
+        return "AdInfo: Id - " + IdNum + ", SongId - " + SongId + ", Show Percent - " + ShowPercent
                         + ", ShowOnce - " + ShowOnce + ", AdType - " + AdType.ToString() + ", messageBox - " + MessageBoxText
                         + ", Ad_Content - " + AdContent + ", Ad_url - " + AdUrl + ", YesButton - " + YesButton + ", NoButton - " + NoButton;
-        return message;
 
     }
     #endregion
