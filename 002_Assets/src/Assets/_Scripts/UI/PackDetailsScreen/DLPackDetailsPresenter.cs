@@ -43,9 +43,9 @@ public class DLPackDetailsPresenter : SongMgmtScreenPresenter<SongPackModel, DLP
         
         m_view.PackNameLabel.Text = model.PackName;
         
-        int yqty = model.GoldNotesQty;
+        int goldNotesQty = model.GoldNotesQty;
         string fmt = LStr.Get("SPDBuyWithCoinsFormat");
-        if (yqty == 0)
+        if (goldNotesQty == 0)
         {
             m_view.BuyWithCoinsButton.Text = TWUtils.ReplaceFirst(fmt, "%@", "" + LStr.Get("SPDBuyFree"));
             // move button position to left if it's free
@@ -54,7 +54,7 @@ public class DLPackDetailsPresenter : SongMgmtScreenPresenter<SongPackModel, DLP
         }
         else
         {
-            m_view.BuyWithCoinsButton.Text = TWUtils.ReplaceFirst(fmt, "%@", "" + yqty);
+            m_view.BuyWithCoinsButton.Text = TWUtils.ReplaceFirst(fmt, "%@", "" + goldNotesQty);
             m_view.BuyWithCoinsButton.DisplayCurrencyIcon(true);
         }
 

@@ -100,9 +100,9 @@ public class PropertiesFile // the purpose of this class is to be able to take i
         Dictionary<string, string> propertiesTemp = new Dictionary<string, string> ();
         if (m_file.Exists)
         {
-            StreamReader path = new StreamReader(new FileStream (m_file.FullName, FileMode.Open, FileAccess.Read));
-            propertiesTemp = ReadProperties(path);
-            path.Close();
+            StreamReader reader = new StreamReader(new FileStream (m_file.FullName, FileMode.Open, FileAccess.Read));
+            propertiesTemp = ReadProperties(reader);
+            reader.Close();
         }
         m_properties = propertiesTemp;
         
@@ -111,11 +111,11 @@ public class PropertiesFile // the purpose of this class is to be able to take i
     public void Save ()
     {
         // io
-        StreamWriter path = new StreamWriter(new FileStream(m_file.FullName, FileMode.Create, FileAccess.ReadWrite));
+        StreamWriter writer = new StreamWriter(new FileStream(m_file.FullName, FileMode.Create, FileAccess.ReadWrite));
 
-        WriteProperties(m_properties, path);
-        path.Flush();
-        path.Close();
+        WriteProperties(m_properties, writer);
+        writer.Flush();
+        writer.Close();
     }
     
     private Dictionary<string, string> ReadProperties (StreamReader reader)

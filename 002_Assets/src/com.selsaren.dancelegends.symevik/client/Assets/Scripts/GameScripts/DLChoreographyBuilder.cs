@@ -8,17 +8,17 @@ public class DLChoreographyBuilder
     
     public DLChoreographyBuilder(DLSongGamePlayData gamePlayData, DLBeatTimeModel beatTimeModel)
     {
-        var moveModeFactory = new DLPrototypeMoveModelFactory(beatTimeModel);
+        var moveModelFactory = new DLPrototypeMoveModelFactory(beatTimeModel);
 
         if (gamePlayData.MoveDefinitions != null)
         {
             foreach (DLDataDrivenMoveDTO dto in gamePlayData.MoveDefinitions)
             {
-                moveModeFactory.SetPrototype(new DLDataDrivenMoveModel(dto));
+                moveModelFactory.SetPrototype(new DLDataDrivenMoveModel(dto));
             }
         }
 
-        m_moveModelFactory = moveModeFactory;
+        m_moveModelFactory = moveModelFactory;
         m_choreographyDTO = gamePlayData.Choreography;
     }
     
