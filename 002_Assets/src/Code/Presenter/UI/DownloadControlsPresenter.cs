@@ -89,13 +89,13 @@ public class DownloadControlsPresenter : MBGenericViewComponentPresenter<SongMod
 		Hide();
 		if (!m_disabled)
 		{
-			bool networkReachable = !ServiceLocator.Get.GetService<NetworkAccessModel>().CheckAndUpdateNetworkReachability();	
+			bool networkUnreachable = !ServiceLocator.Get.GetService<NetworkAccessModel>().CheckAndUpdateNetworkReachability();	
 			switch (Model.DownloadState)
 			{
 			case DownloadState.DOWNLOAD_MISSING:
 				View.DownloadButton.Hide(false);
                 View.DownloadButton.controlIsEnabled = true;
-				if (networkReachable)
+				if (networkUnreachable)
 				{
 					View.DownloadButton.SetColor(View.UnreachableButtonColor);
 				}            
@@ -108,7 +108,7 @@ public class DownloadControlsPresenter : MBGenericViewComponentPresenter<SongMod
 				View.VerifyingLabel.Hide(false);
 				View.VerifyingAnim.Hide(false);
 				View.VerifyingAnim.PlayAnim(0, 0);
-				if (networkReachable)
+				if (networkUnreachable)
 				{
 					View.VerifyingLabel.SetColor(View.UnreachableButtonColor);
 					View.VerifyingAnim.SetColor(View.UnreachableButtonColor);
@@ -122,7 +122,7 @@ public class DownloadControlsPresenter : MBGenericViewComponentPresenter<SongMod
 				break;
 			case DownloadState.QUEUED:
 				View.QueuedLabel.Hide(false);
-				if (networkReachable)
+				if (networkUnreachable)
 				{
 					View.QueuedLabel.SetColor(View.UnreachableButtonColor);
 				}            
@@ -134,7 +134,7 @@ public class DownloadControlsPresenter : MBGenericViewComponentPresenter<SongMod
 			case DownloadState.DOWNLOADING:
 				View.DownloadingLabel.Hide(false);
 				View.DownloadingProgressBar.Hide(false);
-				if (networkReachable)
+				if (networkUnreachable)
 				{
 					View.DownloadingLabel.SetColor(View.UnreachableButtonColor);            
 					View.DownloadingProgressBar.SetColor(View.UnreachableButtonColor);
