@@ -58,8 +58,7 @@ public class DLEZGesture : DLGesture
 
     public RaycastHit[] RaycastAll(int layerMask)
     {
-        RaycastHit[] hits = Physics.RaycastAll(m_ptr.ray, m_ptr.rayDepth, layerMask);
-        return hits;
+        return Physics.RaycastAll(m_ptr.ray, m_ptr.rayDepth, layerMask);
     }
 
     public DLGestureType GestureType

@@ -16,12 +16,11 @@ public class DLGlobalGestureBeatBinding
         DLTimeWindow tw = new DLTimeWindow().SetTimeWindow(
             beatTimeModel.BeatPerfectTime(GlobalPerfectBeat), beatTimeModel.BeatTimeConversion(m_beatBinding.WindowLenBeats));
 
-        DLMoveGestureTimeWindow mtw = new DLMoveGestureTimeWindow(
+        return new DLMoveGestureTimeWindow(
             m_beatBinding.GestureIds,
             tw,
             m_iteration, m_beatBinding.IsReverse,
             m_iteration >= 0);
-        return mtw;
     }
 
     public float LocalStartBeat

@@ -132,8 +132,7 @@ public class DLDefaultSwipeGestureModel : Model, DLGestureModel, DLReversableGes
     {
         get
         {
-            float res = m_timeWindow.PctComplete;
-            return res;
+            return m_timeWindow.PctComplete;
         }
     }
 
