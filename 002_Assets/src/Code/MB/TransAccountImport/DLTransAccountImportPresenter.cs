@@ -74,8 +74,7 @@ public class DLTransAccountImportPresenter :
 	private void ImportTransferFailed( Notification n ) 
 	{
 		int reason = (int)n.Body;
-        string sreason = reason.ToString();
-        m_importFailedAlertPresenter.Open(new TWSError(ErrorType.TRANSFER_ACCOUNT_IMPORT_ERROR, sreason ));
+        m_importFailedAlertPresenter.Open(new TWSError(ErrorType.TRANSFER_ACCOUNT_IMPORT_ERROR, reason.ToString() ));
 	}
 
 	private void OnTextFieldFocus( UITextField textField )

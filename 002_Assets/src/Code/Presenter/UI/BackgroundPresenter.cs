@@ -343,8 +343,7 @@ public class BackgroundPresenter : MBGenericViewComponentPresenter<DefaultModel,
 		int intPart = Mathf.Clamp((int)f, 0, 15);
 		f -= (float)intPart;
 		
-		float retVal = interp[intPart]*(1.0f-f) + interp[intPart+1]*f;
-		return retVal;
+		return interp[intPart]*(1.0f-f) + interp[intPart+1]*f;
 	}
 	
 	private void DrawSpeakersForMusic()
