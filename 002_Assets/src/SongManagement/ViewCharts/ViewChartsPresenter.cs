@@ -19,7 +19,7 @@ public class ViewChartsPresenter : SongMgmtScreenPresenter<ViewChartsModel, Diff
 
     protected override int ScreenPanelIndex
     {
-        get { return 11; }
+        get { return ScreenMenuManager.PANEL_VIEW_CHARTS; }
     }
 
     protected override void ScreenBind()

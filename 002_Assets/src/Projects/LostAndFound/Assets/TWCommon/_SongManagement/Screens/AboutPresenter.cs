@@ -37,7 +37,7 @@ public class AboutPresenter : SongMgmtScreenPresenter<
 	
 	protected override int ScreenPanelIndex
 	{
-		get { return 13; }
+		get { return ScreenMenuManager.PANEL_ABOUT; }
 	}
 
 	protected override void ScreenGoSetup()

@@ -44,7 +44,7 @@ SongMgmtScreenPresenter<HandleSelectionModel,HandleSelectionView>
 
   protected override int ScreenPanelIndex
   {
-    get { return 21; }
+    get { return ScreenMenuManager.PANEL_HANDLE_SELECTION; }
   }
 
   protected override void ScreenBind()

@@ -22,7 +22,7 @@ public class IntroPresenter :
     get { return ServiceLocator.Get.GetService<MainAppModel>(); }
   }
 
-  protected override int ScreenPanelIndex { get { return 0; } }
+  protected override int ScreenPanelIndex { get { return ScreenMenuManager.PANEL_INTRO; } }
 
   protected override bool DisplaysLogo { get { return false; } }
   protected override bool DisplaysHomeButton { get { return false; } }

@@ -26,7 +26,7 @@ public class LeaderBoardPresenter :
     get { return ServiceLocator.Get.GetService<LeaderBoardModel>(); }
   }
 
-  protected override int ScreenPanelIndex { get { return 12; } }
+  protected override int ScreenPanelIndex { get { return ScreenMenuManager.PANEL_LEADER_BOARD; } }
 
   protected override void ScreenBind()
   {
