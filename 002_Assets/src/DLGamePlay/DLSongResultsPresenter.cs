@@ -29,7 +29,7 @@ public class DLSongResultsPresenter : SongMgmtScreenPresenter<SongResultsModel, 
 	}
 	
 	override protected int ScreenPanelIndex {
-		get { return 20; }
+		get { return ScreenMenuManager.PANEL_SONG_RESULTS; }
 	}
 	
 	override protected void ScreenBind() {

@@ -36,7 +36,7 @@ public class StorePresenter : SongMgmtScreenPresenter<StoreModel,StoreView> {
 	
 	protected override int ScreenPanelIndex {
 		get {
-			return 5;
+			return ScreenMenuManager.PANEL_STORE;
 		}
 	}
 	

@@ -9,7 +9,7 @@ public class LeaderBoardSongSelectionPresenter : SongMgmtScreenPresenter<
 
     public override Place Place { get { return LeaderBoardSongSelectionScreen.PLACE; } }
     public override LeaderBoardSongSelectionModel Model { get { return ServiceLocator.Get.GetService<LeaderBoardSongSelectionModel>(); } }
-    protected override int ScreenPanelIndex { get { return 4; } }
+    protected override int ScreenPanelIndex { get { return ScreenMenuManager.PANEL_LEADER_BOARD_SONG_SELECTION; } }
 
     protected override void ScreenBind()
     {

@@ -23,7 +23,7 @@ public class MainMenuPresenter : SongMgmtScreenPresenter<DefaultModel, MainMenuV
     protected override bool PanelAnimatesIn { get { return m_animateIn;  } }
     protected override bool DisplaysBackButton { get { return false; } }
     protected override bool DisplaysHomeButton { get { return false; } }
-    protected override int ScreenPanelIndex { get { return 1; } }
+    protected override int ScreenPanelIndex { get { return ScreenMenuManager.PANEL_MAIN_MENU; } }
 
     protected override void ScreenGoSetup()
     {

@@ -16,7 +16,7 @@ public class DLTransAccountPresenter : SongMgmtScreenPresenter<NoModel, TransAcc
 	public ExportSuccessAlertPresenter m_exportSuccessAlertPresenter;
 				
 	public override Place Place { get { return TransAccountScreen.PLACE; } }
-	protected override int ScreenPanelIndex { get { return 22; } }
+	protected override int ScreenPanelIndex { get { return ScreenMenuManager.PANEL_TRANSFER_ACCOUNT; } }
 	protected override bool DisplaysLogo { get { return true; } }
 	
 	// UI textString

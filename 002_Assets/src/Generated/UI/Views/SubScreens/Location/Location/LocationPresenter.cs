@@ -3,7 +3,7 @@ public class LocationPresenter : SongMgmtScreenPresenter<DefaultModel, LocationV
     public FindLocationFailedAlertPresenter m_findLocationFailedAlertPresenter;
 
     public override Place Place           { get { return LocationScreen.PLACE; } }
-    protected override int ScreenPanelIndex { get { return 17; } }
+    protected override int ScreenPanelIndex { get { return ScreenMenuManager.PANEL_LOCATION; } }
 
     protected override void ScreenGoSetup()
     {
