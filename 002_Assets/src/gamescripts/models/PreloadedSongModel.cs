@@ -221,7 +221,7 @@ public class PreloadedSongModel : MonoBehaviour, LibrarySongModel
 
 		if (songBytes != null)
 		{
-			yield return ((MonoBehaviour)m_songLibraryModel).StartCoroutine(m_songLibraryModel.LoadAudioFromEncryptedBytes(Id, songBytes, result));
+			yield return m_songLibraryModel.StartCoroutine(m_songLibraryModel.LoadAudioFromEncryptedBytes(Id, songBytes, result));
 		}
 	}
 

@@ -47,7 +47,7 @@ public class SongResultsPresenter : SongMgmtScreenPresenter<SongResultsModel, So
 		m_view.Bkg.Hide(false);
 		
 		m_songThumbnailPresenter.Reset();
-		m_songThumbnailPresenter.Model = Model.Song as SongModel;
+		m_songThumbnailPresenter.Model = Model.Song;
 		m_songThumbnailPresenter.Bind();
 		m_songThumbnailPresenter.Go();
 		

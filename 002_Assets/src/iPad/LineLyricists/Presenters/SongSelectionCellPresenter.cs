@@ -55,7 +55,7 @@ public class SongSelectionCellPresenter : MBGenericViewComponentPresenter<SongMo
 			Model != songLibrarySong)
 		{
 			UnbindSongModel();
-			Model = songLibrarySong as SongModel;
+			Model = songLibrarySong;
 			BindSongModel();
 		}
 	}

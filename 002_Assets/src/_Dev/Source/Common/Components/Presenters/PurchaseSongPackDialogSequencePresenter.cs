@@ -131,7 +131,7 @@ public class PurchaseSongPackDialogSequencePresenter : MBGenericViewComponentPre
 	private void OnPurchaseCompleteConfirmationConfirmed(Notification n)
 	{
 		m_purchaseCompletePopupPresenter.Close();
-		((PlaceController)ServiceLocator.Get.GetService<AppController>()).GoToPlace(SongSelectionScreen.PLACE);
+		ServiceLocator.Get.GetService<AppController>().GoToPlace(SongSelectionScreen.PLACE);
 	}
 
 	private void OnPurchaseUnableBalance(Notification n)

@@ -94,8 +94,8 @@ public class DLAppGamePlayModelImpl : AbstractCoLoadableModel, DLAppGamePlayMode
 	{
 		lock(this)
 		{
-			var audio = (AudioClip)null;
-			var gamePlayData = (DLSongGamePlayData)null;
+			AudioClip audio = null;
+			DLSongGamePlayData gamePlayData = null;
 
 			Pause(false);
 			
@@ -130,7 +130,7 @@ public class DLAppGamePlayModelImpl : AbstractCoLoadableModel, DLAppGamePlayMode
 			m_score = new DLScoreModel();
 			m_Difficulty = new DifficultyLevelModel(0, true, 50, 0);
 			m_audio = audio;
-			m_gamePlayData = (DLSongGamePlayData)gamePlayData;
+			m_gamePlayData = gamePlayData;
 
 			// load Songresults to allow for submit score. This is done now to overlap song load. Otherwise , will be loaded when songresult screen goes
 			ServiceLocator.Get.GetService<SongResultsModel>().Unload();
