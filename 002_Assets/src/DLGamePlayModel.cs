@@ -22,7 +22,7 @@ public class DLGamePlayModel : Model
 	public DLMoveModel OnDeckMove { get{ return m_choreography.GetMove(m_onDeckMove); } }
 
 	private DLMoveRef m_activeMove = null;
-	public DLMoveModel ActiveMove { get{ DLMoveModel move = m_choreography.GetMove(m_activeMove); return move; } }
+	public DLMoveModel ActiveMove { get{ return m_choreography.GetMove(m_activeMove); } }
 
 	public DLMoveFeedbackRingModel MoveFeedbackRingModel{ get{ return m_moveFeedbackModel; } } 
 

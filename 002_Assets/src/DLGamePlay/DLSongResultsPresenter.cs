@@ -58,8 +58,7 @@ public class DLSongResultsPresenter : SongMgmtScreenPresenter<SongResultsModel, 
 		
 		m_view.TitleLabel.Text = song.Title;
 		
-		string artistAndDifficulty = song.Artist;
-		m_view.ArtistAndDifficultyLabel.Text = artistAndDifficulty;
+		m_view.ArtistAndDifficultyLabel.Text = song.Artist;
 		
 		m_view.ScoreLabel.Text = FormatScore(Model.Score.Points, Model.isNewPersonalBest);
 		m_starsPresenter.DisplayStars(Model.GamePlayModel.Score);

@@ -316,8 +316,7 @@ public class TWDownloadModel : MonoBehaviour, DownloadModel
     /// </summary>
     public TTLoader<Texture2D> CreateThumbnailLoader(SongModel songModel)
     {
-        TWSongThumbnailLoader loader = new TWSongThumbnailLoader(songModel.Id, AccountModel.UUID, ServiceLocator.Get.GetService<DownloadService>(), this);
-        return loader;
+        return new TWSongThumbnailLoader(songModel.Id, AccountModel.UUID, ServiceLocator.Get.GetService<DownloadService>(), this);
     }
     
     /// <summary>

@@ -9,9 +9,7 @@ public class FirstRunGoldNoteAwardAlertPresenter : GenericModalAlertPopupPresent
 	{
 		m_view.HeaderLabel.Text = LStr.Get(LS_TITLE);
 
-		string message = LStr.Get(LS_MSG);
-
-		m_view.MessageLabel.Text = message;
+		m_view.MessageLabel.Text = LStr.Get(LS_MSG);
 		
 		m_view.CancelButton.Text = LStr.Get(LStr.ALERT_OK);
 	}

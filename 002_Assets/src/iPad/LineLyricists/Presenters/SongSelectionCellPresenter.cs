@@ -133,12 +133,10 @@ public class SongSelectionCellPresenter : MBGenericViewComponentPresenter<SongMo
 	private void OnClick(IUIObject obj)
 	{
 		UsePlayableSong();
-		LibrarySongModel songToPlay = null;
 		LibrarySongModel librarySongModel = Model as LibrarySongModel;
-		songToPlay = librarySongModel;
 		if (librarySongModel != null && Model.DownloadState == DownloadState.DOWNLOADED)
 		{
-			ServiceLocator.Get.GetService<GamePlayModel>().PrepareToPlay(songToPlay);
+			ServiceLocator.Get.GetService<GamePlayModel>().PrepareToPlay(librarySongModel);
 		}
 		else
 		{
