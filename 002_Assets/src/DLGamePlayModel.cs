@@ -245,14 +245,14 @@ public class DLGamePlayModel : Model
 
 	public void KickItUpTo( int level )
 	{
-		DLMoveRef ar = null;
-		DLMoveRef or = null;
-		m_choreography.ActiveAndOnDeckMovesAt( PlayTime, level, out ar, out or );
+		DLMoveRef activeRef = null;
+		DLMoveRef onDeckRef = null;
+		m_choreography.ActiveAndOnDeckMovesAt( PlayTime, level, out activeRef, out onDeckRef );
 
 		m_moveFeedbackModel.ClearRings();
-		if ( ar != null && ar.Index >= 0 ) { m_choreography.ClearMove( ar ); }
-		DLMoveModel onDeckMove = m_choreography.GetMove( or );
-		if ( onDeckMove != null && onDeckMove.MoveStartsOnBeat - CurBeat <= 2 ) { m_choreography.ClearMove( or ); }
+		if ( activeRef != null && activeRef.Index >= 0 ) { m_choreography.ClearMove( activeRef ); }
+		DLMoveModel onDeckMove = m_choreography.GetMove( onDeckRef );
+		if ( onDeckMove != null && onDeckMove.MoveStartsOnBeat - CurBeat <= 2 ) { m_choreography.ClearMove( onDeckRef ); }
 	}
 	
 	public event EventHandler NewMoveOnDeck;

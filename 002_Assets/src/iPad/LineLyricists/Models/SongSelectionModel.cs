@@ -4,14 +4,14 @@ public class SongSelectionModel : AbstractCoLoadableModel
 {
 	protected override IEnumerator DoLoadCoroutine()
 	{
-		SongLibraryModel songLible = SongLibraryModel;
-		if (songLible != null)
+		SongLibraryModel songLibrary = SongLibraryModel;
+		if (songLibrary != null)
 		{
-			yield return StartCoroutine(songLible.LoadCoroutine());
+			yield return StartCoroutine(songLibrary.LoadCoroutine());
 		}
-		if (songLible.IsError)
+		if (songLibrary.IsError)
 		{
-			LoadFail(songLible.ErrorType, songLible.ErrorMessage);
+			LoadFail(songLibrary.ErrorType, songLibrary.ErrorMessage);
 			yield break;
 		}
 		
