@@ -9,18 +9,18 @@ public class TWFullCellAdCellPresenter : MBGenericViewComponentPresenter<AdManag
 
 	public override void Bind()
 	{
-		base.Model.AdChanged += OnAdChanged;
+		Model.AdChanged += OnAdChanged;
 		m_view.Button.SetValueChangedDelegate(OnBannerClick);
 	}
 
 	public override void Go()
 	{
-		base.Model.ChangeBanner();
+		Model.ChangeBanner();
 	}
 
 	public override void Unbind()
 	{
-		base.Model.AdChanged -= OnAdChanged;
+		Model.AdChanged -= OnAdChanged;
 		CleanupImageLoader();
 		m_view.Button.SetValueChangedDelegate(null);
 		m_view.Delete();
@@ -29,10 +29,10 @@ public class TWFullCellAdCellPresenter : MBGenericViewComponentPresenter<AdManag
 	private void DisplayAd()
 	{
 		CleanupImageLoader();
-		AdDataModel bannerAd = base.Model.GetBannerAd();
+		AdDataModel bannerAd = Model.GetBannerAd();
 		if (bannerAd != null)
 		{
-			m_imageLoader = base.Model.CreateBannerImageLoader();
+			m_imageLoader = Model.CreateBannerImageLoader();
 			if (m_imageLoader != null)
 			{
 				m_imageLoader.LoadSucceeded += OnAdImageLoaded;
@@ -71,7 +71,7 @@ public class TWFullCellAdCellPresenter : MBGenericViewComponentPresenter<AdManag
 
 	private void OnBannerClick(IUIObject o)
 	{
-		AdDataModel bannerAd = base.Model.GetBannerAd();
+		AdDataModel bannerAd = Model.GetBannerAd();
 		if (bannerAd != null)
 		{
 			PushNotificationParserService service = ServiceLocator.Get.GetService<PushNotificationParserService>();
