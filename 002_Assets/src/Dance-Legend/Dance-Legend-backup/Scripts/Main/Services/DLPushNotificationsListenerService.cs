@@ -34,8 +34,6 @@ public class DLPushNotificationsListenerService : MonoBehaviour, PushNotificatio
 	public event System.EventHandler OpenPopupTextOnly;
 	public event System.EventHandler OpenPopupFullModel;
 	
-	static Dictionary<string, int> em;
-	
 	// listen for push notifications events parser service sends out
 	public void OnEnable()
 	{
