@@ -3,7 +3,6 @@ using HTTP;
 using ICSharpCode.SharpZipLib.Zip;
 using System;
 
-using ICSharpCode.SharpZipLib.Zip;
 using ICSharpCode.SharpZipLib.Core;
 using ICSharpCode.SharpZipLib;
 
