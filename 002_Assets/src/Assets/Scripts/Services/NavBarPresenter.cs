@@ -3,7 +3,7 @@ using UnityEngine;
 public class NavBarPresenter : MBGenericViewComponentPresenter<DefaultModel, NavBarView>
 {
     #region Properties
-    public DLSongMgmtAppPresenter AppPrePointer { get; set; }
+    public DLSongMgmtAppPresenter AppPresenter { get; set; }
     #endregion
     public override void Reset ()
 	{
@@ -49,9 +49,9 @@ public class NavBarPresenter : MBGenericViewComponentPresenter<DefaultModel, Nav
                 }
             }
         }
-        if (nextPlace != null && AppPrePointer != null)
+        if (nextPlace != null && AppPresenter != null)
         {
-            AppPrePointer.DLMenu_ChangePlace(nextPlace,false);
+            AppPresenter.DLMenu_ChangePlace(nextPlace,false);
         }
     }
 }

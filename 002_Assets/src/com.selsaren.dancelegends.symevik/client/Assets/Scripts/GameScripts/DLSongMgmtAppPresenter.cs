@@ -19,7 +19,7 @@ public class DLSongMgmtAppPresenter : SongMgmtAppPresenter
 
         ServiceLocator.Get.GetService<AppController>().ApplicationUnpause += OnAppUnpause;
 
-        m_navBarPresenter.AppPrePointer = this;
+        m_navBarPresenter.AppPresenter = this;
         m_navBarPresenter.Reset();
         m_navBarPresenter.Bind();
 
