@@ -110,7 +110,7 @@ public class DLSongDataParser : Mono.Xml.SmallXmlParser.IContentHandler, SongDat
 				}else if(key == "artist"){
 					m_artist = attrs.GetValue(i);
 				}else if(key == "length"){
-					float.TryParse(attrs.GetValue(i), System.Globalization.NumberStyles.Float, System.Globalization.CultureInfo.InvariantCulture, out m_length);
+					m_length = TWUtils.ParseFloat(attrs.GetValue(i), 0f);
 				}else if(key == "songid"){
 					m_id = attrs.GetValue(i);
 				}else if(key == "album"){
