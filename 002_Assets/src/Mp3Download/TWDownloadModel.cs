@@ -39,8 +39,8 @@ public class TWDownloadModel : MonoBehaviour, DownloadModel
     /// Songs whose URLs are being requested or that are being purchased, and those of them that a
     /// cancel stopped, to request again on resume.
     /// </summary>
-    private List<SongModel> m_verifyingSongs = new List<SongModel>();
-    private List<SongModel> m_cancelledVerifyingSongs = new List<SongModel>();
+    private HashSet<SongModel> m_verifyingSongs = new HashSet<SongModel>();
+    private HashSet<SongModel> m_cancelledVerifyingSongs = new HashSet<SongModel>();
 
     public List<SongModel> VerifyingQueuedAndDownloadingSongs
     {
@@ -127,7 +127,8 @@ public class TWDownloadModel : MonoBehaviour, DownloadModel
     public void CancelDownloadsInProgress()
     {
         StopAllCoroutines();
-        m_cancelledVerifyingSongs.AddRange(m_verifyingSongs.FindAll(s => s.DownloadState == DownloadState.VERIFYING));
+        m_verifyingSongs.RemoveWhere(s => s.DownloadState != DownloadState.VERIFYING);
+        m_cancelledVerifyingSongs.UnionWith(m_verifyingSongs);
         m_verifyingSongs.Clear();
         lock (m_downloadQueue)
         {
